@@ -1,0 +1,118 @@
+using System;
+using System.Collections.Generic;
+using System.ServiceModel;
+using System.ServiceModel.Channels;
+using System.ServiceModel.Description;
+using System.Security.Authentication;
+using System.Security.Cryptography.X509Certificates;
+
+namespace Elvilix.PaymentProcessing.Common.Internal
+{
+    internal class ServiceFactory : IServiceFactory
+    {
+        private readonly Binding defaultBinding;
+
+        private readonly string address;
+
+        private readonly Dictionary<Type, ChannelFactory> channelFactories = new Dictionary<Type, ChannelFactory>();
+
+        public ServiceFactory(string address)
+        {
+            if (address == null)
+                throw new ArgumentNullException("address");
+            this.address = address;
+            NetNamedPipeBinding pipe = new NetNamedPipeBinding
+            {
+                Security =
+                {
+                    Mode = NetNamedPipeSecurityMode.None
+                },
+                MaxBufferSize = 200 * 1024 * 1024,
+                MaxReceivedMessageSize = 200 * 1024 * 1024,
+                CloseTimeout = TimeSpan.FromMinutes(5),
+                OpenTimeout = TimeSpan.FromMinutes(5),
+                ReceiveTimeout = TimeSpan.FromMinutes(5),
+                SendTimeout = TimeSpan.FromMinutes(5),
+                HostNameComparisonMode = HostNameComparisonMode.WeakWildcard
+            };
+            Binding tcp = pipe;
+            if (address.IndexOf("net.tcp:", StringComparison.Ordinal) >= 0)
+            {
+                CustomBinding custom = new CustomBinding();
+                custom.Elements.Add(new BinaryMessageEncodingBindingElement {CompressionFormat = CompressionFormat.GZip});
+                custom.Elements.Add(new SslStreamSecurityBindingElement
+                                 {
+                                     RequireClientCertificate = false,
+                                     SslProtocols = SslProtocols.Tls12,
+                                 });
+                custom.Elements.Add(new TcpTransportBindingElement {MaxBufferSize = 200 * 1024 * 1024, MaxReceivedMessageSize = 200 * 1024 * 1024});
+                tcp = new CustomBinding(custom);
+            }
+            defaultBinding = tcp;
+        }
+
+        ~ServiceFactory()
+        {
+            lock (channelFactories)
+            {
+                foreach (var factory in channelFactories.Values)
+                {
+                    try
+                    {
+                        factory.Close();
+                    }
+                    catch
+                    {
+                        factory.Abort();
+                    }
+                }
+            }
+        }
+
+        public TService GetService<TService>(string trustedDnsName="")
+        {
+            var key = typeof(TService);
+            lock (channelFactories)
+            {
+                ChannelFactory<TService> factory;
+                if (channelFactories.ContainsKey(key))
+                {
+                    factory = (ChannelFactory<TService>) channelFactories[key];
+                }
+                else
+                {
+                    if (key.GetCustomAttributes(typeof(ServiceContractAttribute), true).Length == 0)
+                        throw new ArgumentOutOfRangeException(
+                            $"Тип {key.FullName} не помечен атрибутом {typeof(ServiceContractAttribute).FullName} и не является контрактом сервиса.");
+                    factory = new ChannelFactory<TService>(defaultBinding);
+
+                    if (!string.IsNullOrWhiteSpace(trustedDnsName))
+                    {
+                        if (factory.Endpoint.EndpointBehaviors.Contains(typeof(ClientCredentials)))
+                        {
+                            factory.Endpoint.EndpointBehaviors.Remove(typeof(ClientCredentials));
+                        }
+                        factory.Endpoint.EndpointBehaviors.Add(new ClientCredentials
+                                                               {
+                                                                   ServiceCertificate =
+                                                                   {
+                                                                       Authentication =
+                                                                       {
+                                                                           CertificateValidationMode =
+                                                                               System.ServiceModel.Security.X509CertificateValidationMode.None,
+                                                                       }
+                                                                   }
+                                                               });
+                    }
+                    channelFactories.Add(key, factory);
+                }
+                if (!string.IsNullOrWhiteSpace(trustedDnsName))
+                    return factory.CreateChannel(new EndpointAddress(new Uri(address + key.Name.Substring(1)), EndpointIdentity.CreateDnsIdentity(trustedDnsName)));
+
+                return factory.CreateChannel(new EndpointAddress(new Uri(address + key.Name.Substring(1))));
+            }
+        }
+
+
+    }
+}

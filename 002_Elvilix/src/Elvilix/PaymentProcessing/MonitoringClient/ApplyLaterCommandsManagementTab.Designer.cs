@@ -1,0 +1,486 @@
+namespace Elvilix.PaymentProcessing.MonitoringClient
+{
+    using System.ComponentModel;
+    using System.Windows.Forms;
+
+    using XPDataTable;
+    using XPTable.Editors;
+    using XPTable.Models;
+    using XPTable.Renderers;
+
+    partial class ApplyLaterCommandsManagementTab
+    {
+        /// <summary> 
+        /// Required designer variable.
+        /// </summary>
+        private IContainer components = null;
+
+        /// <summary> 
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null)
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Component Designer generated code
+
+        /// <summary>
+        /// Required method for Designer support - do not modify 
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            ComponentFactory.Krypton.Toolkit.KryptonLabel label8;
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ApplyLaterCommandsManagementTab));
+            XPTable.Models.DataSourceColumnBinder dataSourceColumnBinder = new XPTable.Models.DataSourceColumnBinder();
+            XPTable.Renderers.DragDropRenderer dragDropRenderer = new XPTable.Renderers.DragDropRenderer();
+            this.sideBarContainer = new ComponentFactory.Krypton.Toolkit.KryptonSplitContainer();
+            this.dataTable = new XPDataTable.XPDataTable();
+            this.dataColumnModel = new XPTable.Models.ColumnModel();
+            this.number = new XPTable.Models.TextColumn();
+            this.commandColumn = new XPTable.Models.TextColumn();
+            this.statusColumn = new XPTable.Models.TextColumn();
+            this.createColumn = new XPTable.Models.DateTimeColumn();
+            this.executeColumn = new XPTable.Models.DateTimeColumn();
+            this.completeColumn = new XPTable.Models.DateTimeColumn();
+            this.loginColumn = new XPTable.Models.TextColumn();
+            this.idColumn = new XPTable.Models.NumberColumn();
+            this.objectColumn = new XPTable.Models.TextColumn();
+            this.dataColumn = new XPTable.Models.TextColumn();
+            this.contextMenuStrip = new System.Windows.Forms.ContextMenuStrip(this.components);
+            this.copyToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.cellCopyToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.columnToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.fillPanel = new System.Windows.Forms.Panel();
+            this.actionHeaderGroup = new ComponentFactory.Krypton.Toolkit.KryptonHeaderGroup();
+            this.restartButton = new ComponentFactory.Krypton.Toolkit.KryptonButton();
+            this.deleteButton = new ComponentFactory.Krypton.Toolkit.KryptonButton();
+            this.filterHeaderGroup = new ComponentFactory.Krypton.Toolkit.KryptonHeaderGroup();
+            this.goFilterButton = new ComponentFactory.Krypton.Toolkit.ButtonSpecHeaderGroup();
+            this.viewActiveCommands = new ComponentFactory.Krypton.Toolkit.KryptonCheckButton();
+            this.dateToFilterBox = new System.Windows.Forms.DateTimePicker();
+            this.dateFromFilterBox = new System.Windows.Forms.DateTimePicker();
+            this.bottomMostPanel = new ComponentFactory.Krypton.Toolkit.KryptonPanel();
+            this.terminalColumn = new XPTable.Models.TextColumn();
+            this.UserIPColumn = new XPTable.Models.TextColumn();
+            this.UserPCNameColumn = new XPTable.Models.TextColumn();
+            this.SystemLoginColumn = new XPTable.Models.TextColumn();
+            label8 = new ComponentFactory.Krypton.Toolkit.KryptonLabel();
+            ComponentFactory.Krypton.Toolkit.KryptonLabel dateToFilterLabel = new ComponentFactory.Krypton.Toolkit.KryptonLabel();
+            ComponentFactory.Krypton.Toolkit.KryptonLabel dateFromFilterLabel = new ComponentFactory.Krypton.Toolkit.KryptonLabel();
+            ((System.ComponentModel.ISupportInitialize)(this.sideBarContainer)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.sideBarContainer.Panel1)).BeginInit();
+            this.sideBarContainer.Panel1.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.sideBarContainer.Panel2)).BeginInit();
+            this.sideBarContainer.Panel2.SuspendLayout();
+            this.sideBarContainer.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.dataTable)).BeginInit();
+            this.contextMenuStrip.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.actionHeaderGroup)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.actionHeaderGroup.Panel)).BeginInit();
+            this.actionHeaderGroup.Panel.SuspendLayout();
+            this.actionHeaderGroup.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.filterHeaderGroup)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.filterHeaderGroup.Panel)).BeginInit();
+            this.filterHeaderGroup.Panel.SuspendLayout();
+            this.filterHeaderGroup.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.bottomMostPanel)).BeginInit();
+            this.bottomMostPanel.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // dateRangeFilterLabel
+            // 
+            resources.ApplyResources(label8, "dateRangeFilterLabel");
+            label8.Name = "dateRangeFilterLabel";
+            label8.PaletteMode = ComponentFactory.Krypton.Toolkit.PaletteMode.Global;
+            label8.TabStop = false;
+            label8.Values.Text = resources.GetString("dateRangeFilterLabel.Values.Text");
+            // 
+            // sideBarContainer
+            // 
+            this.sideBarContainer.Cursor = System.Windows.Forms.Cursors.Default;
+            resources.ApplyResources(this.sideBarContainer, "sideBarContainer");
+            this.sideBarContainer.Name = "sideBarContainer";
+            // 
+            // sideBarContainer.Panel1
+            // 
+            this.sideBarContainer.Panel1.Controls.Add(this.dataTable);
+            // 
+            // sideBarContainer.Panel2
+            // 
+            resources.ApplyResources(this.sideBarContainer.Panel2, "sideBarContainer.Panel2");
+            this.sideBarContainer.Panel2.Controls.Add(this.fillPanel);
+            this.sideBarContainer.Panel2.Controls.Add(this.actionHeaderGroup);
+            this.sideBarContainer.Panel2.Controls.Add(this.filterHeaderGroup);
+            // 
+            // dataTable
+            // 
+            this.dataTable.AlternatingRowColor = System.Drawing.Color.FromArgb(((int)(((byte)(230)))), ((int)(((byte)(230)))), ((int)(((byte)(230)))));
+            this.dataTable.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(240)))), ((int)(((byte)(240)))), ((int)(((byte)(240)))));
+            this.dataTable.BorderColor = System.Drawing.Color.Black;
+            this.dataTable.ColumnModel = this.dataColumnModel;
+            this.dataTable.ContextMenuStrip = this.contextMenuStrip;
+            this.dataTable.DataMember = null;
+            this.dataTable.DataSourceColumnBinder = dataSourceColumnBinder;
+            resources.ApplyResources(this.dataTable, "dataTable");
+            dragDropRenderer.ForeColor = System.Drawing.Color.Red;
+            this.dataTable.DragDropRenderer = dragDropRenderer;
+            this.dataTable.EnableHeaderContextMenu = false;
+            this.dataTable.EnableToolTips = true;
+            this.dataTable.ExtraRowHeight = 4;
+            this.dataTable.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
+            this.dataTable.FullRowSelect = true;
+            this.dataTable.GridColor = System.Drawing.Color.FromArgb(((int)(((byte)(210)))), ((int)(((byte)(210)))), ((int)(((byte)(210)))));
+            this.dataTable.GridLines = XPTable.Models.GridLines.Both;
+            this.dataTable.GridLinesContrainedToData = false;
+            this.dataTable.GridLineStyle = XPTable.Models.GridLineStyle.Dot;
+            this.dataTable.HeaderFont = new System.Drawing.Font("Arial", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+            this.dataTable.MultiSelect = true;
+            this.dataTable.Name = "dataTable";
+            this.dataTable.SelectionBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(190)))), ((int)(((byte)(190)))), ((int)(((byte)(190)))));
+            this.dataTable.SelectionForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(80)))), ((int)(((byte)(80)))), ((int)(((byte)(80)))));
+            this.dataTable.SortedColumnBackColor = System.Drawing.Color.Transparent;
+            this.dataTable.TableModel = null;
+            this.dataTable.ToolTipAutomaticDelay = 100;
+            this.dataTable.ToolTipAutoPopDelay = 100;
+            this.dataTable.ToolTipInitialDelay = 100;
+            this.dataTable.UnfocusedBorderColor = System.Drawing.Color.Black;
+            this.dataTable.UnfocusedSelectionBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(200)))), ((int)(((byte)(200)))), ((int)(((byte)(200)))));
+            this.dataTable.UnfocusedSelectionForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(80)))), ((int)(((byte)(80)))), ((int)(((byte)(80)))));
+            this.dataTable.CellGotFocus += new XPTable.Events.CellFocusEventHandler(this.dataTable_CellGotFocus);
+            this.dataTable.CellDoubleClick += new XPTable.Events.CellMouseEventHandler(this.dataTable_CellDoubleClick);
+            this.dataTable.EndSort += new XPTable.Events.ColumnEventHandler(this.dataTable_EndSort);
+            this.dataTable.SelectionChanged += new XPTable.Events.SelectionEventHandler(this.dataTable_SelectionChanged);
+            this.dataTable.Click += new System.EventHandler(this.dataTable_Click);
+            // 
+            // dataColumnModel
+            // 
+            this.dataColumnModel.Columns.AddRange(new XPTable.Models.Column[] {
+            this.number,
+            this.commandColumn,
+            this.statusColumn,
+            this.createColumn,
+            this.executeColumn,
+            this.completeColumn,
+            this.loginColumn,
+            this.idColumn,
+            this.objectColumn,
+            this.dataColumn,
+            this.UserIPColumn,
+            this.UserPCNameColumn,
+            this.SystemLoginColumn});
+            this.dataColumnModel.HeaderHeight = 30;
+            // 
+            // number
+            // 
+            resources.ApplyResources(this.number, "number");
+            this.number.Editable = false;
+            this.number.IsTextTrimmed = false;
+            this.number.Resizable = false;
+            this.number.Selectable = false;
+            this.number.Sortable = false;
+            // 
+            // commandColumn
+            // 
+            this.commandColumn.Editable = false;
+            this.commandColumn.IsTextTrimmed = false;
+            this.commandColumn.Sortable = false;
+            resources.ApplyResources(this.commandColumn, "commandColumn");
+            // 
+            // statusColumn
+            // 
+            this.statusColumn.Editable = false;
+            this.statusColumn.IsTextTrimmed = false;
+            resources.ApplyResources(this.statusColumn, "statusColumn");
+            // 
+            // createColumn
+            // 
+            resources.ApplyResources(this.createColumn, "createColumn");
+            this.createColumn.Editable = false;
+            this.createColumn.IsTextTrimmed = true;
+            this.createColumn.ShowDropDownButton = false;
+            // 
+            // executeColumn
+            // 
+            resources.ApplyResources(this.executeColumn, "executeColumn");
+            this.executeColumn.Editable = false;
+            this.executeColumn.IsTextTrimmed = true;
+            this.executeColumn.ShowDropDownButton = false;
+            // 
+            // completeColumn
+            // 
+            resources.ApplyResources(this.completeColumn, "completeColumn");
+            this.completeColumn.Editable = false;
+            this.completeColumn.IsTextTrimmed = true;
+            this.completeColumn.ShowDropDownButton = false;
+            // 
+            // loginColumn
+            // 
+            this.loginColumn.Editable = false;
+            this.loginColumn.IsTextTrimmed = true;
+            resources.ApplyResources(this.loginColumn, "loginColumn");
+            // 
+            // idColumn
+            // 
+            this.idColumn.Editable = false;
+            this.idColumn.IsTextTrimmed = true;
+            this.idColumn.Maximum = new decimal(new int[] {
+            1000000000,
+            0,
+            0,
+            0});
+            this.idColumn.Sortable = false;
+            resources.ApplyResources(this.idColumn, "idColumn");
+            // 
+            // objectColumn
+            // 
+            this.objectColumn.Editable = false;
+            this.objectColumn.IsTextTrimmed = false;
+            this.objectColumn.Sortable = false;
+            resources.ApplyResources(this.objectColumn, "objectColumn");
+            // 
+            // dataColumn
+            // 
+            this.dataColumn.Editable = false;
+            this.dataColumn.IsTextTrimmed = false;
+            this.dataColumn.Sortable = false;
+            resources.ApplyResources(this.dataColumn, "dataColumn");
+            // 
+            // contextMenuStrip
+            // 
+            resources.ApplyResources(this.contextMenuStrip, "contextMenuStrip");
+            this.contextMenuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.copyToolStripMenuItem,
+            this.cellCopyToolStripMenuItem,
+            this.columnToolStripMenuItem});
+            this.contextMenuStrip.Name = "contextMenuStrip1";
+            // 
+            // copyToolStripMenuItem
+            // 
+            this.copyToolStripMenuItem.Name = "copyToolStripMenuItem";
+            resources.ApplyResources(this.copyToolStripMenuItem, "copyToolStripMenuItem");
+            this.copyToolStripMenuItem.Click += new System.EventHandler(this.copyToolStripMenuItem_Click);
+            // 
+            // cellCopyToolStripMenuItem
+            // 
+            this.cellCopyToolStripMenuItem.Name = "cellCopyToolStripMenuItem";
+            resources.ApplyResources(this.cellCopyToolStripMenuItem, "cellCopyToolStripMenuItem");
+            this.cellCopyToolStripMenuItem.Click += new System.EventHandler(this.cellCopyToolStripMenuItem_Click);
+            // 
+            // columnToolStripMenuItem
+            // 
+            this.columnToolStripMenuItem.Name = "columnToolStripMenuItem";
+            resources.ApplyResources(this.columnToolStripMenuItem, "columnToolStripMenuItem");
+            this.columnToolStripMenuItem.Click += new System.EventHandler(this.columnToolStripMenuItem_Click);
+            // 
+            // fillPanel
+            // 
+            this.fillPanel.BackColor = System.Drawing.Color.Red;
+            resources.ApplyResources(this.fillPanel, "fillPanel");
+            this.fillPanel.Name = "fillPanel";
+            // 
+            // actionHeaderGroup
+            // 
+            resources.ApplyResources(this.actionHeaderGroup, "actionHeaderGroup");
+            this.actionHeaderGroup.GroupBackStyle = ComponentFactory.Krypton.Toolkit.PaletteBackStyle.PanelAlternate;
+            this.actionHeaderGroup.HeaderVisibleSecondary = false;
+            this.actionHeaderGroup.Name = "actionHeaderGroup";
+            this.actionHeaderGroup.PaletteMode = ComponentFactory.Krypton.Toolkit.PaletteMode.Global;
+            // 
+            // actionHeaderGroup.Panel
+            // 
+            this.actionHeaderGroup.Panel.Controls.Add(this.restartButton);
+            this.actionHeaderGroup.Panel.Controls.Add(this.deleteButton);
+            this.actionHeaderGroup.StateCommon.Back.Color1 = System.Drawing.Color.Black;
+            this.actionHeaderGroup.StateCommon.Back.Color2 = System.Drawing.Color.Black;
+            this.actionHeaderGroup.StateCommon.HeaderPrimary.Back.Color1 = System.Drawing.Color.Yellow;
+            this.actionHeaderGroup.StateCommon.HeaderPrimary.Back.Color2 = System.Drawing.Color.White;
+            this.actionHeaderGroup.ValuesPrimary.Heading = resources.GetString("actionHeaderGroup.ValuesPrimary.Heading");
+            this.actionHeaderGroup.ValuesPrimary.Image = ((System.Drawing.Image)(resources.GetObject("actionHeaderGroup.ValuesPrimary.Image")));
+            // 
+            // restartButton
+            // 
+            resources.ApplyResources(this.restartButton, "restartButton");
+            this.restartButton.Name = "restartButton";
+            this.restartButton.PaletteMode = ComponentFactory.Krypton.Toolkit.PaletteMode.Global;
+            this.restartButton.Values.Text = resources.GetString("restartButton.Values.Text");
+            this.restartButton.Click += new System.EventHandler(this.restartButton_Click);
+            // 
+            // deleteButton
+            // 
+            resources.ApplyResources(this.deleteButton, "deleteButton");
+            this.deleteButton.Name = "deleteButton";
+            this.deleteButton.PaletteMode = ComponentFactory.Krypton.Toolkit.PaletteMode.Global;
+            this.deleteButton.Values.Text = resources.GetString("deleteButton.Values.Text");
+            this.deleteButton.Click += new System.EventHandler(this.deleteButton_Click);
+            // 
+            // filterHeaderGroup
+            // 
+            this.filterHeaderGroup.ButtonSpecs.AddRange(new ComponentFactory.Krypton.Toolkit.ButtonSpecHeaderGroup[] {
+            this.goFilterButton});
+            resources.ApplyResources(this.filterHeaderGroup, "filterHeaderGroup");
+            this.filterHeaderGroup.GroupBackStyle = ComponentFactory.Krypton.Toolkit.PaletteBackStyle.PanelAlternate;
+            this.filterHeaderGroup.HeaderVisibleSecondary = false;
+            this.filterHeaderGroup.Name = "filterHeaderGroup";
+            this.filterHeaderGroup.PaletteMode = ComponentFactory.Krypton.Toolkit.PaletteMode.Global;
+            // 
+            // filterHeaderGroup.Panel
+            // 
+            this.filterHeaderGroup.Panel.Controls.Add(this.viewActiveCommands);
+            this.filterHeaderGroup.Panel.Controls.Add(this.dateToFilterBox);
+            this.filterHeaderGroup.Panel.Controls.Add(this.dateFromFilterBox);
+            this.filterHeaderGroup.Panel.Controls.Add(label8);
+            this.filterHeaderGroup.Panel.Controls.Add(dateToFilterLabel);
+            this.filterHeaderGroup.Panel.Controls.Add(dateFromFilterLabel);
+            this.filterHeaderGroup.StateCommon.Back.Color1 = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(202)))), ((int)(((byte)(45)))));
+            this.filterHeaderGroup.StateCommon.Back.Color2 = System.Drawing.Color.White;
+            this.filterHeaderGroup.StateCommon.HeaderPrimary.Back.Color1 = System.Drawing.Color.Black;
+            this.filterHeaderGroup.StateCommon.HeaderPrimary.Back.Color2 = System.Drawing.Color.Black;
+            this.filterHeaderGroup.StateCommon.HeaderPrimary.Content.ShortText.Font = new System.Drawing.Font("Haettenschweiler", 14.25F);
+            this.filterHeaderGroup.ValuesPrimary.Heading = resources.GetString("filterHeaderGroup.ValuesPrimary.Heading");
+            this.filterHeaderGroup.ValuesPrimary.Image = ((System.Drawing.Image)(resources.GetObject("filterHeaderGroup.ValuesPrimary.Image")));
+            // 
+            // goFilterButton
+            // 
+            this.goFilterButton.Image = global::Elvilix.PaymentProcessing.MonitoringClient.Properties.Resources.Go;
+            this.goFilterButton.UniqueName = "71923E14D51347D78493915614563EA2";
+            // 
+            // viewActiveCommands
+            // 
+            resources.ApplyResources(this.viewActiveCommands, "viewActiveCommands");
+            this.viewActiveCommands.Name = "viewActiveCommands";
+            this.viewActiveCommands.PaletteMode = ComponentFactory.Krypton.Toolkit.PaletteMode.Global;
+            this.viewActiveCommands.Values.Text = resources.GetString("viewActiveCommands.Values.Text");
+            this.viewActiveCommands.Click += new System.EventHandler(this.viewActiveCommands_Click);
+            // 
+            // dateToFilterBox
+            // 
+            resources.ApplyResources(this.dateToFilterBox, "dateToFilterBox");
+            this.dateToFilterBox.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
+            this.dateToFilterBox.Name = "dateToFilterBox";
+            this.dateToFilterBox.CloseUp += new System.EventHandler(this.dateToFilterBox_ValueChanged);
+            // 
+            // dateFromFilterBox
+            // 
+            resources.ApplyResources(this.dateFromFilterBox, "dateFromFilterBox");
+            this.dateFromFilterBox.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
+            this.dateFromFilterBox.Name = "dateFromFilterBox";
+            this.dateFromFilterBox.CloseUp += new System.EventHandler(this.dateFromFilterBox_ValueChanged);
+            // 
+            // dateToFilterLabel
+            // 
+            resources.ApplyResources(dateToFilterLabel, "dateToFilterLabel");
+            dateToFilterLabel.Name = "dateToFilterLabel";
+            dateToFilterLabel.PaletteMode = ComponentFactory.Krypton.Toolkit.PaletteMode.Global;
+            dateToFilterLabel.StateCommon.ShortText.TextH = ComponentFactory.Krypton.Toolkit.PaletteRelativeAlign.Far;
+            dateToFilterLabel.TabStop = false;
+            dateToFilterLabel.Values.Text = resources.GetString("dateToFilterLabel.Values.Text");
+            // 
+            // dateFromFilterLabel
+            // 
+            resources.ApplyResources(dateFromFilterLabel, "dateFromFilterLabel");
+            dateFromFilterLabel.Name = "dateFromFilterLabel";
+            dateFromFilterLabel.PaletteMode = ComponentFactory.Krypton.Toolkit.PaletteMode.Global;
+            dateFromFilterLabel.TabStop = false;
+            dateFromFilterLabel.Values.Text = resources.GetString("dateFromFilterLabel.Values.Text");
+            // 
+            // bottomMostPanel
+            // 
+            this.bottomMostPanel.Controls.Add(this.sideBarContainer);
+            resources.ApplyResources(this.bottomMostPanel, "bottomMostPanel");
+            this.bottomMostPanel.Name = "bottomMostPanel";
+            // 
+            // terminalColumn
+            // 
+            this.terminalColumn.IsTextTrimmed = false;
+            // 
+            // UserIPColumn
+            // 
+            this.UserIPColumn.IsTextTrimmed = false;
+            resources.ApplyResources(this.UserIPColumn, "UserIPColumn");
+            // 
+            // UserPCNameColumn
+            // 
+            this.UserPCNameColumn.IsTextTrimmed = false;
+            resources.ApplyResources(this.UserPCNameColumn, "UserPCNameColumn");
+            // 
+            // SystemLoginColumn
+            // 
+            this.SystemLoginColumn.IsTextTrimmed = false;
+            resources.ApplyResources(this.SystemLoginColumn, "SystemLoginColumn");
+            // 
+            // ApplyLaterCommandsManagementTab
+            // 
+            resources.ApplyResources(this, "$this");
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Controls.Add(this.bottomMostPanel);
+            this.Name = "ApplyLaterCommandsManagementTab";
+            ((System.ComponentModel.ISupportInitialize)(this.sideBarContainer.Panel1)).EndInit();
+            this.sideBarContainer.Panel1.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.sideBarContainer.Panel2)).EndInit();
+            this.sideBarContainer.Panel2.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.sideBarContainer)).EndInit();
+            this.sideBarContainer.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.dataTable)).EndInit();
+            this.contextMenuStrip.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.actionHeaderGroup.Panel)).EndInit();
+            this.actionHeaderGroup.Panel.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.actionHeaderGroup)).EndInit();
+            this.actionHeaderGroup.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.filterHeaderGroup.Panel)).EndInit();
+            this.filterHeaderGroup.Panel.ResumeLayout(false);
+            this.filterHeaderGroup.Panel.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.filterHeaderGroup)).EndInit();
+            this.filterHeaderGroup.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.bottomMostPanel)).EndInit();
+            this.bottomMostPanel.ResumeLayout(false);
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+
+        private ComponentFactory.Krypton.Toolkit.KryptonPanel bottomMostPanel;
+        private ComponentFactory.Krypton.Toolkit.KryptonSplitContainer sideBarContainer;
+        private ComponentFactory.Krypton.Toolkit.KryptonButton deleteButton;
+        private XPDataTable.XPDataTable dataTable;
+        private XPTable.Models.ColumnModel dataColumnModel;
+        private XPTable.Models.TextColumn number;
+        private XPTable.Models.TextColumn commandColumn;
+        private XPTable.Models.TextColumn loginColumn;
+        private ComponentFactory.Krypton.Toolkit.KryptonHeaderGroup actionHeaderGroup;
+        private ComponentFactory.Krypton.Toolkit.KryptonHeaderGroup filterHeaderGroup;
+        private ComponentFactory.Krypton.Toolkit.ButtonSpecHeaderGroup goFilterButton;
+
+        public DateTimePicker dateToFilterBox;
+        public DateTimePicker dateFromFilterBox;
+
+        private XPTable.Models.TextColumn dataColumn;
+        private XPTable.Models.TextColumn objectColumn;
+        private ContextMenuStrip contextMenuStrip;
+        private ToolStripMenuItem copyToolStripMenuItem;
+        private ToolStripMenuItem cellCopyToolStripMenuItem;
+        private System.Windows.Forms.Panel fillPanel;
+        private XPTable.Models.NumberColumn idColumn;
+        private XPTable.Models.DateTimeColumn createColumn;
+        private XPTable.Models.DateTimeColumn executeColumn;
+        private XPTable.Models.DateTimeColumn completeColumn;
+        private XPTable.Models.TextColumn statusColumn;
+        private XPTable.Models.TextColumn terminalColumn;
+        private ComponentFactory.Krypton.Toolkit.KryptonCheckButton viewActiveCommands;
+        private ToolStripMenuItem columnToolStripMenuItem;
+        private ComponentFactory.Krypton.Toolkit.KryptonButton restartButton;
+        private XPTable.Models.TextColumn UserIPColumn;
+        private XPTable.Models.TextColumn UserPCNameColumn;
+        private XPTable.Models.TextColumn SystemLoginColumn;
+
+
+    }
+}
