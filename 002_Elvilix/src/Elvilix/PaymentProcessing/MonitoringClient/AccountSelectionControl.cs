@@ -456,7 +456,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 
         public void SetCaptions()
         {
-            subdealerColumn.Text = InterfaceSettings.GetText(Caption.Subdealer, limitDealerCaption: true);
+            subdealerColumn.Text = InterfaceSettings.GetText(Caption.Subdealer, true);
         }
 
         public void SetVisibleColumns()

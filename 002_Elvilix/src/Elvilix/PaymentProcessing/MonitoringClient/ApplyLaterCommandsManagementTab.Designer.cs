@@ -42,7 +42,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
             XPTable.Models.DataSourceColumnBinder dataSourceColumnBinder = new XPTable.Models.DataSourceColumnBinder();
             XPTable.Renderers.DragDropRenderer dragDropRenderer = new XPTable.Renderers.DragDropRenderer();
             this.sideBarContainer = new ComponentFactory.Krypton.Toolkit.KryptonSplitContainer();
-            this.dataTable = new XPDataTable.XPDataTable();
+            this.dataTable = new global::XPDataTable.XPDataTable();
             this.dataColumnModel = new XPTable.Models.ColumnModel();
             this.number = new XPTable.Models.TextColumn();
             this.commandColumn = new XPTable.Models.TextColumn();
@@ -450,7 +450,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
         private ComponentFactory.Krypton.Toolkit.KryptonPanel bottomMostPanel;
         private ComponentFactory.Krypton.Toolkit.KryptonSplitContainer sideBarContainer;
         private ComponentFactory.Krypton.Toolkit.KryptonButton deleteButton;
-        private XPDataTable.XPDataTable dataTable;
+        private global::XPDataTable.XPDataTable dataTable;
         private XPTable.Models.ColumnModel dataColumnModel;
         private XPTable.Models.TextColumn number;
         private XPTable.Models.TextColumn commandColumn;

@@ -19,7 +19,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
     /// rows and clipboard copy. Server calls run in DoTransaction; the grid is refilled in
     /// CompleteTransaction.
     /// </summary>
-    public class ApplyLaterCommandsManagementTab : AsyncTransactionControl
+    public partial class ApplyLaterCommandsManagementTab : AsyncTransactionControl
     {
         private enum TransactionType
         {

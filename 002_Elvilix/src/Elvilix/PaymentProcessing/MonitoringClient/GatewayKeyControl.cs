@@ -57,7 +57,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
         {
             this.InitializeComponent();
 
-            this.InterfaceSettings.PaintXpTable(this.dataTable);
+            InterfaceSettings.PaintXpTable(this.dataTable);
             this.dataTable.HeaderRenderer = new GradientHeaderRenderer();
             this.dataTable.TableModel = new XPTableModel();
 

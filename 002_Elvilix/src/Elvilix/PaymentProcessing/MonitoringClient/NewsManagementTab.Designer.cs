@@ -45,7 +45,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
         this.statisticsPage = new System.Windows.Forms.TabPage();
         this.infoWebBrowser = new System.Windows.Forms.WebBrowser();
         this.newsManagePage = new System.Windows.Forms.TabPage();
-        this.dataTable = new XPDataTable.XPDataTable();
+        this.dataTable = new global::XPDataTable.XPDataTable();
         this.dataColumnModel = new XPTable.Models.ColumnModel();
         this.dateColumn = new XPTable.Models.DateTimeColumn();
         this.newsHeaderColumn = new XPTable.Models.TextColumn();
@@ -446,7 +446,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
     private TabPage statisticsPage;
     private TabPage newsManagePage;
     public WebBrowser infoWebBrowser;
-    private XPDataTable.XPDataTable dataTable;
+    private global::XPDataTable.XPDataTable dataTable;
     private KryptonHeaderGroup filterHeaderGroup;
     private SelectionControl selectionControl;
     private TextColumn tagsColumn;

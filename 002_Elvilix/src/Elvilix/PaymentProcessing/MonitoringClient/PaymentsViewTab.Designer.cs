@@ -2,38 +2,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 {
     public partial class PaymentsViewTab
     {
-        private ComponentFactory.Krypton.Toolkit.KryptonSplitContainer sideBarSplitContainer;
-        private XPDataTable.XPDataTable dataTable;
-        private ComponentFactory.Krypton.Toolkit.ButtonSpecHeaderGroup goFilterButton;
-        private System.Windows.Forms.ContextMenuStrip contextMenuStrip;
-        private System.Windows.Forms.ToolStripMenuItem copyToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem copyAllToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem copyCellToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem columnToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem exportAllToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem actionsStrip;
-        private System.Windows.Forms.ContextMenuStrip actionMenuStrip;
-        private System.Windows.Forms.ToolStripMenuItem btnDeletePayments;
-        private System.Windows.Forms.ToolStripMenuItem btnResurrectPayment;
-        private System.Windows.Forms.ToolStripMenuItem btnExportAll;
-        private System.Windows.Forms.ToolStripMenuItem btnMassResurrect;
-        private System.Windows.Forms.ToolStripMenuItem btnDeletePaymentsPS;
-        private System.Windows.Forms.ToolStripMenuItem btnNewPayment;
-        private System.Windows.Forms.ToolStripMenuItem btnHandBilling;
-        private System.Windows.Forms.ToolStripMenuItem btnRefund;
-        private System.Windows.Forms.ToolStripSeparator toolStripSeparator3;
         private System.Windows.Forms.ToolStripSeparator exportToolStripSeparator;
-        private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
-        private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
-        private System.Windows.Forms.ToolStripSeparator importPaymentsSeparator;
-        private ComponentFactory.Krypton.Toolkit.ButtonSpecHeaderGroup buttonSpecHeaderGroup2;
-        private ComponentFactory.Krypton.Toolkit.ButtonSpecHeaderGroup buttonSpecHeaderGroup3;
-        private ComponentFactory.Krypton.Toolkit.ButtonSpecHeaderGroup buttonSpecHeaderGroup4;
-        private ComponentFactory.Krypton.Toolkit.KryptonButton actionButton;
-        private System.Windows.Forms.ToolStripMenuItem btnImportPayments;
-        private System.Windows.Forms.ToolStripMenuItem btnConfirmImportedPayments;
-        private System.Windows.Forms.ToolStripMenuItem btnImportRegistry;
-        private System.Windows.Forms.ToolStripMenuItem btnClaims;
 
         #region Component Designer generated code
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 using Elvilix.PaymentProcessing.Common.Common;
@@ -29,9 +30,9 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 			this.profileComboBox.Items.Clear();
 			// Every mode except OperatorTemplates gets a leading "select profile" placeholder with
 			// Id -1. In OperatorTemplates the combo box holds only real entries.
-			if (this.selectedMode != ProfilesManagementTab.ViewMode.OperatorTemplates)
+			if (selectedMode != ProfilesManagementTab.ViewMode.OperatorTemplates)
 			{
-				this.profileComboBox.Items.Add(this.selectedMode == ProfilesManagementTab.ViewMode.Configs ? new ProfilesManagementTab.ConfigListData(Resources.ProfilesManagementTab_SelectProfileItem, "", -1, -1, -1) : new NameIdFour(Resources.ProfilesManagementTab_SelectProfileItem, -1, -1, -1));
+				this.profileComboBox.Items.Add(selectedMode == ProfilesManagementTab.ViewMode.Configs ? new ProfilesManagementTab.ConfigListData(Resources.ProfilesManagementTab_SelectProfileItem, "", -1, -1, -1) : new NameIdFour(Resources.ProfilesManagementTab_SelectProfileItem, -1, -1, -1));
 			}
 
 			this.profileComboBox.Items.AddRange(this.list.ToArray());
@@ -40,10 +41,10 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 			{
 				// In Configs mode the items are ConfigListData, and in every other mode they are
 				// NameIdFour. If the list holds another type for the mode, this cast throws.
-				int id = (this.selectedMode != ProfilesManagementTab.ViewMode.Configs) ? ((NameIdFour)obj).Id : ((ProfilesManagementTab.ConfigListData)obj).Id;
+				int id = (selectedMode != ProfilesManagementTab.ViewMode.Configs) ? ((NameIdFour)obj).Id : ((ProfilesManagementTab.ConfigListData)obj).Id;
 				// A selection remembered for this mode is restored only when its id is still in
 				// the list. Otherwise the code falls through to the not-found handling below.
-				if (this.selectedIdMap.ContainsKey(this.selectedMode) && id == this.selectedIdMap[this.selectedMode])
+				if (this.selectedIdMap.ContainsKey(selectedMode) && id == this.selectedIdMap[selectedMode])
 				{
 					found = true;
 					this.profileComboBox.SelectedItem = obj;
@@ -92,17 +93,17 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 				Control profilePanel = this.getProfilePanel((ProfilesManagementTab.ViewMode)j);
 				// "|=" keeps a panel visible only for the selected mode, and only when a real
 				// profile is chosen.
-				profilePanel.Visible |= ((int)this.selectedMode == j && this.SelectedId != -1);
+				profilePanel.Visible |= ((int)selectedMode == j && this.SelectedId != -1);
 				profilePanel.Dock = DockStyle.Fill;
 			}
-			this.gateActionsHeaderGroup.Visible = (this.selectedMode == ProfilesManagementTab.ViewMode.Gates &&
+			this.gateActionsHeaderGroup.Visible = (selectedMode == ProfilesManagementTab.ViewMode.Gates &&
 			                                       this.SelectedId != -1);
-			this.advertActionHeaderGroup.Visible = ((this.selectedMode ==ProfilesManagementTab.ViewMode.Adverts ||this.selectedMode ==ProfilesManagementTab.ViewMode.AdvertsTop )&& this.SelectedId != -1);
-			this.coordActionHeaderGroup.Visible = (this.selectedMode == ProfilesManagementTab.ViewMode.Coordinator && this.SelectedId != -1 &&
-			                                       this.RemoteServiceProvider.FeatureIsAllowed(Feature.ManageMasterCoordinator));
-			this.restrictActionHeaderGroup.Visible = (this.selectedMode == ProfilesManagementTab.ViewMode.OperRestricts && this.SelectedId != -1 && this.RemoteServiceProvider.IsAdminGroup);
-			this.templatesHeaderGroup.Visible = (this.selectedMode == ProfilesManagementTab.ViewMode.Configs && this.RemoteServiceProvider.IsAdminGroup && this.RemoteServiceProvider.AllowSetConfigs);
-			if (this.selectedMode == ProfilesManagementTab.ViewMode.OperatorTemplates)
+			this.advertActionHeaderGroup.Visible = ((selectedMode ==ProfilesManagementTab.ViewMode.Adverts ||selectedMode ==ProfilesManagementTab.ViewMode.AdvertsTop )&& this.SelectedId != -1);
+			this.coordActionHeaderGroup.Visible = (selectedMode == ProfilesManagementTab.ViewMode.Coordinator && this.SelectedId != -1 &&
+			                                       RemoteServiceProvider.FeatureIsAllowed(Feature.ManageMasterCoordinator));
+			this.restrictActionHeaderGroup.Visible = (selectedMode == ProfilesManagementTab.ViewMode.OperRestricts && this.SelectedId != -1 && RemoteServiceProvider.IsAdminGroup);
+			this.templatesHeaderGroup.Visible = (selectedMode == ProfilesManagementTab.ViewMode.Configs && RemoteServiceProvider.IsAdminGroup && RemoteServiceProvider.AllowSetConfigs);
+			if (selectedMode == ProfilesManagementTab.ViewMode.OperatorTemplates)
 			{
 				// OperatorTemplates has no name/subdealer header, so the top pane is collapsed to
 				// 0 and the templates group takes the space.
@@ -121,24 +122,24 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 			// This is evaluated after the panel loop, so it reflects the visibility just set
 			// above.
 			this.actionsHeaderGroup.Visible = (this.profilesKryptonPanel.Visible || this.configPanel.Visible || this.menuKryptonPanel.Visible || this.advertPanel.Visible);
-			this.generateProfileButton.Enabled = (this.SelectedId != -1 && (this.selectedMode == ProfilesManagementTab.ViewMode.OperatorsProfiles || this.selectedMode == ProfilesManagementTab.ViewMode.Configs || this.selectedMode == ProfilesManagementTab.ViewMode.Menus || this.selectedMode == ProfilesManagementTab.ViewMode.ExtraMenus));
-			this.accessHeaderGroup.Visible = (this.SelectedId != -1 && (this.selectedMode == ProfilesManagementTab.ViewMode.OperatorsProfiles || this.selectedMode == ProfilesManagementTab.ViewMode.Configs ||
-			                                                            this.selectedMode == ProfilesManagementTab.ViewMode.Menus || this.selectedMode == ProfilesManagementTab.ViewMode.ExtraMenus ||
-			                                                            this.selectedMode == ProfilesManagementTab.ViewMode.Adverts || this.selectedMode == ProfilesManagementTab.ViewMode.AdvertsTop || this.selectedMode == ProfilesManagementTab.ViewMode.PaymentLimits ||
-			                                                            this.selectedMode == ProfilesManagementTab.ViewMode.Subcoms || this.selectedMode == ProfilesManagementTab.ViewMode.Interface) ||
-			                                              (this.selectedMode == ProfilesManagementTab.ViewMode.Coordinator &&
-			                                               this.RemoteServiceProvider.FeatureIsAllowed(Feature.MasterCoordinatorModeUsage)));
+			this.generateProfileButton.Enabled = (this.SelectedId != -1 && (selectedMode == ProfilesManagementTab.ViewMode.Profiles || selectedMode == ProfilesManagementTab.ViewMode.Configs || selectedMode == ProfilesManagementTab.ViewMode.Menus || selectedMode == ProfilesManagementTab.ViewMode.ExtraMenus));
+			this.accessHeaderGroup.Visible = (this.SelectedId != -1 && (selectedMode == ProfilesManagementTab.ViewMode.Profiles || selectedMode == ProfilesManagementTab.ViewMode.Configs ||
+			                                                            selectedMode == ProfilesManagementTab.ViewMode.Menus || selectedMode == ProfilesManagementTab.ViewMode.ExtraMenus ||
+			                                                            selectedMode == ProfilesManagementTab.ViewMode.Adverts || selectedMode == ProfilesManagementTab.ViewMode.AdvertsTop || selectedMode == ProfilesManagementTab.ViewMode.PaymentLimits ||
+			                                                            selectedMode == ProfilesManagementTab.ViewMode.Subcoms || selectedMode == ProfilesManagementTab.ViewMode.Interface) ||
+			                                              (selectedMode == ProfilesManagementTab.ViewMode.Coordinator &&
+			                                               RemoteServiceProvider.FeatureIsAllowed(Feature.MasterCoordinatorModeUsage)));
 			// "..." acts as a placeholder until the real access summary is filled in after
 			// loading.
 			this.terminalsAccessTextBox.Text = "...";
-			this.terminalsAccessTextBox.Enabled = (this.selectTerminalsAccessButton.Enabled = (this.terminalAccessLabel.Enabled = (this.SelectedId != -1 && (this.selectedMode == ProfilesManagementTab.ViewMode.OperatorsProfiles || this.selectedMode == ProfilesManagementTab.ViewMode.Configs ||
-			                                                                                                                                                                                                                 this.selectedMode == ProfilesManagementTab.ViewMode.Interface || this.selectedMode == ProfilesManagementTab.ViewMode.Menus || this.selectedMode == ProfilesManagementTab.ViewMode.ExtraMenus ||
-			                                                                                                                                                                                                                 this.selectedMode == ProfilesManagementTab.ViewMode.PaymentLimits || this.selectedMode == ProfilesManagementTab.ViewMode.Adverts  || this.selectedMode == ProfilesManagementTab.ViewMode.AdvertsTop  ))));
+			this.terminalsAccessTextBox.Enabled = (this.selectTerminalsAccessButton.Enabled = (this.terminalAccessLabel.Enabled = (this.SelectedId != -1 && (selectedMode == ProfilesManagementTab.ViewMode.Profiles || selectedMode == ProfilesManagementTab.ViewMode.Configs ||
+			                                                                                                                                                                                                                 selectedMode == ProfilesManagementTab.ViewMode.Interface || selectedMode == ProfilesManagementTab.ViewMode.Menus || selectedMode == ProfilesManagementTab.ViewMode.ExtraMenus ||
+			                                                                                                                                                                                                                 selectedMode == ProfilesManagementTab.ViewMode.PaymentLimits || selectedMode == ProfilesManagementTab.ViewMode.Adverts  || selectedMode == ProfilesManagementTab.ViewMode.AdvertsTop  ))));
 			this.subdealerAccessTextBox.Text = "...";
-			this.subdealerAccessTextBox.Enabled = (this.selectSubdealerAccessButton.Enabled = (this.subdealerAccessLabel.Enabled = ((this.selectedMode == ProfilesManagementTab.ViewMode.Subcoms && this.SelectedId != -1 && this.RemoteServiceProvider.FeatureIsAllowed(Feature.AdvancedSubdealers)) ||
-			                                                                                  (this.selectedMode == ProfilesManagementTab.ViewMode.Coordinator && this.SelectedId != -1 && this.RemoteServiceProvider.FeatureIsAllowed(Feature.MasterCoordinatorModeUsage)))));
-			this.profileActionsHeaderGroup.Visible = !(this.selectedMode == ProfilesManagementTab.ViewMode.OperatorTemplates);
-			if (this.selectedMode == ProfilesManagementTab.ViewMode.OperatorsProfiles && this.RemoteServiceProvider.FeatureIsAllowed(Feature.MaintenanceTransactions))
+			this.subdealerAccessTextBox.Enabled = (this.selectSubdealerAccessButton.Enabled = (this.subdealerAccessLabel.Enabled = ((selectedMode == ProfilesManagementTab.ViewMode.Subcoms && this.SelectedId != -1 && RemoteServiceProvider.FeatureIsAllowed(Feature.AdvancedSubdealers)) ||
+			                                                                                  (selectedMode == ProfilesManagementTab.ViewMode.Coordinator && this.SelectedId != -1 && RemoteServiceProvider.FeatureIsAllowed(Feature.MasterCoordinatorModeUsage)))));
+			this.profileActionsHeaderGroup.Visible = !(selectedMode == ProfilesManagementTab.ViewMode.OperatorTemplates);
+			if (selectedMode == ProfilesManagementTab.ViewMode.Profiles && RemoteServiceProvider.FeatureIsAllowed(Feature.MaintenanceTransactions))
 			{
 				this.coinComissionLabel.Visible = (this.coinComissionComboBox.Visible = true);
 				// When coin commission is visible, the subdealer box and the commission pair share
@@ -157,12 +158,12 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 				this.subdealerComboBox.Size = this.nameTextBox.Size;
 			}
 			this.coinComissionComboBox.Enabled = (this.nameTextBox.Enabled = (this.SelectedId != -1));
-			this.subdealerComboBox.Enabled = (this.RemoteServiceProvider.AllowManageSubdealers && this.SelectedId != -1);
-			this.accessCheckBox.Enabled = (this.RemoteServiceProvider.AllowManageAccessType && this.selectedMode != ProfilesManagementTab.ViewMode.OperRestricts && this.SelectedId != -1);
-			this.processorsTable.Enabled = this.RemoteServiceProvider.AllowSetConfigServers;
-			this.configTicketsControl.Enabled = this.RemoteServiceProvider.AllowSetConfigTickets;
-			this.deleteTicketButton.Enabled = (this.RemoteServiceProvider.IsAdminGroup && this.RemoteServiceProvider.AllowSetConfigTickets);
-			this.ticketTypeTextBox.Enabled = (this.RemoteServiceProvider.IsAdminGroup && this.RemoteServiceProvider.AllowSetConfigTickets);
+			this.subdealerComboBox.Enabled = (RemoteServiceProvider.AllowManageSubdealers && this.SelectedId != -1);
+			this.accessCheckBox.Enabled = (RemoteServiceProvider.AllowManageAccessType && selectedMode != ProfilesManagementTab.ViewMode.OperRestricts && this.SelectedId != -1);
+			this.processorsTable.Enabled = RemoteServiceProvider.AllowSetConfigServers;
+			this.configTicketsControl.Enabled = RemoteServiceProvider.AllowSetConfigTickets;
+			this.deleteTicketButton.Enabled = (RemoteServiceProvider.IsAdminGroup && RemoteServiceProvider.AllowSetConfigTickets);
+			this.ticketTypeTextBox.Enabled = (RemoteServiceProvider.IsAdminGroup && RemoteServiceProvider.AllowSetConfigTickets);
 			this.copyButton.Enabled = (this.copyFromButton.Enabled = false);
 			this.deleteButton.Enabled = false;
 			// Change tracking is reset each time the profile switches, so edits from the previous
@@ -176,7 +177,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 				int profileSubdealerId = this.getSubdealerId(this.SelectedId);
 				this.subdealerComboBox.Items.Clear();
 				this.subdealerComboBox.SelectedItem = null;
-				using (List<NameIdPair>.Enumerator enumerator2 = this.subdealerList.GetEnumerator())
+				using (List<NameIdPair>.Enumerator enumerator2 = this.subdealerList.Cast<NameIdPair>().ToList().GetEnumerator())
 				{
 					while (enumerator2.MoveNext())
 					{
@@ -191,16 +192,16 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 				this.subdealerComboBox.Enabled = (this.subdealerComboBox.Enabled && this.subdealerComboBox.SelectedItem != null);
 				// The profile panel is editable only when SubdealerIsChild returns 1 for the
 				// current user's subdealer and the profile's subdealer.
-				this.getProfilePanel().Enabled = (Program.MainForm.SubdealerIsChild(this.RemoteServiceProvider.SubdealerId, profileSubdealerId) == 1);
-				this.createButton.Enabled = (this.saveButton().Enabled = this.canManageProfile());
+				this.getProfilePanel().Enabled = (Program.MainForm.SubdealerIsChild(RemoteServiceProvider.SubdealerId, profileSubdealerId) == 1);
+				this.createButton.Enabled = (this.saveButton().Enabled = canManageProfile());
 				this.copyButton.Enabled = (this.subdealerComboBox.Items.Count > 0 && this.createButton.Enabled);
 				// Copy-from needs at least two profiles in the list, so that there is another
 				// profile to copy from.
-				this.copyFromButton.Enabled = (this.RemoteServiceProvider.FeatureIsAllowed(Feature.AdvancedOperatorsProfiles) && this.list.Count > 1 && this.copyButton.Enabled);
+				this.copyFromButton.Enabled = (RemoteServiceProvider.FeatureIsAllowed(Feature.AdvancedOperatorsProfiles) && this.list.Count > 1 && this.copyButton.Enabled);
 				this.deleteButton.Enabled = (this.copyButton.Enabled && this.getProfilePanel().Enabled);
-				this.exportXmlButton.Enabled = (this.canManageProfile() && this.selectedMode == ProfilesManagementTab.ViewMode.Subcoms);
-				this.importXmlButton.Enabled = (this.canManageProfile() && this.selectedMode == ProfilesManagementTab.ViewMode.Subcoms);
-				if (this.selectedMode == ProfilesManagementTab.ViewMode.Configs)
+				this.exportXmlButton.Enabled = (canManageProfile() && selectedMode == ProfilesManagementTab.ViewMode.Subcoms);
+				this.importXmlButton.Enabled = (canManageProfile() && selectedMode == ProfilesManagementTab.ViewMode.Subcoms);
+				if (selectedMode == ProfilesManagementTab.ViewMode.Configs)
 				{
 					foreach (ProfilesManagementTab.ConfigListData current2 in this.list)
 					{
@@ -264,7 +265,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 					// profileSubdealerId has been resolved.
 					this.configTicketsControl.UpdateTable(this.configTicketsCache, this.ticketCache, profileSubdealerId);
 				}
-				else if (this.selectedMode == ProfilesManagementTab.ViewMode.Gates)
+				else if (selectedMode == ProfilesManagementTab.ViewMode.Gates)
 				{
 					this.gateCheckButton.Enabled = this.deleteButton.Enabled;
 				}
@@ -353,17 +354,17 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 				// covers 9-10, 15-16, 20 and 21, rounding covers 22-23 and SMS covers 24. A column
 				// that passes every gate can still be hidden by the server's InvisibleColumns
 				// list, keyed as "OperatorsProfiles.<column name>".
-				if (this.RemoteServiceProvider.FeatureIsAllowed(Feature.DepositAddr) || (i != 13 && i != 14))
+				if (RemoteServiceProvider.FeatureIsAllowed(Feature.DepositAddr) || (i != 13 && i != 14))
 				{
-					if (this.RemoteServiceProvider.FeatureIsAllowed(Feature.OperatorProfilePOSAccess) || (i != 9 && i != 10))
+					if (RemoteServiceProvider.FeatureIsAllowed(Feature.OperatorProfilePOSAccess) || (i != 9 && i != 10))
 					{
-						if (this.RemoteServiceProvider.FeatureIsAllowed(Feature.OperatorProfilePOSAccess) || (i != 15 && i != 16 && i!=21))
+						if (RemoteServiceProvider.FeatureIsAllowed(Feature.OperatorProfilePOSAccess) || (i != 15 && i != 16 && i!=21))
 						{
-							if (this.RemoteServiceProvider.FeatureIsAllowed(Feature.OperatorProfilePOSAccess) || i != 20)
+							if (RemoteServiceProvider.FeatureIsAllowed(Feature.OperatorProfilePOSAccess) || i != 20)
 							{
-								if (this.RemoteServiceProvider.FeatureIsAllowed(Feature.OperatorProfileRoundPayments) || (i != 22 && i !=23))
-									if (this.RemoteServiceProvider.FeatureIsAllowed(Feature.OperatorProfileSms) || i != 24)
-										if (!this.RemoteServiceProvider.InvisibleColumns.Contains(ObjectId.OperatorsProfiles.ToString() + "." + this.operatorsTable.ColumnsNameMap[i]))
+								if (RemoteServiceProvider.FeatureIsAllowed(Feature.OperatorProfileRoundPayments) || (i != 22 && i !=23))
+									if (RemoteServiceProvider.FeatureIsAllowed(Feature.OperatorProfileSms) || i != 24)
+										if (!RemoteServiceProvider.InvisibleColumns.Contains(ObjectId.OperatorsProfiles.ToString() + "." + this.operatorsTable.ColumnsNameMap[i]))
 											this.operatorsTable.ColumnModel.Columns[i].Visible = true;
 										else
 											this.operatorsTable.ColumnModel.Columns[i].Visible = false;
@@ -391,7 +392,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 				{
 					// Without DepositAddr, columns 13-14 are shown to non-admins and hidden from
 					// admins.
-					this.operatorsTable.ColumnModel.Columns[i].Visible = !this.RemoteServiceProvider.IsAdminGroup;
+					this.operatorsTable.ColumnModel.Columns[i].Visible = !RemoteServiceProvider.IsAdminGroup;
 				}
 			}
 			this.operatorsTable.FitColumns();
@@ -429,7 +430,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 					case 17:
 					case 18:
 						comboBoxCellEditor.Items.Clear();
-						using (List<NameIdFour>.Enumerator enumerator = this.ticketList.GetEnumerator())
+						using (List<NameIdFour>.Enumerator enumerator = this.ticketList.Cast<NameIdFour>().ToList().GetEnumerator())
 						{
 							while (enumerator.MoveNext())
 							{
@@ -443,7 +444,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 							{
 								// In mass editing, an extra "like most" entry with id -3 is
 								// offered.
-								comboBoxCellEditor.Items.Add(new NameIdFour(this.likeMostString, -3, 5, 1));
+								comboBoxCellEditor.Items.Add(new NameIdFour(likeMostString, -3, 5, 1));
 								return;
 							}
 							return;
@@ -452,7 +453,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 					case 20:
 					case 21:
 						comboBoxCellEditor.Items.Clear();
-						using (List<NameIdFour>.Enumerator enumerator3 = this.comissionList.GetEnumerator())
+						using (List<NameIdFour>.Enumerator enumerator3 = this.comissionList.Cast<NameIdFour>().ToList().GetEnumerator())
 						{
 							while (enumerator3.MoveNext())
 							{
@@ -464,14 +465,14 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 							}
 							if (this.massEditionState)
 							{
-								comboBoxCellEditor.Items.Add(new NameIdFour(this.likeMostString, -3, 5, 1));
+								comboBoxCellEditor.Items.Add(new NameIdFour(likeMostString, -3, 5, 1));
 								return;
 							}
 							return;
 						}
 					case 24:
 						comboBoxCellEditor.Items.Clear();
-						using (List<NameIdFour>.Enumerator enumerator2 = this.taxList.GetEnumerator())
+						using (List<NameIdFour>.Enumerator enumerator2 = this.taxList.Cast<NameIdFour>().ToList().GetEnumerator())
 						{
 							while (enumerator2.MoveNext())
 							{

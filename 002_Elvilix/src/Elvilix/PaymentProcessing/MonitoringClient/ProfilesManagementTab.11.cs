@@ -583,7 +583,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
             // The timer is one-shot per burst of typing; only the next keystroke starts it again.
             this.searchTimer.Enabled = false;
 
-            switch (this.selectedMode)
+            switch (selectedMode)
             {
                 case ViewMode.Profiles:
                     hideRows(operatorsTable.TableModel);
@@ -977,11 +977,11 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
             if (e.Cell.CheckState != System.Windows.Forms.CheckState.Checked)
                 return;
 
-            vatCell.Text = this.likeMostString;
-            comCell.Text = this.likeMostString;
+            vatCell.Text = likeMostString;
+            comCell.Text = likeMostString;
 
             ((System.Data.DataRow)e.Cell.Row.Tag)["ComissionID"] = -3;
-            taCell.Text = this.likeMostString;
+            taCell.Text = likeMostString;
         }
         #endregion Private Methods
     }

@@ -16,10 +16,6 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 {
     public partial class ProfilesManagementTab : AsyncTransactionControl
     {
-        private enum ViewMode { Operators, Settings, Checks, Commisions, ExtraMenu, Advertisments,
-            OperatorTemplates, SubdealerCommisions, GatewayProfiles, Coordinators, Roles, OperRestrictions,
-            ComisRestrictions, Banners, PaymentLimits, TopAdverts, Tax, TaxRegime, TaxOperator, Menu }
-
         #region Support methods
 
         /// <summary>
@@ -32,42 +28,42 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
         {
             var dict = new Dictionary<string, int>();
             if( RemoteServiceProvider.AllowSetOperators || RemoteServiceProvider.CanViewOperators )
-                dict.Add(Resources.ProfilesManagementTab_OperatorsModeItem, (int)ViewMode.Operators);
+                dict.Add(Resources.ProfilesManagementTab_OperatorsModeItem, (int)ViewMode.Profiles);
             if (RemoteServiceProvider.AllowSetConfigs || RemoteServiceProvider.CanViewConfigs)
-                dict.Add(Resources.ProfilesManagementTab_SettingsModeItem, (int)ViewMode.Settings);
+                dict.Add(Resources.ProfilesManagementTab_SettingsModeItem, (int)ViewMode.Configs);
             if (RemoteServiceProvider.AllowSetMenus || RemoteServiceProvider.CanViewMenus)
-                dict.Add(Resources.ProfilesManagementTab_InterfaceModeItem, (int)ViewMode.Menu);
+                dict.Add(Resources.ProfilesManagementTab_InterfaceModeItem, (int)ViewMode.Interface);
             if (RemoteServiceProvider.AllowSetMenus || RemoteServiceProvider.CanViewMenus)
-                dict.Add(Resources.ProfilesManagementTab_MenuModeItem, (int)ViewMode.ExtraMenu);
+                dict.Add(Resources.ProfilesManagementTab_MenuModeItem, (int)ViewMode.Menus);
             if (RemoteServiceProvider.AllowSetExtraMenus || RemoteServiceProvider.CanViewExtraMenus)
-                dict.Add(Resources.ProfilesManagementTab_ExtraMenuModeItem, (int)ViewMode.Advertisments);
+                dict.Add(Resources.ProfilesManagementTab_ExtraMenuModeItem, (int)ViewMode.ExtraMenus);
             if (RemoteServiceProvider.AllowSetAdverts || RemoteServiceProvider.CanViewAdverts)
                 if(RemoteServiceProvider.FeatureIsAllowed(Feature.AdvertsAllowed))
                 {
-                        dict.Add(string.Format(Resources.ProfilesManagementTab_AdvertsModeItem, InterfaceSettings.GetText(Caption.Terminal, Padej.Predloj)), (int)ViewMode.Banners);
-                        dict.Add(string.Format(Resources.ProfilesManagementTab_AdvertsModeItemTop, InterfaceSettings.GetText(Caption.Terminal, Padej.Predloj)), (int)ViewMode.TopAdverts);
+                        dict.Add(string.Format(Resources.ProfilesManagementTab_AdvertsModeItem, InterfaceSettings.GetText(Caption.Terminal, Padej.Predloj)), (int)ViewMode.Adverts);
+                        dict.Add(string.Format(Resources.ProfilesManagementTab_AdvertsModeItemTop, InterfaceSettings.GetText(Caption.Terminal, Padej.Predloj)), (int)ViewMode.AdvertsTop);
                 }
             if (RemoteServiceProvider.AllowSetComissions || RemoteServiceProvider.CanViewComissions)
-                dict.Add(InterfaceSettings.GetText(Caption.Commisions), (int)ViewMode.Commisions);
+                dict.Add(InterfaceSettings.GetText(Caption.Commisions), (int)ViewMode.Comissions);
             if (RemoteServiceProvider.AllowSetTickets || RemoteServiceProvider.CanViewTickets)
-                dict.Add(Resources.ProfilesManagementTab_ChecksModeItem, (int)ViewMode.Checks);
+                dict.Add(Resources.ProfilesManagementTab_ChecksModeItem, (int)ViewMode.Tickets);
             if (RemoteServiceProvider.AllowSetOperTemplates)
                 dict.Add(Resources.ProfilesManagementTab_OperatorTemplatesModeItem, (int)ViewMode.OperatorTemplates);
             if (RemoteServiceProvider.AllowSetOperRestrictions || RemoteServiceProvider.CanViewOperRestrictions)
-                dict.Add(Resources.ProfilesManagementTab_OperRestrictsModeItem, (int)ViewMode.OperRestrictions);
+                dict.Add(Resources.ProfilesManagementTab_OperRestrictsModeItem, (int)ViewMode.OperRestricts);
             if (RemoteServiceProvider.AllowSetCoordinators || RemoteServiceProvider.CanViewCoordinators)
                 if(RemoteServiceProvider.FeatureIsAllowed(Feature.Coordinators))
-                    dict.Add(Resources.ProfilesManagementTab_CoordinatorsModeItem, (int)ViewMode.Coordinators);
+                    dict.Add(Resources.ProfilesManagementTab_CoordinatorsModeItem, (int)ViewMode.Coordinator);
             if (RemoteServiceProvider.AllowSetGateProfiles || RemoteServiceProvider.AllowSaveGateProfiles || RemoteServiceProvider.CanViewGateProfiles)
-                dict.Add(Resources.ProfilesManagementTab_GatewaysModeItem, (int)ViewMode.GatewayProfiles);
+                dict.Add(Resources.ProfilesManagementTab_GatewaysModeItem, (int)ViewMode.Gates);
             if (RemoteServiceProvider.AllowSetSubdealerComis || RemoteServiceProvider.CanViewSubdealerComis)
-                dict.Add(InterfaceSettings.GetText(Caption.SubdealerCommisions), (int)ViewMode.SubdealerCommisions);
+                dict.Add(InterfaceSettings.GetText(Caption.SubdealerCommisions), (int)ViewMode.Subcoms);
             if (RemoteServiceProvider.AllowSetRoles || RemoteServiceProvider.CanViewRoles)
                 dict.Add(string.Format(Resources.ProfilesManagementTab_PermissionsModeItem, InterfaceSettings.GetText(Caption.Accounts, Padej.Rodit)), (int)ViewMode.Roles);
             
             if (RemoteServiceProvider.AllowSetComisRestrictions || RemoteServiceProvider.CanViewComisRestrictions)
                 if(RemoteServiceProvider.FeatureIsAllowed(Feature.ComissionConstraints))
-                    dict.Add(Resources.ProfilesManagementTab_ComisRestrictsModeItem, (int)ViewMode.ComisRestrictions);
+                    dict.Add(Resources.ProfilesManagementTab_ComisRestrictsModeItem, (int)ViewMode.ComisRestricts);
               
             if (RemoteServiceProvider.AllowSetPaymentLimits || RemoteServiceProvider.CanViewPaymentLimits)
                 if(RemoteServiceProvider.FeatureIsAllowed(Feature.LimitsOnMonitoring))
@@ -76,12 +72,12 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
             // The three tax sections need edit rights, because there is no view-only check, plus
             // the communal-taxes feature.
             if (RemoteServiceProvider.AllowSetTaxes && RemoteServiceProvider.FeatureIsAllowed(Feature.AllowPaymentCommunalTaxes))
-                dict.Add(Resources.ProfilesManagementTab_TaxesModeItem, (int)ViewMode.Tax);
+                dict.Add(Resources.ProfilesManagementTab_TaxesModeItem, (int)ViewMode.Taxes);
             if (RemoteServiceProvider.AllowSetTaxes && RemoteServiceProvider.FeatureIsAllowed(Feature.AllowPaymentCommunalTaxes))
-                dict.Add(Resources.ProfilesManagementTab_TaxProfileModeItem, (int)ViewMode.TaxRegime);
+                dict.Add(Resources.ProfilesManagementTab_TaxProfileModeItem, (int)ViewMode.TaxProfile);
 
             if (RemoteServiceProvider.AllowSetTaxes && RemoteServiceProvider.FeatureIsAllowed(Feature.AllowPaymentCommunalTaxes))
-            dict.Add(Resources.ProfilesManagementTab_TaxesForOperatorModeItem, (int)ViewMode.TaxOperator);
+            dict.Add(Resources.ProfilesManagementTab_TaxesForOperatorModeItem, (int)ViewMode.TaxesForOperator);
             
             return dict;
 

@@ -80,11 +80,6 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
         /// </summary>
         private transType transactionType;
 
-        /// <summary>
-        /// ID выбранного профиля.
-        /// </summary>
-        public int SelectedId { get; set; }
-
         private void GateControlSetHandlers(GatewayKeyControl keyControl)
         {
             keyControl.OnEditComplete += gatewayKeyControl_OnEditComplete;

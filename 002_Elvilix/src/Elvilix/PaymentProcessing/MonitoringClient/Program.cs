@@ -124,17 +124,17 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
             AppSettings.Load();
 
             // Выбираем язык по умолчанию
-            switch (AppSettings.Language)
+            switch ((Languages)AppSettings.Language)
             {
                 // Languages other than these two leave the thread culture unchanged and
                 // CurrentCulture null.
-                case Language.russian:
+                case Languages.Russian:
                     CurrentCulture = CultureInfo.CreateSpecificCulture("ru-RU");
                     CurrentUiCulture = new CultureInfo("ru-RU");
                     Thread.CurrentThread.CurrentCulture = CurrentCulture;
                     Thread.CurrentThread.CurrentUICulture = CurrentUiCulture;
                     break;
-                case Language.english:
+                case Languages.English:
                     CurrentCulture = CultureInfo.CreateSpecificCulture("en-us");
                     CurrentUiCulture = new CultureInfo("en-us");
                     Thread.CurrentThread.CurrentCulture = CurrentCulture;

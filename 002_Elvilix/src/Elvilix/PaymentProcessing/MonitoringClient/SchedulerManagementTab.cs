@@ -75,14 +75,14 @@ namespace Elvilix.PaymentProcessing.MonitoringClient {
             deleteControl.OK += new System.EventHandler(deleteControl_OK);
             deleteControl.Cancel += new System.EventHandler(deleteControl_Cancel);
 
-            executeTimeColumn.Renderer = new XPDataTable.DateTimeCellRenderer();
-            executeTimeColumn.Comparer = typeof(XPDataTable.DateComparer);
+            executeTimeColumn.Renderer = new global::XPDataTable.DateTimeCellRenderer();
+            executeTimeColumn.Comparer = typeof(global::XPDataTable.DateComparer);
 
-            updateTimeColumn.Renderer = new XPDataTable.DateTimeCellRenderer();
-            updateTimeColumn.Comparer = typeof(XPDataTable.DateComparer);
+            updateTimeColumn.Renderer = new global::XPDataTable.DateTimeCellRenderer();
+            updateTimeColumn.Comparer = typeof(global::XPDataTable.DateComparer);
 
-            startReportColumn.Comparer = typeof(XPDataTable.DateComparer);
-            endReportColumn.Comparer = typeof(XPDataTable.DateComparer);
+            startReportColumn.Comparer = typeof(global::XPDataTable.DateComparer);
+            endReportColumn.Comparer = typeof(global::XPDataTable.DateComparer);
         }
 
         protected override Control GagParent => sideBarContainer.Panel1;
@@ -462,7 +462,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient {
         private IContainer components;
         private KryptonPanel bottomMostPanel;
         private KryptonSplitContainer sideBarContainer;
-        private XPDataTable.XPDataTable dataTable;
+        private global::XPDataTable.XPDataTable dataTable;
         private ColumnModel dataColumnModel;
         private TextColumn number;
         private TextColumn parameterColumn;
@@ -498,7 +498,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient {
             XPTable.Models.DataSourceColumnBinder dataTableBinder = new XPTable.Models.DataSourceColumnBinder();
             XPTable.Renderers.DragDropRenderer dataTableDragDropRenderer = new XPTable.Renderers.DragDropRenderer();
             this.sideBarContainer = new ComponentFactory.Krypton.Toolkit.KryptonSplitContainer();
-            this.dataTable = new XPDataTable.XPDataTable();
+            this.dataTable = new global::XPDataTable.XPDataTable();
             this.dataColumnModel = new XPTable.Models.ColumnModel();
             this.number = new XPTable.Models.TextColumn();
             this.typeColumn = new XPTable.Models.TextColumn();

@@ -147,7 +147,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
             rewardColumn.Comparer = typeof(DoubleComparer);
             fiscalColumn.Comparer = typeof(ToolTipComparer);
 
-            groupProcessing = new GroupProcessing(tabControl, TableId);
+            groupProcessing = new GroupProcessing(tabControl, new[] { TableId });
             groupProcessing.LoadGroups();
 
             subdealerDepositGag = new SubdealerDepositGag { Dock = DockStyle.Fill };

@@ -49,7 +49,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                 {
                     // The group's ids are stored as strings and rebuilt into a filter here on
                     // every call, so each row repeats the parse.
-                    ExtendedFilter filter = ExtendedFilterControl.GetFilterFromStrs(g.ids);
+                    var filter = ExtendedFilterControl.GetFilterFromStrs(g.ids);
                     if (!extendedFilterHideRow(filter, dataRow, row))
                         bFound = true;
                 }

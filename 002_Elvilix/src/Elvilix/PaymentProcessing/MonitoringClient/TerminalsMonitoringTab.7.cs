@@ -20,7 +20,6 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 {
     public partial class TerminalsMonitoringTab : AsyncTransactionControl
     {
-        private DataRow selectedDataRow => ((DataTable)dataTable.DataSource).Rows[((Table) dataTable).SelectedItems[0].Index];
                 
         void uploadFiles()
         {

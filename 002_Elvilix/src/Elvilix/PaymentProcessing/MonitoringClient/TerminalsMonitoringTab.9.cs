@@ -21,7 +21,6 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
     public partial class TerminalsMonitoringTab : AsyncTransactionControl
     {
 
-        private static ObjectId tableId = 0;
         /// <summary>
         /// Sorts by the cell's tooltip text instead of its shown text, ignoring case with an
         /// ordinal comparison.

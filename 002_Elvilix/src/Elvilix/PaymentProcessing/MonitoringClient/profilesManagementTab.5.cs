@@ -253,7 +253,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                             Properties.Resources.ProfilesManagementTab_UnknownProfileName;
                         // If SelectedId is not in the list, the copy is named after the
                         // unknown-profile resource text.
-                        foreach (var item in list)
+                        foreach (NameIdFour item in list)
                         {
                             if (item.Id == SelectedId)
                             {
