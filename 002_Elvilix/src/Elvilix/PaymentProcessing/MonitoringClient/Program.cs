@@ -113,7 +113,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
             LocalUserPath = Application.UserAppDataPath;
             // The last segment of UserAppDataPath is dropped, so the data is shared across client
             // versions and does not change with every new version.
-            LocalUserPath = LocalUserPath.Substring(0, LocalUserPath.LastIndexOf("\\", StringComparison.Ordinal));
+            LocalUserPath = LocalUserPath.Substring(0, LocalUserPath.LastIndexOf(Path.DirectorySeparatorChar));
             // Folders shipped next to the executable are copied into the per-user folder.
             Tools.CopyFoldersToLocalFolder(Path.Combine(LocalUserPath, "files"), Path.Combine(Tools.StartupPath, "files"));
             Tools.CopyFoldersToLocalFolder(Path.Combine(LocalUserPath, "html"), Path.Combine(Tools.StartupPath, "html"));
