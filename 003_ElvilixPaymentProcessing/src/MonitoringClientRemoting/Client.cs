@@ -1,5 +1,4 @@
 using System.Xml.Serialization;
-using Elvilix.Security;
 using System.Security.Cryptography.X509Certificates;
 
 namespace Elvilix.PaymentProcessing.MonitoringClientRemoting

@@ -2,12 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 
-using MonitoringLibraries;
-using Ionic.Utils.Zip;
 
-using MonitoringFile;
-using InterfaceSchedulerCore;
-using CarlosAg.ExcelXmlWriter;
 
 namespace Elvilix.PaymentProcessing.MonitoringClientRemoting
 {

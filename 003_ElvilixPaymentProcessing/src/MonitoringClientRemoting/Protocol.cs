@@ -1,7 +1,6 @@
 using System;
 using System.Security.Cryptography;
 using Elvilix.PaymentProcessing.Features;
-using Ionic.Utils.Zip;
 
 namespace Elvilix.PaymentProcessing.MonitoringClientRemoting
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Security.Cryptography.X509Certificates;
 
-using MonitoringLibraries;
 
 namespace Elvilix.PaymentProcessing.MonitoringClientRemoting
 {

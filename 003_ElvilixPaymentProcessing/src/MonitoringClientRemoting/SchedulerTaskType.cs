@@ -1,9 +1,4 @@
-using MonitoringLibraries;
-using Ionic.Utils.Zip;
 
-using MonitoringFile;
-using InterfaceSchedulerCore;
-using CarlosAg.ExcelXmlWriter;
 
 namespace Elvilix.PaymentProcessing.MonitoringClientRemoting
 {

@@ -8,6 +8,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
     using Elvilix.PaymentProcessing.MonitoringClientRemoting;
     using Elvilix.PaymentProcessing.MyTools;
     using Elvilix.ToolsAndExtensions;
+    using Tools = Elvilix.ToolsAndExtensions.Tools;
     using XPDataTable;
     using XPTable.Models;
     using XPTable.Renderers;

@@ -5,6 +5,7 @@ using System.Data;
 using System.Threading;
 using System.Windows.Forms;
 using Elvilix.ToolsAndExtensions;
+using Tools = Elvilix.ToolsAndExtensions.Tools;
 using System.Linq;
 using Elvilix.PaymentProcessing.MonitoringClientRemoting;
 using Elvilix.PaymentProcessing.MyTools;

@@ -14,6 +14,8 @@ using Elvilix.PaymentProcessing.Common;
 using Elvilix.PaymentProcessing.MonitoringClientRemoting;
 using Elvilix.PaymentProcessing.MyTools;
 using Elvilix.ToolsAndExtensions;
+using Tools = Elvilix.ToolsAndExtensions.Tools;
+using SevenZip = Elvilix.ToolsAndExtensions.SevenZip;
 using ComponentFactory.Krypton.Toolkit;
 using XPDataTable;
 using XPTable;

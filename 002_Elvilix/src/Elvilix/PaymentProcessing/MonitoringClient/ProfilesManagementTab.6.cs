@@ -11,6 +11,7 @@ using Elvilix.PaymentProcessing.MyTools;
 using Elvilix.PaymentProcessing.MonitoringClientRemoting;
 using Elvilix.PaymentProcessing.MonitoringClient.Properties;
 using Elvilix.ToolsAndExtensions;
+using Tools = Elvilix.ToolsAndExtensions.Tools;
 using ComponentFactory.Krypton.Toolkit;
 using System.Linq;
 

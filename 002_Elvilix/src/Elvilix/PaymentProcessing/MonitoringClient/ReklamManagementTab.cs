@@ -15,6 +15,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 
     using MonitoringClientRemoting;
     using MyTools;
+    using SevenZip = Elvilix.ToolsAndExtensions.SevenZip;
     using Properties;
 
     //*****************************************************************************************************

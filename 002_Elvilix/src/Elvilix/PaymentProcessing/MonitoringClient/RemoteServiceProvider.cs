@@ -8,6 +8,7 @@ using Elvilix.PaymentProcessing.MonitoringClientRemoting;
 using Elvilix.PaymentProcessing.MyTools;
 using System.Reflection;
 using Elvilix.ToolsAndExtensions;
+using Tools = Elvilix.ToolsAndExtensions.Tools;
 using System.Xml;
 using System.Data;
 using Elvilix.PaymentProcessing.Features;

@@ -4,6 +4,8 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
     using Elvilix.PaymentProcessing.MonitoringClientRemoting;
     using Elvilix.PaymentProcessing.MyTools;
     using Elvilix.ToolsAndExtensions;
+    using Tools = Elvilix.ToolsAndExtensions.Tools;
+    using SevenZip = Elvilix.ToolsAndExtensions.SevenZip;
     using ComponentFactory.Krypton.Toolkit;
     using System;
     using System.Collections.Generic;

@@ -8,6 +8,7 @@ using Elvilix.PaymentProcessing.Features;
 using Elvilix.PaymentProcessing.MonitoringClientRemoting;
 using Elvilix.PaymentProcessing.MyTools;
 using Elvilix.ToolsAndExtensions;
+using Tools = Elvilix.ToolsAndExtensions.Tools;
 using ComponentFactory.Krypton.Toolkit;
 
 namespace Elvilix.PaymentProcessing.MonitoringClient

@@ -10,6 +10,7 @@ using System.Windows.Forms;
 using System.Xml;
 using Elvilix.PaymentProcessing.MonitoringClientRemoting;
 using Elvilix.ToolsAndExtensions;
+using Tools = Elvilix.ToolsAndExtensions.Tools;
 using Elvilix.PaymentProcessing.Features;
 using Elvilix.PaymentProcessing.MyTools;
 using ScintillaNET;
