@@ -39,8 +39,12 @@ namespace Elvilix.PaymentProcessing.Common.Internal
             if (address.IndexOf("net.tcp:", StringComparison.Ordinal) >= 0)
             {
                 CustomBinding custom = new CustomBinding();
-                custom.Elements.Add(new BinaryMessageEncodingBindingElement {CompressionFormat = CompressionFormat.GZip});
-                custom.Elements.Add(new SslStreamSecurityBindingElement
+                // Mono implements neither GZip compression nor the SslProtocols setting, so there the
+                // binding is plain binary encoding over TCP.
+                bool mono = Type.GetType("Mono.Runtime") != null;
+                custom.Elements.Add(mono ? new BinaryMessageEncodingBindingElement() : new BinaryMessageEncodingBindingElement {CompressionFormat = CompressionFormat.GZip});
+                if (!mono)
+                    custom.Elements.Add(new SslStreamSecurityBindingElement
                                  {
                                      RequireClientCertificate = false,
                                      SslProtocols = SslProtocols.Tls12,

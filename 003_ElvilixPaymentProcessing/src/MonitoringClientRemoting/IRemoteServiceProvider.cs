@@ -422,7 +422,38 @@ namespace Elvilix.PaymentProcessing.MonitoringClientRemoting
         Taxe,
         TaxProfile,
         TaxesForOperator,
-        Interface
+        Interface,
+        // names the client uses for the members above
+        Operator = Profile,
+        Terminal = Profile,
+        Resurrection = Profile,
+        ConfigProfile = Config,
+        Printer = Ticket,
+        Receipt = Ticket,
+        MenuProfile = Menu,
+        CommissionProfile = Comission,
+        Subcom = SubdealerComission,
+        Sub = SubdealerComission,
+        SubdealerComissionProfile = SubdealerComission,
+        Gate = GateProfile,
+        Gateways = GateProfile,
+        CoordinatorProfile = Coordinator,
+        SubdealerCoordinator = Coordinator,
+        UserRole = Role,
+        RoleProfile = Role,
+        GroupsOfAccessRights = Role,
+        OperatorRestrictionProfile = OperatorRestriction,
+        ExtraMenu = MenuExtra,
+        ExtraConfig = ConfigExtra,
+        CommissionRestriction = ComissionRestriction,
+        ComissiomRestrictionProfile = ComissionRestriction,
+        AdvertTop = AdvertTOP,
+        FictiveAddComissionProfile = FictiveAddComission,
+        FictiveAddComissionRestriction = FictiveAddComission,
+        AgentComissionProfile = AgentComission,
+        Tax = Taxe,
+        Taxes = TaxProfile,
+        Income = TaxesForOperator
     }
 
 
@@ -475,7 +506,33 @@ namespace Elvilix.PaymentProcessing.MonitoringClientRemoting
         FailedStatusesChangingBalance = 16,
         DelayedPayments = 17,
         NonAuthorizedPayments = 18,
-        AuthorizingPayments = 19
+        AuthorizingPayments = 19,
+        PaymentNumber = 20,
+        QueryId = 21,
+        TransNumber1 = 22,
+        TransNumber2 = 23,
+        LineNumber = 24,
+        NoteNumber = 25,
+        TransactionId = 26,
+        IdTerminalEuro = 27,
+        IdTerminalGame1 = 28,
+        IdTerminalGame2 = 29,
+        PsReferenceNumber = 30,
+        PaymentId = 31,
+        PartnerTransactionNumber = 32,
+        // names the client uses for the members above
+        All = AllPayments,
+        Erroneous = ProblemPayments,
+        Successful = SuccessfulPayments,
+        FailedWithConstantError = ConstantError,
+        ProcessingOrError = OriginalResurrected,
+        Newest = ActualPayments,
+        NonRegistering = NonregisteringPayments,
+        Non = ManuallyMadePayments,
+        Authorized = AuthorizedPayments,
+        AtReturnConsideration = RequestToCancel,
+        OperatorError = DelayedPayments,
+        NonAuthorized = NonAuthorizedPayments
     };
     /// <summary>
     /// These values are powers of two above the PaymentCriteriaFilter range, so either can be added
@@ -495,6 +552,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClientRemoting
     public enum IncassationFlags
     {
         IncasForNO = 1,
-        Printed = 2
+        Printed = 2,
+        Stopped = 4
     }
 }

@@ -104,10 +104,128 @@ namespace Elvilix.PaymentProcessing.MonitoringClientRemoting
         CanModifyPhoneWhiteList = 0x200000000000000, //2^57
         CanSetTaxes = 0x400000000000000, //2^58
         /// <summary>
-        /// Bits 2^60 to 2^63 are still free; a new right goes into the next bit, and an existing
+        /// Bits 2^62 and 2^63 are still free; a new right goes into the next bit, and an existing
         /// bit must never be reused because saved masks would grant it silently.
         /// </summary>
         CanFixComissionRestrict = 0x800000000000000, //2^59
+        PaymentsRetryStatus122 = 0x1000000000000000, //2^60
+        ReturnPayments = 0x2000000000000000, //2^61
+        // names the client uses for the members above
+        ViewGateNames = CanViewGateNames,
+        ReklamaSmsAdvert = CanReklamaSmsAdvert,
+        ReklamaSendFlash = CanReklamaSendFlash,
+        ViewTerminalPasswords = CanViewTerminalPasswords,
+        ModifyTerminalsWhiteListalt = CanModifyTermWhiteList,
+        ViewSubdealerBalances = CanViewSubdealerBalances,
+        SubdealerDeposit = CanSubdealerDeposit,
+        SetComisRestrictions = CanSetComisRestrictions,
+        SetAdverts = CanSetAdverts,
+        SetExtraMenus = CanSetExtraMenus,
+        ModifySubComisRestricts = CanModifySubComisRestricts,
+        ModifyAgentComission = CanModifyAgentComission,
+        ModifyPhoneWhiteList = CanModifyPhoneWhiteList,
+        SeizeSubGateways = CanSeizeSubGateways,
+        SetGatewaysTemplate = CanSaveGateProfiles,
+        ModifyGatewaysVirtual = CanSetGateProfilesVirtual,
+        ModifyAccountCredit = CanModifyAccountCredit,
+        ManageTaks = CanManageTasks,
+        ViewAllTaks = CanViewAllTasks,
+        PaymentsFiscal = CanPaymentsFiscal,
+        PaymentsNotFiscal = CanPaymentsNotFiscal,
+        ViewFiscalReports = CanViewFiscalReports,
+        IncassationsPrint = CanPrintIncassations,
+        ViewIncassationConfig = CanIncassationsSettings,
+        PrivateCabinet = CanViewPrivateCabinet,
+        ViewAllPayments = CanViewAllPayments,
+        ModifyTerminalRent = CanModifyTerminalRent,
+        ViewOperators = CanViewOperators,
+        ViewConfigs = CanViewConfigs,
+        ViewExtraConfigs = CanViewExtraConfigs,
+        ViewMenus = CanViewMenus,
+        ViewExtraMenus = CanViewExtraMenus,
+        ViewTickets = CanViewTickets,
+        ViewComissions = CanViewComissions,
+        ViewSubdealerComis = CanViewSubdealerComis,
+        ViewGateProfiles = CanViewGateProfiles,
+        ViewCoordinators = CanViewCoordinators,
+        ViewRoles = CanViewRoles,
+        ViewOperRestrictions = CanViewOperRestrictions,
+        ViewComisRestrictions = CanViewComisRestrictions,
+        ViewAdverts = CanViewAdverts,
+        ViewDeviceErrors = CanViewDeviceErrors,
+        ResurrectCard = CanResurrectCard,
+        SendProfileWhiteList = CanSendProfileWhiteListAdvert,
+        SendConfigsUpdates = CanSendConfigsUpdates,
+        GetConfigsTermInfoJournal = CanGetConfigsTermInfoLogs,
+        RetryAllPayments = CanRetryAllPayments,
+        ResurrectOldPayments = CanResurrectOldPayments,
+        ViewPaymentLimits = CanViewPaymentLimits,
+        SetPaymentLimits = CanSetPaymentLimits,
+        PaymentsRetryStatus120 = CanPaymentsRetryStatus120,
+        RestartBlockOne = CanRestartBlockOne,
+        MassModifyProfile = CanMassModifyProfiles,
+        ImportXlsRegistry = CanImportXlsRegistry,
+        SetClaimsPaymentStatus = CanSetClaimsPaymentStatus,
+        ClaimsPayments = CanClaimsPayments,
+        TerminalsContextContextMenu = CanHeaderContextMenu,
+        HideCommandButton = CanHideCommandButton,
+        FixComisRestrict = CanFixComissionRestrict,
+        // rights the client knows that have no bit of their own in this mask: never granted
+        AllowChangeManager = 0,
+        AllowEditNewDealersDefaultTemplates = 0,
+        AllowEditNotAssociatedTemplates = 0,
+        AllowEditProfileSpecificOperatorMenu = 0,
+        AllowEditProfileSpecificTemplates = 0,
+        AllowsEditDealerSpecificOperatorMenu = 0,
+        ManageCashboxes = 0,
+        ManageDealerCredit = 0,
+        ManageDynamicTerminalSettings = 0,
+        ManageEncashment = 0,
+        ManageFiscalReceipts = 0,
+        ManageManagerAssignments = 0,
+        ManageManagers = 0,
+        ManageNationalPaySystemCards = 0,
+        ManageNotifications = 0,
+        ManageOperatorGroups = 0,
+        ManageOperatorLimits = 0,
+        ManagePaymentTemplates = 0,
+        ManagePrizes = 0,
+        ManageProfileTaxes = 0,
+        ManageProfileWebSettings = 0,
+        ManageTariffs = 0,
+        ManageTemplatesForSubdealers = 0,
+        ManageTerminalGroups = 0,
+        ManageTerminalStatusesForSubdealers = 0,
+        ManageUniqueOperatorGroupsForSubdealers = 0,
+        ManageUsersForSubdealers = 0,
+        ManageVouchers = 0,
+        ManagerLogin = 0,
+        RequirePasswordOnPrint = 0,
+        RequirePasswordOnSearch = 0,
+        SeeAllAccountantsReport = 0,
+        UseAdministrativeWorkplaceForSubdealers = 0,
+        UseDealerCLOutsideOperation = 0,
+        UseMassSms = 0,
+        UseProfileCLOutsideOperation = 0,
+        UseQuittanceManagerForSubdealers = 0,
+        ViewActionsForSubdealers = 0,
+        ViewArchiveMaintenanceRequests = 0,
+        ViewBalanceHistory = 0,
+        ViewCashboxes = 0,
+        ViewCommissionsForSubdealers = 0,
+        ViewConfigHistory = 0,
+        ViewDealLogReportForSubdealers = 0,
+        ViewHeartbeatReportForSubdealers = 0,
+        ViewJournalBetaVersion = 0,
+        ViewMigrationLogForSubdealers = 0,
+        ViewOperationsPlanForSubdealers = 0,
+        ViewPixleProjectReport = 0,
+        ViewRestrictionsLowBalanceLog = 0,
+        ViewSubdealersList = 0,
+        ViewSupersumQueuePayment = 0,
+        ViewTerminalsMap = 0,
+        ViewTransactionsReportForSubdealers = 0,
+        ViewVouchers = 0
     }
     
     
@@ -190,6 +308,174 @@ namespace Elvilix.PaymentProcessing.MonitoringClientRemoting
         /// non-negative long.
         /// </summary>
         CanSetConfigTickets = 0x4000000000000000, // Группа условий для настройки билетов в конфиге
+        // names the client uses for the members above
+        SimpleOperations = CanSimpleOperations,
+        ViewTerminals = CanViewTerminals,
+        ModifyTerminalsAddNew = CanAddTerminal,
+        ModifyTerminalsDelete = CanDeleteTerminal,
+        ModifyTerminalsManageKeys = CanManageKeys,
+        ModifyTerminalsText = CanModifyTermText,
+        ModifyTerminalsParameters = CanModifyTerminal,
+        ModifyTerminalsModifyLimits = CanModifyTermLimit,
+        ModifyTerminalsCommands = CanPerformCommands,
+        ModifyTerminalsRestartBlock = CanRestartBlock,
+        ModifyTerminalsBlock = CanBlockPreproc,
+        ViewPayments = CanViewPayments,
+        ViewPreprocessing = CanViewPreprocessing,
+        ViewBoth = CanViewBoth,
+        PaymentsResurrect = CanPaymentsResurrect,
+        ResurComissAmount = CanResurComissionAmount,
+        ResurComissProfile = CanResurComissionProfile,
+        ResurComissOperator = CanResurComissionOperator,
+        PaymentsRetry = CanPaymentsRetry,
+        PaymentsCancel = CanCancelPayments,
+        PaymentsCreate = CanCreatePayments,
+        PaymentsHandbill = CanPaymentsHandbill,
+        PaymentsRefund = CanRefundPayments,
+        PaymentsCancelPS = CanPaymentsCancelPS,
+        ViewIncassations = CanViewIncassations,
+        ViewSubdealers = CanViewSubdealers,
+        ModifySubdealersAddNew = CanAddSubdealer,
+        ModifySubdealersDelete = CanDeleteSubdealer,
+        ModifySubdealersName = CanModifySubName,
+        ModifySubdealersComisProfile = CanModifySubComiss,
+        ModifySubdealersGateway = CanModifySubGate,
+        ModifySubdealersCoord = CanModifySubCoord,
+        ModifySubdealersRestricts = CanModifySubRestricts,
+        ModifySubdealersLogin = CanModifySubLogin,
+        ModifySubdealersSeize = CanSeizeSubTerminals,
+        ModifySubdealersLimit = CanModifySubLimit,
+        ModifySubdealersVirtualGw = CanModifySubVirtual,
+        ModifyAccountsAccess = CanManageAccounts,
+        ModifyAccountsOperTemplates = CanSetOperators,
+        ModifyAccountsAdminConfigs = CanSetConfigs,
+        ModifyAccountsAdminConfigServers = CanSetConfigServers,
+        ModifyAccountsAdminConfigTickets = CanSetConfigTickets,
+        ModifyAccountsAdminMenuTemplates = CanSetMenus,
+        ModifyAccountsAdminMenus = CanSetMenuXml,
+        ModifyAccountsAdminTickets = CanSetTickets,
+        ModifyAccountsAdminComissProfiles = CanSetComissions,
+        ModifyAccountsAdminOperTemplates = CanSetOperTemplates,
+        ModifyAccountsAdminSubComisProf = CanSetSubdealerComis,
+        ModifyAccountsAdminGateProfiles = CanSetGateProfiles,
+        ModifyAccountsAdminCoords = CanSetCoordinators,
+        ModifyAccountsAdminRoles = CanSetRoles,
+        ModifyAccountsAdminOperRestricts = CanSetOperRestrictions,
+        ViewReports = CanViewReports,
+        ViewReportEvents = CanGetEventsReport,
+        ManageReports = CanManageReports,
+        ViewReportsOnline = CanGetReportsOnline,
+        ViewReportsGlobal = CanViewAllReports,
+        ManageNews = CanManageNews,
+        ViewAllTerminals = CanViewAllTerminals,
+        ModifySubdealersAll = CanManageSubdealers,
+        ModifyAccounts = CanManageAccessType,
+        IsWebServer = CanBeWebServer,
+        CanSetComis = CanSetComissions,
+        RefundPayments = CanRefundPayments,
+        SetComis = CanSetComissions,
+        SetConfig = CanSetConfigs,
+        SetMenu = CanSetMenus,
+        SetOperTemp = CanSetOperTemplates,
+        SetOperator = CanSetOperators,
+        SetRole = CanSetRoles,
+        // rights the client knows that have no bit in this mask (all 63 are taken): never granted
+        AllowAccountsMgmt = 0,
+        AllowAddAdverts = 0,
+        AllowAnnouncements = 0,
+        AllowAssignPermissions = 0,
+        AllowAssignStaticRouting = 0,
+        AllowAssignSubcommission = 0,
+        AllowChangeBan = 0,
+        AllowChangeFees = 0,
+        AllowCopyTree = 0,
+        AllowCopyUser = 0,
+        AllowCreateProfileClone = 0,
+        AllowCreateRootUser = 0,
+        AllowDealerMigration = 0,
+        AllowEditDealerSpecificTemplates = 0,
+        AllowEditNotAssociatedOperatorsMenu = 0,
+        AllowEditOperatorDealerAssignments = 0,
+        AllowEditSelf = 0,
+        AllowInformUser = 0,
+        AllowManageCorporateCredit = 0,
+        AllowManageRestrictions = 0,
+        AllowManageUsers = 0,
+        AllowMoveUser = 0,
+        AllowRestrictPageControl = 0,
+        AllowSaveComisRestrict = 0,
+        AllowSaveTax = 0,
+        AllowSaveTicket = 0,
+        AllowSendConsoleCommands = 0,
+        AllowSetAdvertMenu = 0,
+        AllowSetAdvertOrderAccount = 0,
+        AllowSetAdvertOrders = 0,
+        AllowSetAdverts = 0,
+        AllowSetOpTaxes = 0,
+        AllowSetPermWithTemplates = 0,
+        AllowSetTaxProfiles = 0,
+        AllowShowIntrerf = 0,
+        AllowShowTerminalsMoney = 0,
+        AllowShowTicket = 0,
+        AllowTerminalsControl = 0,
+        AllowUseComisLists = 0,
+        AllowUseComisRestrict = 0,
+        CanReEmitAllFiscalReceipts = 0,
+        DeleteRole = 0,
+        DeleteUser = 0,
+        LookUserPass = 0,
+        ManageAccessToDynamicTerminals = 0,
+        ManageAccessToMonitoring = 0,
+        ManageAdvertisement = 0,
+        ManageAvailabilityKeyboard = 0,
+        ManageBasismainSource = 0,
+        ManageCreationTerminals = 0,
+        ManageForeignTerminals = 0,
+        ManageGeneralSettings = 0,
+        ManageGlobalSmsReceipt = 0,
+        ManageMaintenanceTasks = 0,
+        ManageOnlineCheckMenus = 0,
+        ManageOperationsReportConfig = 0,
+        ManageOperators = 0,
+        ManagePaymentFlowParameters = 0,
+        ManageProfileMaintenance = 0,
+        ManageProfileParameters = 0,
+        ManageProfileShops = 0,
+        ManageProfiles = 0,
+        ManageRoutingFourAndBeyond = 0,
+        ManageSmsReceipt = 0,
+        ManageTechnitianCard = 0,
+        ManageTemplates = 0,
+        ManageTerminalPermissions = 0,
+        ManageTerminalRegistrationRequests = 0,
+        ManageTerminalStatuses = 0,
+        ManageTerminals = 0,
+        ManageUniqueOperatorGroups = 0,
+        ManageUsers = 0,
+        QueryReports = 0,
+        SaveOperator = 0,
+        SetExtraMenu = 0,
+        SetTax = 0,
+        SetUser = 0,
+        SetUserPass = 0,
+        UseAdministrativeWorkplace = 0,
+        UseQuittanceManager = 0,
+        UseStatistics = 0,
+        ViewActions = 0,
+        ViewCommissions = 0,
+        ViewDealLogReport = 0,
+        ViewDealerCorporateCreditLog = 0,
+        ViewHeartbeatReport = 0,
+        ViewMigrationLog = 0,
+        ViewOperationsPlan = 0,
+        ViewOperatorRestrictionLog = 0,
+        ViewProfileCorporateCreditLog = 0,
+        ViewRestrictionsLowBalanceLog = 0,
+        ViewStatisticsForAgents = 0,
+        ViewTerminalCorporateCreditLog = 0,
+        ViewTransactionsReport = 0,
+        ViewUniqueGroupRestrictionLog = 0,
+        ViewUserActivityLog = 0
     };
 
 
@@ -241,7 +527,36 @@ namespace Elvilix.PaymentProcessing.MonitoringClientRemoting
 		FileTransfer = 50, // Идёт передача файла
 
 		Failed = 100,	//Не удалось выполнить команду
-		Deleted = 102	//Команда удалена
+		Deleted = 102,	//Команда удалена
+		AdvertAbortedForcefully = 103,
+		AdvertCanceled = 104,
+		AdvertCompleted = 105,
+		AdvertInProgress = 106,
+		CancelReceivedByTerminal = 107,
+		Canceled = 108,
+		CommandQueued = 109,
+		CompleteLock = 110,
+		Critical = 111,
+		Expired = 112,
+		Finish = 113,
+		Inactive = 114,
+		Memorized = 115,
+		Prepared = 116,
+		ReadyToRun = 117,
+		Running = 118,
+		Undefined = 119,
+		Unknown = 120,
+		Unqueued = 121,
+		Wait = 122,
+		WaitingLockList = 123,
+		// names the client uses for the members above
+		New = Created,
+		Aborted = Stopped,
+		ReceivedByTerminal = Received,
+		Completed = Complete,
+		Error = Failed,
+		Delete = Deleted,
+		DeletedByManager = Deleted
 
 	}
 
@@ -338,11 +653,22 @@ namespace Elvilix.PaymentProcessing.MonitoringClientRemoting
         CardDispenser,
         BarcodeScanner,
         NoteDispenser,
+        CardReaderSPVoice,
+        CoinPulseDispenser,
+        POSTerminal,
+        TaxController,
+        OTHER_DEVICE,
         /// <summary>
         /// LAST sits after all real devices and marks the count, here 19; new devices go before it
         /// so that loops bounded by LAST include them.
         /// </summary>
-        LAST
+        LAST,
+        // names the client uses for the members above
+        PRINTER = Printer,
+        WatchDog = Dog,
+        Revision = Version,
+        SIM_CARD = SimOperator,
+        NotesDispenser = NoteDispenser
     };
 
 	//Состояние терминала
@@ -364,7 +690,10 @@ namespace Elvilix.PaymentProcessing.MonitoringClientRemoting
 		FiscalMode = 0x000200,
 		ConnectionError = 0x000400,
 		CurrencyAbsent = 0x000800,//Неустановлена текущая валюта
-		KeysError = 0x001000 //Невалидные ключи
+		KeysError = 0x001000, //Невалидные ключи
+		ClientNotConnected = 0x002000,
+		// names the client uses for the members above
+		PrinterInFiscalMode = FiscalMode
 	}
 
 	//Флаги шлюзов
@@ -382,7 +711,12 @@ namespace Elvilix.PaymentProcessing.MonitoringClientRemoting
 		Terminals = 0,
 		Subdealers = 1,
 		Accounts = 2,
-		All = 3
+		All = 3,
+		Template = 4,
+		// names the client uses for the members above
+		General = Terminals,
+		Subdealer = Subdealers,
+		Account = Accounts
 	}
 
     public enum ActionID
@@ -438,7 +772,14 @@ namespace Elvilix.PaymentProcessing.MonitoringClientRemoting
 		/// </summary>
 		Add = 0,
 		Get = 1,
-		Convert = 2
+		Convert = 2,
+		// names the client uses for the members above
+		PutAmount = Add,
+		AddSubAmount = Add,
+		GetAmount = Get,
+		SetSubAmount = Get,
+		ConvertAmount = Convert,
+		CrossRate = Convert
 	}
 	#region  Structures
 	
@@ -446,7 +787,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClientRemoting
     [Serializable]
     public struct AntiFraudParams
     {
-        public int ID;
+        public int Id;
         /// <summary>
         /// The range check bounds come from AmountFrom and AmountTo, stored as double, so amounts
         /// may not compare exactly at fractional boundaries.
@@ -530,6 +871,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClientRemoting
         GreaterThan,
         LessThan,
         GreaterOrEqualThan,
-        LessOrEqualThan
+        LessOrEqualThan,
+        Like
     }
 }

@@ -14,7 +14,8 @@ namespace Elvilix.PaymentProcessing.MonitoringClientRemoting
         OnlyFiscalPayments       = 0x00000001,
         UseParentMoney           = 0x00000002,
         PreprocessBlock          = 0x00000020,
-        ProhibitResurrect        = 0x00000040
+        ProhibitResurrect        = 0x00000040,
+        LOCKED = 0x00000080
     }
 
     /// <summary>
@@ -23,34 +24,34 @@ namespace Elvilix.PaymentProcessing.MonitoringClientRemoting
     [Serializable]
     public struct SubdealerParams
     {
-        public int subdealerID;
-        public string subdealerName;
-        public double minimumBalance;
+        public int SubdealerId;
+        public string SubdealerName;
+        public double MinimumBalance;
         /// <summary>
         /// Holds SubdealerBalanceFlag bits.
         /// </summary>
         public int SubdealerBalanceFlags;
-        public int subdealerComissionID;
-        public int gateProfileID;
-        public int coordinatorProfileID;
-        public int menuProfileID;
-        public int operatorRestrictionID;
-        public int comissiomRestrictionID;
-        public int configID;
-        public string login;
-        public string description;
-        public string extraInfo;
-        public List<Changes> changes;//Изменения для функций DataHolder
-        public double preprocLimit;
-        public string whiteList;
-        public double subComissionPercent;
-        public double subMinComission;
-        public double subRewardPercent;
+        public int SubdealerComissionId;
+        public int GateProfileId;
+        public int CoordinatorProfileId;
+        public int MenuProfileId;
+        public int OperatorRestrictionId;
+        public int ComissiomRestrictionId;
+        public int ConfigId;
+        public string Login;
+        public string Description;
+        public string ExtraInfo;
+        public List<Changes> Changes;//Изменения для функций DataHolder
+        public double PreprocLimit;
+        public string WhiteList;
+        public double SubComissionPercent;
+        public double SubMinComission;
+        public double SubRewardPercent;
         /// <summary>
         /// Holds SubdealerFlag bits.
         /// </summary>
-        public int flags;
-        public int fictiveAddComissionID;
+        public int Flags;
+        public int FictiveAddComissionId;
         public int AgentComissionId;
     }
 
@@ -63,7 +64,10 @@ namespace Elvilix.PaymentProcessing.MonitoringClientRemoting
 
     public enum SubdealerComissionFlag
     {
-        IncludeVAT      = 0x00000001
+        IncludeVAT      = 0x00000001,
+        None = 0,
+        // names the client uses for the members above
+        UseArtificialCommissionForArtificialTerminals = IncludeVAT
     }
     /// <summary>
     /// ключи для аутендификации и шифрованной передачи на сервер от терминала
@@ -92,7 +96,20 @@ namespace Elvilix.PaymentProcessing.MonitoringClientRemoting
         AdvertChanged   = 0x00000400,
         BlockCheatedPayments = 0x00000800,
         ValidatorBind   = 0x00001000,
-        UpdateDisabled  = 0x00002000
+        UpdateDisabled  = 0x00002000,
+        ACTIVE = 0x00004000,
+        SECONDARY = 0x00008000,
+        INITIALIZING = 0x00010000,
+        IN_WORK = 0x00020000,
+        IN_SERVICE = 0x00040000,
+        IN_CASHLESS_MODE = 0x00080000,
+        IN_CASH_MODE = 0x00100000,
+        NOT_ENOUGH_CHANGE = 0x00200000,
+        AllowOnlyValidatedBanknotes = 0x00400000,
+        CanSetAddressableProperty = 0x00800000,
+        // names the client uses for the members above
+        DELETED = Deleted,
+        PAYMENTS_LOCKED = PreprocessBlock
         // можно добавить только целочисленные степени 2х
     }
 
@@ -128,16 +145,19 @@ namespace Elvilix.PaymentProcessing.MonitoringClientRemoting
         Less = 2,
         Equal = 3,
         MoreOrEqual = 4,
-        LessOrEqual = 5
+        LessOrEqual = 5,
+        // names the client uses for the members above
+        Nothing = Unknown,
+        LessThan = Less
     }
 
     [Serializable]
     public struct PrivateCabinetParams
     {
-        public List<string> phoneNumbers;
-        public double dayLimit;
-        public double weekLimit;
-        public double monthLimit;
+        public List<string> PhoneNumbers;
+        public double DayLimit;
+        public double WeekLimit;
+        public double MonthLimit;
     }
 
     [Serializable]
@@ -160,40 +180,41 @@ namespace Elvilix.PaymentProcessing.MonitoringClientRemoting
         ios_client = 4,
         microsite_qiwi = 5,
         lead_cityads = 6,
-        lead_salesleads = 7
+        lead_salesleads = 7,
+        NO = 8
     }
 
 
     [Serializable]
     public struct SubdealerServicesParams
     {
-        public int subdealerID;
-        public int terminalCount;
+        public int SubdealerId;
+        public int TerminalCount;
     }
 
     [Serializable]
     public struct TerminalParams
     {
-        public int terminalID;
+        public int TerminalId;
         /// <summary>
-        /// When it differs from terminalID, the terminal is renumbered.
+        /// When it differs from TerminalId, the terminal is renumbered.
         /// </summary>
-        public int newTerminalID;
-        public string name;
-        public string address;
-        public string comment;
-        public int subdealerID;
-        public int type;
-        public int model;
+        public int NewTerminalId;
+        public string Name;
+        public string Address;
+        public string Comment;
+        public int SubdealerId;
+        public int Type;
+        public int Model;
         public string login;
-        public string extraInfo;
-        public double preprocLimit;
-        public List<Changes> changes;//Изменения для функций DataHolder
-        public string whiteList;
-        public double circulation;
-        public double incassPercent;
-        public string syncFolder;
-        public string validatorSerialNum;
+        public string ExtraInfo;
+        public double PreprocLimit;
+        public List<Changes> Changes;//Изменения для функций DataHolder
+        public string WhiteList;
+        public double Circulation;
+        public double IncassPercent;
+        public string SyncFolder;
+        public string ValidatorSerialNum;
         public bool validatorBind;
     }
 
@@ -207,7 +228,18 @@ namespace Elvilix.PaymentProcessing.MonitoringClientRemoting
         /// <summary>
         /// This value is written to the database, so it must not change.
         /// </summary>
-        PreprocessingEnable = 0x10000000 //пожалуйста не изменяйте это значение, фактически оно хранится в БД
+        PreprocessingEnable = 0x10000000, //пожалуйста не изменяйте это значение, фактически оно хранится в БД
+        TCO5 = 0x00000020,
+        TCO6 = 0x00000040,
+        VIRTUAL = 0x00000080,
+        Vending = 0x00000100,
+        EsqBitcoinTerminal = 0x00000200,
+        // names the client uses for the members above
+        POS = LikePOS,
+        TCOWithSecondMonitor = SecondMonitor,
+        TCOWithLightBox = LightBox,
+        EPSON_TM_P80 = SmallEklz,
+        EPSON_TM88V = BigEklz
     }
 
     // -------------------------------------------
@@ -240,7 +272,13 @@ namespace Elvilix.PaymentProcessing.MonitoringClientRemoting
         SmsWithdrawal = 0x00001000,
         CashBack = 0x00002000,
         KeepPayment = 0x00004000,
-        ReceivePayment = 0x00008000
+        ReceivePayment = 0x00008000,
+        CardNotResurrectable = 0x00010000,
+        CardRequest = 0x00020000,
+        ConfirmCheque = 0x00040000,
+        HandbillPayment = 0x00080000,
+        NoResurrection = 0x00100000,
+        None = 0
         // можно добавить только целочисленные степени 2х
     }
 
@@ -269,7 +307,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClientRemoting
     [Serializable]
     public struct SmsAdvertParams
     {
-        public int ID;
+        public int Id;
         public double AmountFrom;
         public double AmountTo;
         public string Terminals;
@@ -322,6 +360,12 @@ namespace Elvilix.PaymentProcessing.MonitoringClientRemoting
         SubRegions = 2,
         Districts = 3,
         Cities = 4,
-        Streets = 5
+        Streets = 5,
+        // names the client uses for the members above
+        Region = Regions,
+        SubRegion = SubRegions,
+        District = Districts,
+        City = Cities,
+        Street = Streets
     }
 }

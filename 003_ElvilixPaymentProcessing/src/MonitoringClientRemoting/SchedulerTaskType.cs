@@ -36,6 +36,8 @@ namespace Elvilix.PaymentProcessing.MonitoringClientRemoting
         DownloadDirectories,
         UniversalRegistry,
         ImportUserData,
+        AccountTransfer,
+        SimpleTransfer,
         /// <summary>
         /// Used as the count of real task types, so it must stay the final member.
         /// </summary>

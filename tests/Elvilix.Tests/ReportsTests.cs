@@ -1,0 +1,78 @@
+using System;
+using System.Data;
+using System.Linq;
+using Elvilix.PaymentProcessing.MonitoringClientRemoting;
+using ReportsConstructor;
+using Xunit;
+
+namespace Elvilix.Tests
+{
+    public class ReportsTests
+    {
+        private static readonly ClientConnectionData client = new ClientConnectionData { login = "admin" };
+
+        private static string N(double value)
+        {
+            return value.ToString("N", Elvilix.PaymentProcessing.MyTools.Tools.CurrentNumberFormat);
+        }
+
+        private static string[] cells(DataRow row, int from, int count)
+        {
+            return row.ItemArray.Skip(from).Take(count).Select(v => v.ToString()).ToArray();
+        }
+
+        [Fact]
+        public void PivotGroupsRowsAndColumnsAndTotalsThem()
+        {
+            var declaration = ReportDeclarationFactory.CreatePayments();
+            // positions in the Row and Col tables: rows by status, columns by terminal
+            ReportDeclarationFactory.AppendParam(declaration, "RowIdx", "2");
+            ReportDeclarationFactory.AppendParam(declaration, "ColIdx", "1");
+            var report = ReportFactory.Create(declaration, client, 1, "", "", "", "", new DateTime(2024, 1, 1), new DateTime(2024, 1, 2), 100);
+
+            var rows = new DataTable();
+            rows.Columns.Add("MStatus", typeof(string));
+            rows.Columns.Add("TerminalID", typeof(int));
+            rows.Columns.Add("TerminalName", typeof(string));
+            rows.Columns.Add("EuroID", typeof(string));
+            rows.Columns.Add("Amount", typeof(double));
+            rows.Columns.Add("AmountAll", typeof(double));
+            rows.Rows.Add("Ok", 1, "First", "", 100.0, 110.0);
+            rows.Rows.Add("Failed", 2, "Second", "", 20.0, 20.0);
+            rows.Rows.Add("Ok", 2, "Second", "", 50.0, 50.0);
+            report.PrepareReportData(rows);
+            DataTable result = report.MakeReport();
+
+            // column captions, field names, a row per status in first-seen order, the totals row;
+            // one status caption, then blocks of 4 fields: terminal 1, terminal 2, row totals
+            Assert.Equal(5, result.Rows.Count);
+            Assert.Equal(13, result.Columns.Count);
+            Assert.Equal(new[] { "First", "1" }, cells(result.Rows[0], 1, 2));
+            Assert.Equal(new[] { "Ok", "1", N(100), N(110), N(10), "1", N(50), N(50), N(0), "2", N(150), N(160), N(10) }, cells(result.Rows[2], 0, 13));
+            Assert.Equal(new[] { "Failed", "0" }, cells(result.Rows[3], 0, 2));
+            Assert.Equal(new[] { "1", N(20), N(20), N(0) }, cells(result.Rows[3], 9, 4));
+            Assert.Equal(new[] { "Total", "1", N(100), N(110), N(10), "2", N(70), N(70), N(0), "3", N(170), N(180), N(10) }, cells(result.Rows[4], 0, 13));
+        }
+
+        [Fact]
+        public void TemplateComesBackFromItsTextWithItsTypes()
+        {
+            var declaration = ReportDeclarationFactory.CreateIncass();
+            ReportDeclarationFactory.AppendParam(declaration, "RowIdx", "1");
+            ReportDeclarationFactory.AppendSort(declaration, "TerminalID", (int)SortDirection.Descending, 2);
+
+            var back = ReportFactory.FromString(ReportFactory.ToString(declaration));
+
+            foreach (DataTable table in declaration.Tables)
+                Assert.Equal(table.Rows.Count, back.Tables[table.TableName].Rows.Count);
+            Assert.IsType<int>(back.Tables["Section"].Rows[0]["Id"]);
+            var report = ReportFactory.Create(back, client, 1, "", "", "", "", new DateTime(2024, 1, 1), new DateTime(2024, 1, 2), 100);
+            Assert.IsType<IncassReport>(report);
+            // the sort code is a caption of grouping 2, so rows sort by that caption's position
+            Assert.Equal(SortDirection.Descending, report.sortDirection);
+            Assert.Equal(SortData.RowCaption, report.sortData);
+            Assert.Equal(1, report.sortColumn);
+            Assert.Equal(SortType.Num, report.sortType);
+        }
+    }
+}
