@@ -463,6 +463,20 @@ namespace XPDataTable
 			// FitColumns calls.
 			updateInitialColumnWidths();
 		}
+
+		/// <summary>
+		/// Saved widths are set with the handler locked, so they are not passed on to neighbouring
+		/// columns, and become the proportions used by later FitColumns calls.
+		/// </summary>
+		public override void ApplySettings()
+		{
+			if (ColumnModel == null) return;
+			var locked = lockColumnWidthChangedHandler;
+			lockColumnWidthChangedHandler = true;
+			base.ApplySettings();
+			lockColumnWidthChangedHandler = locked;
+			updateInitialColumnWidths();
+		}
 		#endregion
 
 		#region component

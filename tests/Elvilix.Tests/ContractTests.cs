@@ -35,46 +35,79 @@ namespace Elvilix.Tests
             int Call(string fault);
         }
 
+        [ServiceBehavior(IncludeExceptionDetailInFaults = true)]
         public class FaultyServices : IFaultyServices
         {
             public int Call(string fault)
             {
                 switch (fault)
                 {
-                    case "":
-                        return 42;
                     case "NotLogged":
                         throw new FaultException<NotLoggedException>(new NotLoggedException("session expired"), "session expired");
+                    case "PermissionDenied":
+                        throw new PermissionDeniedException("no right");
+                    case "NotConfirmedData":
+                        throw new NotConfirmedDataException("gateway has payments");
                     case "Other":
-                        throw new FaultException("disk full");
+                        throw new InvalidOperationException("disk full");
                     default:
-                        throw new FaultException(new FaultReason("no way"), new FaultCode(fault));
+                        return 42;
                 }
             }
         }
 
-        [Fact]
-        public void ServerFaultsComeOutAsTheClientsExceptions()
+        private static string freeAddress()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             int port = ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
-            string address = "net.tcp://127.0.0.1:" + port + "/Test/";
+            return "net.tcp://127.0.0.1:" + port + "/Test/";
+        }
+
+        private static ServiceHost openHost(string address)
+        {
             var host = new ServiceHost(typeof(FaultyServices));
             host.AddServiceEndpoint(typeof(IFaultyServices), new NetTcpBinding(SecurityMode.None), address + "FaultyServices");
             host.Open();
+            return host;
+        }
+
+        [Fact]
+        public void ServerFaultsComeOutAsTheClientsExceptions()
+        {
+            string address = freeAddress();
+            ServiceHost host = openHost(address);
             try
             {
                 var executor = new ServiceExecutor(address, null, "DPS");
                 Assert.Equal(42, executor.Execute((IFaultyServices service) => service.Call("")));
                 Assert.Equal("session expired",
                     Assert.Throws<NotLoggedInException>(() => executor.Execute((IFaultyServices service) => { service.Call("NotLogged"); })).Message);
-                Assert.Throws<PermissionDeniedException>(() => executor.Execute((IFaultyServices service) => { service.Call("PermissionDeniedException"); }));
-                Assert.Equal("no way",
-                    Assert.Throws<NotConfirmedDataException>(() => executor.Execute((IFaultyServices service) => { service.Call("NotConfirmedDataException"); })).Message);
+                Assert.Throws<PermissionDeniedException>(() => executor.Execute((IFaultyServices service) => { service.Call("PermissionDenied"); }));
+                Assert.Equal("gateway has payments",
+                    Assert.Throws<NotConfirmedDataException>(() => executor.Execute((IFaultyServices service) => { service.Call("NotConfirmedData"); })).Message);
                 Assert.Equal("disk full",
                     Assert.Throws<ServerSideException>(() => executor.Execute((IFaultyServices service) => { service.Call("Other"); })).Message);
+                // the channel of the service still works after the faults
+                Assert.Equal(42, executor.Execute((IFaultyServices service) => service.Call("")));
+            }
+            finally
+            {
+                host.Close();
+            }
+        }
+
+        [Fact]
+        public void CallsWorkAgainOnceTheServerIsBack()
+        {
+            string address = freeAddress();
+            var executor = new ServiceExecutor(address, null, "DPS");
+            Assert.ThrowsAny<CommunicationException>(() => executor.Execute((IFaultyServices service) => service.Call("")));
+            ServiceHost host = openHost(address);
+            try
+            {
+                Assert.Equal(42, executor.Execute((IFaultyServices service) => service.Call("")));
             }
             finally
             {
