@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using System.Runtime.Serialization.Formatters.Binary;
 
 using Elvilix.PaymentProcessing.MonitoringClientRemoting;
-using Elvilix.PaymentProcessing.Monitoring;
 using Elvilix.PaymentProcessing.MyTools;
 
 namespace ReportsConstructor

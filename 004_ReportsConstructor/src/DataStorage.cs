@@ -158,7 +158,7 @@ namespace ReportsConstructor
 				{
 					sortList.Sort(s.CompareCells);
 				}
-                else if (sortType == SortType.Char)
+                else if (sortType == SortType.String)
                 {
                     sortList.Sort(s.CompareStrings);
                 }

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Drawing.Design;
 using Elvilix.PaymentProcessing.MyTools;
 using Elvilix.PaymentProcessing.MonitoringClientRemoting;
-using Elvilix.PaymentProcessing.Monitoring;
 
 namespace ReportsConstructor
 {

@@ -20,7 +20,7 @@ namespace ReportsConstructor
             base.Set(declaration);
             // The cell factory is built from the declaration's Field table, so Set must run before
             // any rows are rendered.
-            MCellFactory = new PaymentCellFactory(MDeclaration.Tables["Field"]);
+            m_CellFactory = new PaymentCellFactory(m_Declaration.Tables["Field"]);
             // DayByDayProcessing is set to true for this report.
             DayByDayProcessing = true;
             return true;
@@ -33,12 +33,12 @@ namespace ReportsConstructor
         {
             // Without a declaration the base report query is used, and none of the conditions
             // below are read.
-            if (MDeclaration == null)
+            if (m_Declaration == null)
                 return base.Sql(dateFrom, dateTo);
 
             // The report supports exactly one sub-dealer. An empty list or any comma after the
             // first character stops the build.
-            if (Subdealers == "" || Subdealers.IndexOf(',') > 0)
+            if (subdealers == "" || subdealers.IndexOf(',') > 0)
                 throw new Exception("Необходимо выбрать ОДНОГО субдилера");
 
             //Внутренний скрипт выбора данных из таблицы Payments
@@ -150,7 +150,7 @@ namespace ReportsConstructor
             //gate key filter
             const string vGateKeyIDListFilter = @"AND GateKeyID IN (SELECT number FROM iter_intlist_to_table('{0}')) ";
 
-            DataTable vConditionTable = MDeclaration.Tables["Condition"];
+            DataTable vConditionTable = m_Declaration.Tables["Condition"];
 
             //получаем строку с условием CriteriaID
             String rCriteriaString = "";
@@ -219,10 +219,10 @@ namespace ReportsConstructor
             vGateKeyIDString = vGateKeyIDString.Replace("'", "''");
 
             // Empty lists are left empty, and the matching filter is not appended below.
-            string vSubdealers = Subdealers != "" ? IntList(Subdealers) : Subdealers;
-            string vTerminals = Terminals != "" ? IntList(Terminals) : Terminals;
-            string vGateways = Gateways != "" ? IntList(Gateways) : Gateways;
-            string vOperators = Operators != "" ? IntList(Operators) : Operators;
+            string vSubdealers = subdealers != "" ? IntList(subdealers) : subdealers;
+            string vTerminals = terminals != "" ? IntList(terminals) : terminals;
+            string vGateways = gateways != "" ? IntList(gateways) : gateways;
+            string vOperators = operators != "" ? IntList(operators) : operators;
 
             int flagsValue = 0;
             // A mask of -1 means no flag condition is set. SetConditionsFlags may change both
@@ -236,19 +236,19 @@ namespace ReportsConstructor
             // HierarchyMap WHERE (HierarchyMap.ParentID = 5)" after the SELECT in the temp-table
             // insert. The login is quoted by doubling apostrophes because it is spliced into the
             // script as a literal.
-            sbInner.AppendFormat(vInnerScript, SubdealerId < 0 ? string.Format(vInnerSrcipItemIDNested, -SubdealerId) : SubdealerId.ToString(), (Client.login ?? "").Replace("'", "''"), SubdealerId);
+            sbInner.AppendFormat(vInnerScript, subdealerID < 0 ? string.Format(vInnerSrcipItemIDNested, -subdealerID) : subdealerID.ToString(), (client.login ?? "").Replace("'", "''"), subdealerID);
 
             StringBuilder sb = new StringBuilder();
             sb.AppendFormat(vOuterScript, "PreprocessingPayments", vRewardField);
             sb.Append(vDateFilter1);
 
-            if (Subdealers != "")
+            if (subdealers != "")
                 sb.AppendFormat(vSubdealerFilter, vSubdealers);
-            if (Terminals != "")
+            if (terminals != "")
                 sb.AppendFormat(vTerminalFilter, vTerminals);
-            if (Gateways != "")
+            if (gateways != "")
                 sb.AppendFormat(vGatewayFilter, vGateways);
-            if (Operators != "")
+            if (operators != "")
                 sb.AppendFormat(vOperatorFilter, vOperators);
             sb.AppendFormat(vStatusFilter, rCriteriaString);
             sb.Append(vComissionTypeString);
@@ -269,13 +269,13 @@ namespace ReportsConstructor
             sb.AppendFormat(vOuterScript, "PreprocessingPayments", vRewardField);
             sb.Append(vDateFilter2);
 
-            if (Subdealers != "")
+            if (subdealers != "")
                 sb.AppendFormat(vSubdealerFilter, vSubdealers);
-            if (Terminals != "")
+            if (terminals != "")
                 sb.AppendFormat(vTerminalFilter, vTerminals);
-            if (Gateways != "")
+            if (gateways != "")
                 sb.AppendFormat(vGatewayFilter, vGateways);
-            if (Operators != "")
+            if (operators != "")
                 sb.AppendFormat(vOperatorFilter, vOperators);
             sb.AppendFormat(vStatusFilter, rCriteriaString);
             sb.Append(vComissionTypeString);
@@ -293,13 +293,13 @@ namespace ReportsConstructor
             sb.AppendFormat(vOuterScript, "PreprocessingNewPayments", vRewardField);
             sb.Append(vDateFilter1);
 
-            if (Subdealers != "")
+            if (subdealers != "")
                 sb.AppendFormat(vSubdealerFilter, vSubdealers);
-            if (Terminals != "")
+            if (terminals != "")
                 sb.AppendFormat(vTerminalFilter, vTerminals);
-            if (Gateways != "")
+            if (gateways != "")
                 sb.AppendFormat(vGatewayFilter, vGateways);
-            if (Operators != "")
+            if (operators != "")
                 sb.AppendFormat(vOperatorFilter, vOperators);
             sb.AppendFormat(vStatusFilter, rCriteriaString);
             sb.Append(vComissionTypeString);
@@ -317,13 +317,13 @@ namespace ReportsConstructor
             sb.AppendFormat(vOuterScript, "PreprocessingNewPayments", vRewardField);
             sb.Append(vDateFilter2);
 
-            if (Subdealers != "")
+            if (subdealers != "")
                 sb.AppendFormat(vSubdealerFilter, vSubdealers);
-            if (Terminals != "")
+            if (terminals != "")
                 sb.AppendFormat(vTerminalFilter, vTerminals);
-            if (Gateways != "")
+            if (gateways != "")
                 sb.AppendFormat(vGatewayFilter, vGateways);
-            if (Operators != "")
+            if (operators != "")
                 sb.AppendFormat(vOperatorFilter, vOperators);
             sb.AppendFormat(vStatusFilter, rCriteriaString);
             sb.Append(vComissionTypeString);
@@ -337,9 +337,9 @@ namespace ReportsConstructor
                 sb.AppendFormat(vGateKeyIDListFilter, vGateKeyIDString);
 
             // The inner script creates the temp tables that the outer UNION reads, so it must come
-            // first in the same batch. TOP caps the row count at MaxReportSelect across all four
+            // first in the same batch. TOP caps the row count at maxReportSelect across all four
             // branches.
-            SqlCommand command = new SqlCommand($"{sbInner}\r\nSELECT {"TOP " + MaxReportSelect} * FROM ({sb}) AS p\r\n{"ORDER BY TerminalName,p.InitializeDateTime "}");
+            SqlCommand command = new SqlCommand($"{sbInner}\r\nSELECT {"TOP " + maxReportSelect} * FROM ({sb}) AS p\r\n{"ORDER BY TerminalName,p.InitializeDateTime "}");
             // The dates are bound as parameters rather than spliced into the text. The upper bound
             // is passed through FormatDateTo.
             command.Parameters.AddWithValue("@dateFrom", dateFrom);

@@ -353,12 +353,12 @@ namespace ReportsConstructor
       // their block.
       for (c = 0; c < colcount; c++)
       {
-        String[] Captions = (String[])m_ColCaption.Get(c.ToString());
-        if (Captions != null)
+        String[] ColCaptions = (String[])m_ColCaption.Get(c.ToString());
+        if (ColCaptions != null)
         {
           for (Int32 i = 0; i < m_ColCaptionFactory.FieldCount; i++)
           {
-            DestRow[rc + i] = Captions[i];
+            DestRow[rc + i] = ColCaptions[i];
           }
         }
         else if (m_ColKey.Mask.IndexOf(".yy") > -1 || m_ColKey.Mask.IndexOf("dd.") > -1)
@@ -533,7 +533,7 @@ namespace ReportsConstructor
       // ignoreFlags should start at -1 (every bit ignored). Callers compare against -1 to decide
       // whether to add any flag filter.
       SetConditionsFlags(conditionTable, PaymentFlags.Fiscal, ref flags, ref ignoreFlags);
-      SetConditionsFlags(conditionTable, PaymentFlags.Terminal, ref flags, ref ignoreFlags);
+      SetConditionsFlags(conditionTable, PaymentFlags.Card, ref flags, ref ignoreFlags);
     }
     /// <summary>
     /// Установка условий для параметра FiscalFlag, представляющего опредленный признак(flag)

@@ -1346,16 +1346,9 @@ namespace ReportsConstructor
             retvalue.Columns.Add("Value", typeof(string));
             retvalue.Columns.Add("Checked", typeof(bool));
 
-            // The list order is the display order. cmid_cyb_encashment is listed twice, so two
-            // rows with the same Value are produced.
-            var Types = new CommandID[] { CommandID.cmid_cancelpay, CommandID.cmid_collecting, CommandID.cmid_deviceconfig,
-                CommandID.cmid_restoreconfig, CommandID.cmid_editconfig, CommandID.cmid_chgpassword, CommandID.cmid_reboot,
-                CommandID.cmid_powersupplyoff, CommandID.cmid_upgrade, 
-                CommandID.cmid_coupon, CommandID.cmid_logview, CommandID.cmid_logcomplete, CommandID.cmid_logdelete, 
-                CommandID.cmid_cyb_encashment, CommandID.cmid_cyb_openpayment, CommandID.cmid_shcollections,
-                CommandID.cmid_makeshot, CommandID.cmid_makepicture, CommandID.cmid_cyb_status, CommandID.cmid_cyb_summary, 
-                CommandID.cmid_cyb_shedule_config, CommandID.cmid_aEraseCollection, CommandID.cmid_IPasswdRead, CommandID.cmid_IPasswdWrite, 
-                CommandID.cmid_cyb_encashment, CommandID.cmid_InAppDeviceControl, CommandID.cmid_InAppEditRequest, CommandID.cmid_InAppOpenCommand, CommandID.cmid_InAppEditConfig
+            // The list order is the display order.
+            var Types = new CommandID[] { CommandID.CancelPayment, CommandID.UpdateConfigProfile, CommandID.Reboot,
+                CommandID.ShutDown, CommandID.RequestLogs, CommandID.RequestScreenshot, CommandID.RequestTermInfo
             };
             foreach (CommandID command in Types)
             {
@@ -1375,16 +1368,13 @@ namespace ReportsConstructor
         }
 
         /// <summary>
-        /// Object pick-list for the event log. Only these four objects are offered.
+        /// Object pick-list for the event log. Its four objects (config, software, security,
+        /// diagnostic) have no ObjectID member, so the list comes out empty.
         /// </summary>
         public static DataTable ObjectIDTable(string Checked)
         {
             var retvalue = new DataTable();
             var objetsIds = new List<ObjectID>();
-            objetsIds.Add(ObjectID.objid_Config);
-            objetsIds.Add(ObjectID.objid_Software);
-            objetsIds.Add(ObjectID.objid_Security);
-            objetsIds.Add(ObjectID.objid_Diagnostic);
             retvalue.Columns.Add("Name", typeof(string));
             retvalue.Columns.Add("Value", typeof(string));
             retvalue.Columns.Add("Checked", typeof(bool));
@@ -1407,12 +1397,12 @@ namespace ReportsConstructor
         {
             var retvalue = new DataTable();
             var statuses = new Dictionary<int, CommandStatus>();
-            statuses.Add(0, CommandStatus.sts_Waiting);
-            statuses.Add(1, CommandStatus.sts_Processing);
-            statuses.Add(2, CommandStatus.sts_Oops);
-            statuses.Add(3, CommandStatus.sts_Timeout);
-            statuses.Add(4, CommandStatus.sts_Complete);
-            statuses.Add(5, CommandStatus.sts_Attention);
+            statuses.Add(0, CommandStatus.Created);
+            statuses.Add(1, CommandStatus.InProcess);
+            statuses.Add(2, CommandStatus.Failed);
+            statuses.Add(3, CommandStatus.Expired);
+            statuses.Add(4, CommandStatus.Complete);
+            statuses.Add(5, CommandStatus.Critical);
             retvalue.Columns.Add("Name", typeof(string));
             retvalue.Columns.Add("Value", typeof(string));
             retvalue.Columns.Add("Checked", typeof(bool));

@@ -99,14 +99,18 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void CallsWorkAgainOnceTheServerIsBack()
+        public void CallsWorkAgainAfterFailedOnes()
         {
             string address = freeAddress();
             var executor = new ServiceExecutor(address, null, "DPS");
-            Assert.ThrowsAny<CommunicationException>(() => executor.Execute((IFaultyServices service) => service.Call("")));
+            // refused: a SocketException under Mono, EndpointNotFoundException under .NET
+            Assert.ThrowsAny<Exception>(() => executor.Execute((IFaultyServices service) => service.Call("")));
             ServiceHost host = openHost(address);
             try
             {
+                Assert.Equal(42, executor.Execute((IFaultyServices service) => service.Call("")));
+                // a call that fails on this side aborts its channel; the exception passes unchanged
+                Assert.Throws<FormatException>(() => executor.Execute((IFaultyServices service) => int.Parse("x" + service.Call(""))));
                 Assert.Equal(42, executor.Execute((IFaultyServices service) => service.Call("")));
             }
             finally

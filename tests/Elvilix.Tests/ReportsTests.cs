@@ -74,5 +74,43 @@ namespace Elvilix.Tests
             Assert.Equal(1, report.sortColumn);
             Assert.Equal(SortType.Num, report.sortType);
         }
+
+        [Fact]
+        public void StandInServerComputesTheReportFromItsTables()
+        {
+            var server = new MonitoringServer.MonitoringService(ServerFixture.DataFile);
+            var session = server.AuthorizeSubdealer("", "127.0.0.1", "admin", "admin");
+            var db = server.Db;
+            db.Tables["PaymentCriteria"].Rows.Add(13, "Successful");
+            db.Tables["PaymentCriteriaMap"].Rows.Add(13, 7);
+            var terminal = db.Tables["Terminals"].NewRow();
+            terminal["TerminalID"] = 10; terminal["SubdealerID"] = 1; terminal["Name"] = "Kiosk";
+            db.Tables["Terminals"].Rows.Add(terminal);
+            var op = db.Tables["Operators"].NewRow();
+            op["OperatorID"] = 5; op["Name"] = "Mobile"; op["GatewayID"] = 1;
+            db.Tables["Operators"].Rows.Add(op);
+            var day = new DateTime(2024, 5, 1);
+            foreach (var amount in new[] { 100.0, 50.0 })
+            {
+                var payment = db.Tables["Payments"].NewRow();
+                payment["Kind"] = 0; payment["TerminalID"] = 10; payment["OperatorID"] = 5; payment["StatusID"] = 7; payment["Flags"] = 0;
+                payment["Amount"] = amount; payment["AmountAll"] = amount + 1; payment["InitializeDateTime"] = day.AddHours(amount / 10);
+                db.Tables["Payments"].Rows.Add(payment);
+            }
+
+            var declaration = ReportDeclarationFactory.CreatePayments();
+            declaration.Tables["Condition"].Select("Code='PaymentTimeType'")[0]["Value"] = "0";
+            ReportDeclarationFactory.AppendParam(declaration, "RowIdx", "1");
+            ReportDeclarationFactory.AppendParam(declaration, "ColIdx", "0");
+            Func<DateTime, DataTable> report = from => Elvilix.ToolsAndExtensions.Tools.DataSetFromString(server.GetDynReport(session,
+                ReportFactory.ToString(declaration), new int[0], new int[0], new int[0], new int[0], from, from.AddDays(1).AddMilliseconds(-1), false)).Tables["Report"];
+
+            // field names and the terminal's row (a single row gets no totals row); a period without
+            // payments gives the field names only
+            DataTable made = report(day);
+            Assert.Equal(2, made.Rows.Count);
+            Assert.Equal(new[] { "Kiosk", "10", "", "2", N(150), N(152), N(2) }, cells(made.Rows[1], 0, 7));
+            Assert.Single(report(day.AddDays(1)).Rows.Cast<DataRow>());
+        }
     }
 }

@@ -8,16 +8,19 @@ namespace Elvilix.PaymentProcessing.Common.Internal
 {
     /// <summary>
     /// Runs one call on a fresh channel of the service and closes the channel afterwards (aborts it
-    /// when the call fails). Faults of the server come out as the client's exceptions:
-    /// FaultException&lt;NotLoggedException&gt; as NotLoggedInException,
-    /// FaultException&lt;AuthorizationException&gt; as AuthorizationFailedExcpetion, a FaultException
-    /// whose code is named PermissionDeniedException, DatabaseBridgeException or
-    /// NotConfirmedDataException as that exception, and any other fault as ServerSideException,
-    /// each with the fault's message.
+    /// when the call fails other than with a fault of the server). Faults of the server come out as
+    /// the client's exceptions: FaultException&lt;NotLoggedException&gt; as NotLoggedInException,
+    /// FaultException&lt;AuthorizationException&gt; as AuthorizationFailedExcpetion, the details of an
+    /// exception (a server that includes exception details in its faults) as that exception when it
+    /// is one of the client's (PermissionDeniedException, DatabaseBridgeException,
+    /// NotConfirmedDataException, ...), and any other fault as ServerSideException, each with the
+    /// server's message.
     /// </summary>
     public class ServiceExecutor : IServiceExecutor
     {
-        private readonly ServiceFactory factory;
+        private readonly string address;
+
+        private ServiceFactory factory;
 
         private readonly Logger logger;
 
@@ -25,6 +28,7 @@ namespace Elvilix.PaymentProcessing.Common.Internal
 
         public ServiceExecutor(string address, Logger logger, string trustedDnsName)
         {
+            this.address = address;
             factory = new ServiceFactory(address);
             this.logger = logger;
             this.trustedDnsName = trustedDnsName;
@@ -48,13 +52,17 @@ namespace Elvilix.PaymentProcessing.Common.Internal
             }
             catch (FaultException fault)
             {
-                channel.Abort();
+                // a fault leaves the channel usable, so it is closed as after a call that worked
+                channel.Close();
                 logger?.Log(typeof(TService).Name + ": " + fault.Message);
                 throw ClientException(fault);
             }
             catch
             {
                 channel.Abort();
+                // under Mono aborting a channel also closes the factory it came from, so the next
+                // call gets new factories
+                factory = new ServiceFactory(address);
                 throw;
             }
         }
@@ -65,17 +73,14 @@ namespace Elvilix.PaymentProcessing.Common.Internal
                 return new NotLoggedInException(((FaultException<NotLoggedException>)fault).Detail.Message);
             if (fault is FaultException<AuthorizationException>)
                 return new AuthorizationFailedExcpetion(((FaultException<AuthorizationException>)fault).Detail.Message);
-            switch (fault.Code == null ? null : fault.Code.Name)
-            {
-                case nameof(PermissionDeniedException):
-                    return new PermissionDeniedException(fault.Message);
-                case nameof(DatabaseBridgeException):
-                    return new DatabaseBridgeException(fault.Message);
-                case nameof(NotConfirmedDataException):
-                    return new NotConfirmedDataException(fault.Message);
-                default:
-                    return new ServerSideException(fault.Message);
-            }
+            ExceptionDetail detail = fault is FaultException<ExceptionDetail> ? ((FaultException<ExceptionDetail>)fault).Detail : null;
+            if (detail == null)
+                return new ServerSideException(fault.Message);
+            // the server sends the details of its exception; one of the client's exceptions comes back as itself
+            Type type = typeof(ServerSideException).Assembly.GetType(detail.Type);
+            if (type != null && typeof(Exception).IsAssignableFrom(type))
+                return (Exception)Activator.CreateInstance(type, detail.Message);
+            return new ServerSideException(detail.Message);
         }
     }
 }

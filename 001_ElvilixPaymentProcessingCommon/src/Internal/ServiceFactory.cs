@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ServiceModel;
+using System.Xml;
 using System.ServiceModel.Channels;
 using System.ServiceModel.Description;
 using System.Security.Authentication;
@@ -42,7 +43,10 @@ namespace Elvilix.PaymentProcessing.Common.Internal
                 // Mono implements neither GZip compression nor the SslProtocols setting, so there the
                 // binding is plain binary encoding over TCP.
                 bool mono = Type.GetType("Mono.Runtime") != null;
-                custom.Elements.Add(mono ? new BinaryMessageEncodingBindingElement() : new BinaryMessageEncodingBindingElement {CompressionFormat = CompressionFormat.GZip});
+                var encoding = new BinaryMessageEncodingBindingElement {ReaderQuotas = XmlDictionaryReaderQuotas.Max};
+                if (!mono)
+                    encoding.CompressionFormat = CompressionFormat.GZip;
+                custom.Elements.Add(encoding);
                 if (!mono)
                     custom.Elements.Add(new SslStreamSecurityBindingElement
                                  {

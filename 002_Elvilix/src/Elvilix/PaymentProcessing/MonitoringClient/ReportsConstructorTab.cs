@@ -70,7 +70,8 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 
         public ReportsConstructorTab UpdateIfNeeded()
         {
-            if (NeedUpdate || criteriaCache == null)
+            // A request under way keeps its own type, which CompleteTransaction goes by.
+            if ((NeedUpdate || criteriaCache == null) && !InProgress)
             {
                 transactionType = TransactionType.LoadLists;
                 RunTransaction();
@@ -83,7 +84,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
         /// </summary>
         public void UpdateTable()
         {
-            if (declaration == null || declaration.Tables["Section"] == null) return;
+            if (InProgress || declaration == null || declaration.Tables["Section"] == null) return;
 
             // The grouping goes in as positions in the Row and Col tables, which is how
             // Report.Set reads RowIdx and ColIdx.
@@ -186,10 +187,8 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
             colComboBox.Items.Clear();
             conditionComboBox.Items.Clear();
             conditionValuesListBox.Items.Clear();
-            // A kind without a template (no Section table) cannot be built.
-            bool built = declaration.Tables["Section"] != null;
-            goFilterButton.Enabled = built;
-            if (!built) return;
+            // A kind without a template (no Section table) offers nothing, and UpdateTable skips it.
+            if (declaration.Tables["Section"] == null) return;
 
             foreach (DataRow row in declaration.Tables["Row"].Rows)
                 rowComboBox.Items.Add(row["Name"].ToString());
@@ -308,7 +307,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 
         private void exportButton_Click(object sender, EventArgs e)
         {
-            if (reportId < 0) return;
+            if (InProgress || reportId < 0) return;
 
             using (var dialog = new SaveFileDialog())
             {
