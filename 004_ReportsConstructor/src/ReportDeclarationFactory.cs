@@ -1346,9 +1346,16 @@ namespace ReportsConstructor
             retvalue.Columns.Add("Value", typeof(string));
             retvalue.Columns.Add("Checked", typeof(bool));
 
-            // The list order is the display order.
-            var Types = new CommandID[] { CommandID.CancelPayment, CommandID.UpdateConfigProfile, CommandID.Reboot,
-                CommandID.ShutDown, CommandID.RequestLogs, CommandID.RequestScreenshot, CommandID.RequestTermInfo
+            // The list order is the display order. cmid_cyb_encashment is listed twice, so two
+            // rows with the same Value are produced.
+            var Types = new CommandID[] { CommandID.CancelPayment, CommandID.cmid_collecting, CommandID.cmid_deviceconfig,
+                CommandID.cmid_restoreconfig, CommandID.UpdateConfigProfile, CommandID.cmid_chgpassword, CommandID.Reboot,
+                CommandID.ShutDown, CommandID.cmid_upgrade, 
+                CommandID.cmid_coupon, CommandID.RequestLogs, CommandID.cmid_logcomplete, CommandID.cmid_logdelete, 
+                CommandID.cmid_cyb_encashment, CommandID.cmid_cyb_openpayment, CommandID.cmid_shcollections,
+                CommandID.RequestScreenshot, CommandID.cmid_makepicture, CommandID.RequestTermInfo, CommandID.cmid_cyb_summary, 
+                CommandID.cmid_cyb_shedule_config, CommandID.cmid_aEraseCollection, CommandID.cmid_IPasswdRead, CommandID.cmid_IPasswdWrite, 
+                CommandID.cmid_cyb_encashment, CommandID.cmid_InAppDeviceControl, CommandID.cmid_InAppEditRequest, CommandID.cmid_InAppOpenCommand, CommandID.cmid_InAppEditConfig
             };
             foreach (CommandID command in Types)
             {
@@ -1368,13 +1375,16 @@ namespace ReportsConstructor
         }
 
         /// <summary>
-        /// Object pick-list for the event log. Its four objects (config, software, security,
-        /// diagnostic) have no ObjectID member, so the list comes out empty.
+        /// Object pick-list for the event log. Only these four objects are offered.
         /// </summary>
         public static DataTable ObjectIDTable(string Checked)
         {
             var retvalue = new DataTable();
             var objetsIds = new List<ObjectID>();
+            objetsIds.Add(ObjectID.objid_Config);
+            objetsIds.Add(ObjectID.objid_Software);
+            objetsIds.Add(ObjectID.objid_Security);
+            objetsIds.Add(ObjectID.objid_Diagnostic);
             retvalue.Columns.Add("Name", typeof(string));
             retvalue.Columns.Add("Value", typeof(string));
             retvalue.Columns.Add("Checked", typeof(bool));

@@ -473,7 +473,11 @@ namespace Elvilix.PaymentProcessing.MonitoringClientRemoting
         /// <summary>
         /// Profiles is pinned at 100, out of the run of the other values.
         /// </summary>
-        Profiles = 100
+        Profiles = 100,
+        objid_Config,
+        objid_Software,
+        objid_Security,
+        objid_Diagnostic
     }
 
 

@@ -613,7 +613,28 @@ namespace Elvilix.PaymentProcessing.MonitoringClientRemoting
         /// <summary>
         /// Append new commands after the highest code; there is no value 0 in this enum.
         /// </summary>
-        ClaimsPayments=45
+        ClaimsPayments=45,
+		cmid_collecting,
+		cmid_deviceconfig,
+		cmid_restoreconfig,
+		cmid_chgpassword,
+		cmid_upgrade,
+		cmid_coupon,
+		cmid_logcomplete,
+		cmid_logdelete,
+		cmid_cyb_encashment,
+		cmid_cyb_openpayment,
+		cmid_shcollections,
+		cmid_makepicture,
+		cmid_cyb_summary,
+		cmid_cyb_shedule_config,
+		cmid_aEraseCollection,
+		cmid_IPasswdRead,
+		cmid_IPasswdWrite,
+		cmid_InAppDeviceControl,
+		cmid_InAppEditRequest,
+		cmid_InAppOpenCommand,
+		cmid_InAppEditConfig
 	}
 
 	/// <summary>
