@@ -146,6 +146,38 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 			}
 		}
 
+		/// <summary>
+		/// Item i of the payment type list stands for flag bit i, from OfflinePayment (item 0) to
+		/// NonCash (item 7); the ticked items are ORed together.
+		/// </summary>
+		public PaymentFlags PaymentFlags
+		{
+			get
+			{
+				PaymentFlags flags = 0;
+				foreach (int index in paymentTypeListBox.CheckedIndices)
+					flags |= (PaymentFlags)(1 << index);
+				return flags;
+			}
+		}
+
+		/// <summary>
+		/// Ticked days of the week as numbers from 1 (first item) joined with commas, the list form
+		/// the Days and Hours boxes use, e.g. "1,3,5".
+		/// </summary>
+		public string WeekDays
+		{
+			get { return string.Join(",", weekdaysListBox.CheckedIndices.Cast<int>().Select(i => (i + 1).ToString())); }
+		}
+
+		/// <summary>
+		/// The ticked banknote nominals, as listed, joined with commas.
+		/// </summary>
+		public string Nominals
+		{
+			get { return string.Join(",", nominalsListBox.CheckedItems.Cast<object>()); }
+		}
+
 		protected override Control GagParent
 		{
 			get { return this; }

@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
-using Elvilix.PaymentProcessing.Common.Utilities;
 using Elvilix.PaymentProcessing.MonitoringClient.Properties;
 using Elvilix.PaymentProcessing.MonitoringClientRemoting;
 using Elvilix.ToolsAndExtensions;

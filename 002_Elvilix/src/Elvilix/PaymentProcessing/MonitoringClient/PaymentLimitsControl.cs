@@ -1,7 +1,5 @@
-using Elvilix.PaymentProcessing.Common.Utils;
 using Elvilix.ToolsAndExtensions;
 using Elvilix.PaymentProcessing.MonitoringClientRemoting;
-using Elvilix.PaymentProcessing.Utils;
 using ComponentFactory.Krypton.Toolkit;
 using System;
 using System.Collections.Generic;

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using System.Data;
 using System.Text;
 using Elvilix.PaymentProcessing.MonitoringClientRemoting;
-using Elvilix.PaymentProcessing.Exceptions;
 using System.Drawing;
 using ScintillaNET;
 

@@ -5,8 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using XPTable.Models;
 using Elvilix.PaymentProcessing.Common;
-using Elvilix.PaymentProcessing.MonitoringClient.Controls;
-using Elvilix.PaymentProcessing.MonitoringClient.Forms;
 using Elvilix.PaymentProcessing.MonitoringClient.Properties;
 using Elvilix.PaymentProcessing.MonitoringClientRemoting;
 using Elvilix.ToolsAndExtensions;

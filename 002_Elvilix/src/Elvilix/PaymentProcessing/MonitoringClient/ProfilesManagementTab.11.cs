@@ -8,17 +8,10 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
     using System.Xml;
     using Elvilix.PaymentProcessing.Common;
     using Elvilix.PaymentProcessing.Features;
-    using Elvilix.PaymentProcessing.MonitoringClient.Configuration;
-    using Elvilix.PaymentProcessing.MonitoringClient.Controls;
-    using Elvilix.PaymentProcessing.MonitoringClient.Controls.AdvertControl;
-    using Elvilix.PaymentProcessing.MonitoringClient.Controls.Gate;
-    using Elvilix.PaymentProcessing.MonitoringClient.FormDescriptions;
-    using Elvilix.PaymentProcessing.MonitoringClient.MemoryConfig;
     using Elvilix.PaymentProcessing.MonitoringClientRemoting;
     using Elvilix.PaymentProcessing.MyTools;
     using Elvilix.ToolsAndExtensions;
     using XPTable.Editors;
-    using ScriptEditor = MonitoringClient.Controls.ScriptEditor.ScriptEditor;
 
     public partial class ProfilesManagementTab : AsyncTransactionControl
     {

@@ -127,7 +127,8 @@ namespace Elvilix.PaymentProcessing.MonitoringClient {
         }
 
         private enum subcomColumnType {
-            Id = 0, GroupId, Name, Url, Gateway, Direction, Amount, Percent, Comission, Enabled
+            Id = 0, GroupId, Name, Url, Gateway, Direction, Amount, Percent, Comission, Enabled,
+            Summ = Amount, Percents = Percent, FirstField = Comission, Check = Enabled
         }
 
         /// <summary>
@@ -159,7 +160,8 @@ namespace Elvilix.PaymentProcessing.MonitoringClient {
             GatewayDeleteConfirm,
             DeleteOperators,
             AssignCoordinator,
-            AssignCoordinatorLater
+            AssignCoordinatorLater,
+            AssignCoordinatorAccess = AssignCoordinator
         }
     }
 }

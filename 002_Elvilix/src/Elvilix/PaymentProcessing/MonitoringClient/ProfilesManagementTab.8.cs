@@ -5,7 +5,6 @@ using Elvilix.PaymentProcessing.MonitoringClientRemoting;
 using System.Linq;
 using Elvilix.ToolsAndExtensions;
 using XPTable.Models;
-using Elvilix.PaymentProcessing.Domain;
 using ScintillaNET;
 using System.Drawing.Printing;
 using Elvilix.PaymentProcessing.MonitoringClient.Properties;

@@ -12,16 +12,13 @@ using Elvilix.ToolsAndExtensions;
 using Elvilix.PaymentProcessing.MonitoringClient.Properties;
 using ComponentFactory.Krypton.Toolkit;
 using Elvilix.PaymentProcessing.Features;
-using Elvilix.PaymentProcessing.XORCipher;
 using XPTable.Editors;
 using XPTable.Events;
 using XPTable.Models;
-using Elvilix.PaymentProcessing.Common.TerminalDevices;
 using Binding = System.Windows.Forms.Binding;
 using Button = System.Windows.Forms.Button;
 using Control = System.Windows.Forms.Control;
 using DrawItemEventArgs = System.Windows.Forms.DrawItemEventArgs;
-using Security = Elvilix.PaymentProcessing.MonitoringClientRemoting.Security;
 
 namespace Elvilix.PaymentProcessing.MonitoringClient
 {

@@ -5,7 +5,6 @@ using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using Elvilix.PaymentProcessing.MonitoringClient.MonitoringClientService;
 using Elvilix.PaymentProcessing.MonitoringClient.Properties;
 using Elvilix.PaymentProcessing.MonitoringClientRemoting;
 using Elvilix.ToolsAndExtensions;

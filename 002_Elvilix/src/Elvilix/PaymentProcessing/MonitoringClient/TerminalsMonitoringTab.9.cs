@@ -1,20 +1,11 @@
-using Elvilix.PaymentProcessing.DB.DataObjects;
-using Elvilix.PaymentProcessing.MonitoringClient.Terminal;
-using Elvilix.PaymentProcessing.MonitoringClient.Utils;
 using Elvilix.PaymentProcessing.MonitoringClientRemoting;
-using Elvilix.PaymentProcessing.MonitoringClientRemoting.Utils;
 using System.Windows.Forms;
 using XPTable.Models;
-using CaptureCardBehaviourEnum = Elvilix.PaymentProcessing.DB.DataObjects.captureCardInformation.CaptureCardBehaviourEnum;
-using captureCardInformation = Elvilix.PaymentProcessing.DB.DataObjects.captureCardInformation;
 using XPDataTable;
 using System;
-using MonitoringClientRemoting;
 using ScintillaNET;
-using Elvilix.PaymentProcessing.MonitoringClient.Actions;
 using XPTable.Events;
 using XPTable.Sorting;
-using TerminalRestore = Elvilix.PaymentProcessing.MonitoringClient.Terminal.TerminalRestore;
 
 namespace Elvilix.PaymentProcessing.MonitoringClient
 {
@@ -166,8 +157,8 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
         /// <summary>
         /// LAST sits at the end as a count of column kinds; new kinds go before it.
         /// </summary>
-        private enum columnType { Number, SubdealerName, Name, TerminalID, EuroID, Blocked, Model, TerminalType, LastConnectTime, LastPaymentTime, LastPaymentCompleteTime, TerminalNotes, TerminalAmount, CoinsCount, CoinsAmount, TotalAmount, PayAllAmount, PayCompleteAmount, Fiscal, LastIncassTime, Error0Image, Error0, Error1Image, Error1, TrafficIn, TrafficOut, SimBalance, SimNumber, SignalLevel, SimOperator, BlockCheated, CheatedCounter, Address, Memo, Command, Flags, Config, Operators, Receipts, Info, SoftVersion, Version, ValidatorFirmware, TerminalIP, TechnicianTime, RebootCounter, TcpErrors, HttpErrors, HeartbeatReplyDelay, LastCardTransactionTime, CheckLimitID, CasseteID, ICCID, BillRejectCount, SyncFolder,CheatedPaused, LAST };
+        private enum columnType { Number, SubdealerName, Name, TerminalID, EuroID, Blocked, Model, TerminalType, LastConnectTime, LastPaymentTime, LastPaymentCompleteTime, TerminalNotes, TerminalAmount, CoinsCount, CoinsAmount, TotalAmount, PayAllAmount, PayCompleteAmount, Fiscal, LastIncassTime, Error0Image, Error0, Error1Image, Error1, TrafficIn, TrafficOut, SimBalance, SimNumber, SignalLevel, SimOperator, BlockCheated, CheatedCounter, Address, Memo, Command, Flags, Config, Operators, Receipts, Info, SoftVersion, Version, ValidatorFirmware, TerminalIP, TechnicianTime, RebootCounter, TcpErrors, HttpErrors, HeartbeatReplyDelay, LastCardTransactionTime, CheckLimitID, CasseteID, ICCID, BillRejectCount, SyncFolder,CheatedPaused, LAST, VPNStatus, VPNStarted, TransactionID, PaymentTypeVersion, OfflineMenuName, OfflineTypeDescription, ModuleType, PrinterDotsWidth, PrintingWidth, PageWidth, Debit, NT, Environment, Instance, TransactionsFailed_LastDay, TransactionsCompleted_LastDay, TransactionsFailed_LastMonth, TransactionsCompleted_LastMonth, LatestPaymentsErrors, Location, INN, SkinName, BackgroundImage, Language, GMStatus, ProcessName, ProcessSynonym, ExchangeWithBank };
 
-        private enum transType { TableUpdate, Reboot, RebootSW, CommandsCancel, RefreshConfig, GetLogsFromServer, UploadUpdate, UploadUpdate2, UploadUpdateLater, RefreshFiles, DownloadFiles, UploadFiles, SendMessage, RestoreTerminal, DeleteTerminal, DownloadConfig, DownloadValidator, UploadConfig, SendProfile, ShutDown, Block, Unblock, RebootServer, DeleteDevice, RequestTermInfo, RetryAllPayments, PreprocessingBlockUnblock, ResignFiles, SendAdvert, WhiteList, ResetCaptureCardCounter, GenerateAndSendKeys, ResetEKLZCounter, RequestScreenshot, EnableValidatorHighSecurity, DisableValidatorHighSecurity, SendProfileAndAdvert, ResetCheatedCounter, BlockUnblockCheatedPayments, UploadDisabledOn, UploadDisabledOff,RequestValidatorFile,DownloadPriorities };
+        private enum transType { TableUpdate, Reboot, RebootSW, CommandsCancel, RefreshConfig, GetLogsFromServer, UploadUpdate, UploadUpdate2, UploadUpdateLater, RefreshFiles, DownloadFiles, UploadFiles, SendMessage, RestoreTerminal, DeleteTerminal, DownloadConfig, DownloadValidator, UploadConfig, SendProfile, ShutDown, Block, Unblock, RebootServer, DeleteDevice, RequestTermInfo, RetryAllPayments, PreprocessingBlockUnblock, ResignFiles, SendAdvert, WhiteList, ResetCaptureCardCounter, GenerateAndSendKeys, ResetEKLZCounter, RequestScreenshot, EnableValidatorHighSecurity, DisableValidatorHighSecurity, SendProfileAndAdvert, ResetCheatedCounter, BlockUnblockCheatedPayments, UploadDisabledOn, UploadDisabledOff,RequestValidatorFile,DownloadPriorities, None = TableUpdate };
     }
 }

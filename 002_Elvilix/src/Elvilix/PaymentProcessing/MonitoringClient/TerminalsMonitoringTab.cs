@@ -16,13 +16,11 @@ using XPDataTable;
 using DateTimeCellRenderer = XPDataTable.DateTimeCellRenderer;
 
 using Elvilix.PaymentProcessing.MonitoringClientRemoting;
-using Elvilix.PaymentProcessing.MonitoringClient.SideBar;
 using ScintillaNET;
 using System.Xml;
 using Elvilix.ToolsAndExtensions;
 using System.Security.Cryptography.X509Certificates;
 using System.Security.Cryptography;
-using Elvilix.ToolsAndExtensions.Security;
 using CarlosAg.ExcelXmlWriter;
 
 namespace Elvilix.PaymentProcessing.MonitoringClient

@@ -1,4 +1,3 @@
-using MonitoringClientRemoting;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
@@ -39,6 +38,27 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
             this.label.Values.ExtraText = message;
             this.thinkCounterLabel.Text = seconds.ToString();
             this.thinkTimer.Enabled = true;
+        }
+
+        public enum WarningSeverity { Normal, Critical }
+
+        public enum WarningImageType { None, Warning }
+
+        /// <summary>
+        /// A critical warning keeps OK locked for three seconds; a normal one unlocks on the first tick.
+        /// </summary>
+        public void Reset(string header, string message, WarningSeverity severity)
+        {
+            Reset(header, message, severity == WarningSeverity.Critical ? 3 : 1);
+        }
+
+        /// <summary>
+        /// Shows the warning with the given image beside its header; OK unlocks on the first tick.
+        /// </summary>
+        public void Reset(string header, string message, WarningImageType imageType)
+        {
+            Reset(header, message, 1);
+            this.label.Values.Image = imageType == WarningImageType.Warning ? System.Drawing.SystemIcons.Warning.ToBitmap() : null;
         }
 
         protected override Control GagParent { get { return this; } }

@@ -10,7 +10,6 @@ using System.Windows.Forms;
 using System.Xml;
 using ComponentFactory.Krypton.Toolkit;
 using Elvilix.PaymentProcessing.MonitoringClient.Properties;
-using MonitoringClientRemoting.Remote;
 using ScintillaNET;
 
 namespace Elvilix.PaymentProcessing.MonitoringClient

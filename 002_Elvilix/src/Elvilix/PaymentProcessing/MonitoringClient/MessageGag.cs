@@ -1,0 +1,41 @@
+using System;
+using System.Windows.Forms;
+
+namespace Elvilix.PaymentProcessing.MonitoringClient
+{
+    /// <summary>
+    /// Information overlay: a header, a read-only message and an OK button that raises OK with
+    /// this control as the sender. With ShowOK false the button is hidden, so only the host's code
+    /// removes the overlay.
+    /// </summary>
+    public partial class MessageGag : UserControl
+    {
+        public MessageGag()
+        {
+            InitializeComponent();
+        }
+
+        public event EventHandler OK;
+
+        public string HeaderText
+        {
+            set { label.Values.Text = value; }
+        }
+
+        public string MessageText
+        {
+            set { messageTextBox.Text = value; }
+        }
+
+        public bool ShowOK
+        {
+            set { okButton.Visible = value; }
+        }
+
+        private void okButton_Click(object sender, EventArgs e)
+        {
+            if (OK != null)
+                OK(this, new EventArgs());
+        }
+    }
+}
