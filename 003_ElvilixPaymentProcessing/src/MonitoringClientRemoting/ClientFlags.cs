@@ -4,7 +4,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClientRemoting
 {
 	/// <summary>
 	/// The bits of ClientPermissions as long masks, for testing Client.Permissions with
-	/// (mask &amp; flag) &gt; 0. RestartBlockOne is a bit of the second word (ClientPermissions2).
+	/// (mask &amp; flag) &gt; 0.
 	/// SetBlackList has no bit in either word, so it is never granted.
 	/// </summary>
 	public static class PermissionFlags
@@ -47,7 +47,6 @@ namespace Elvilix.PaymentProcessing.MonitoringClientRemoting
 		public const long RecurrentComissionProfile = (long)ClientPermissions.CanResurComissionProfile;
 		public const long RefundPayment = (long)ClientPermissions.CanRefundPayments;
 		public const long RestartBlock = (long)ClientPermissions.CanRestartBlock;
-		public const long RestartBlockOne = (long)ClientPermissions2.CanRestartBlockOne;
 		public const long SeizeSubTerminals = (long)ClientPermissions.CanSeizeSubTerminals;
 		public const long SetBlackList = 0;
 		public const long SetComissions = (long)ClientPermissions.CanSetComissions;
@@ -80,6 +79,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClientRemoting
 	/// </summary>
 	public static class PermissionFlags2
 	{
+		public const long RestartBlockOne = (long)ClientPermissions2.CanRestartBlockOne;
 		public const long ClaimsPayments = (long)ClientPermissions2.CanClaimsPayments;
 		public const long FixComissionRestrict = (long)ClientPermissions2.CanFixComissionRestrict;
 		public const long GetConfigsTermInfoLogs = (long)ClientPermissions2.CanGetConfigsTermInfoLogs;

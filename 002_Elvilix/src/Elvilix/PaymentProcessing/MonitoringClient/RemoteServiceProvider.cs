@@ -115,7 +115,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
     /// </summary>
     public static bool AllowPerformTasks { get { return (((loggedClient.Permissions & PermissionFlags.PerformCommands) > 0) ||
                                                          ((loggedClient.Permissions & PermissionFlags.RestartBlock) > 0) ||
-                                                         ((loggedClient.Permissions & PermissionFlags.RestartBlockOne) > 0) ||
+                                                         ((loggedClient.Permissions2 & PermissionFlags2.RestartBlockOne) > 0) ||
                                                          ((loggedClient.Permissions & PermissionFlags.BlockPreproc) > 0) ||
                                                          ((loggedClient.Permissions2 & PermissionFlags2.SendProfileWhiteListAdvert) > 0) ||
                                                          ((loggedClient.Permissions2 & PermissionFlags2.SendConfigsUpdates) > 0) ||
@@ -127,7 +127,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
     public static bool AllowReklamaSendFlash { get { return ((loggedClient.Permissions2 & PermissionFlags2.ReklamaSendFlash) > 0) && Connected; } }
     public static bool AllowReklamaSmsAdvert { get { return ((loggedClient.Permissions2 & PermissionFlags2.ReklamaSmsAdvert) > 0) && Connected; } }
     public static bool AllowRestartBlock { get { return ((loggedClient.Permissions & PermissionFlags.RestartBlock) > 0) && Connected; } }
-    public static bool AllowRestartBlockOne { get { return ((loggedClient.Permissions & PermissionFlags.RestartBlockOne) > 0) && Connected; } }
+    public static bool AllowRestartBlockOne { get { return ((loggedClient.Permissions2 & PermissionFlags2.RestartBlockOne) > 0) && Connected; } }
     public static bool AllowResurComissionAmount { get { return ((loggedClient.Permissions & PermissionFlags.RecurrentComissionAmount) > 0) && Connected; } }
     public static bool AllowResurComissionOperator { get { return ((loggedClient.Permissions & PermissionFlags.RecurrentComissionOperator) > 0) && Connected; } }
     public static bool AllowResurComissionProfile { get { return ((loggedClient.Permissions & PermissionFlags.RecurrentComissionProfile) > 0) && Connected; } }
