@@ -18,6 +18,14 @@ namespace Elvilix.Tests
 
         public int Port { get; private set; }
 
+        /// <summary>
+        /// The stand-in's state, for checking what a job stored.
+        /// </summary>
+        public MonitoringServer.MonitoringService Service
+        {
+            get { return (MonitoringServer.MonitoringService)host.SingletonInstance; }
+        }
+
         public ServerFixture()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);

@@ -1,0 +1,66 @@
+using System;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+using Elvilix.PaymentProcessing.MonitoringClient;
+using Xunit;
+
+// The program keeps its session in static classes, so the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Elvilix.Tests
+{
+    /// <summary>
+    /// The program as Program.Main joins it, signed in as the administrator of the data file to a
+    /// stand-in server of its own, with its user folder in a temporary folder.
+    /// </summary>
+    public class ProgramFixture : IDisposable
+    {
+        public readonly ServerFixture Server = new ServerFixture();
+
+        public ProgramFixture()
+        {
+            Program.LocalUserPath = Path.Combine(Path.GetTempPath(), "Elvilix.Tests." + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Program.LocalUserPath);
+            Program.AppSettings = new Settings();
+            RemoteServiceProvider.ServerAddress = "127.0.0.1";
+            RemoteServiceProvider.ServerPort = Server.Port;
+            RemoteServiceProvider.User = "admin";
+            RemoteServiceProvider.Password = "admin";
+            RemoteServiceProvider.VerifyConnection();
+        }
+
+        /// <summary>
+        /// Runs a tab's transaction as the program does and waits, pumping messages, until its
+        /// completion has run on this thread.
+        /// </summary>
+        public static void Run(AsyncTransactionControl tab)
+        {
+            tab.RunTransaction();
+            Wait(tab);
+        }
+
+        public static void Wait(AsyncTransactionControl tab)
+        {
+            DateTime end = DateTime.Now.AddSeconds(60);
+            while (tab.InProgress && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            Assert.False(tab.InProgress, tab.GetType().Name + " did not complete its transaction");
+        }
+
+        public void Dispose()
+        {
+            Server.Dispose();
+            try
+            {
+                Directory.Delete(Program.LocalUserPath, true);
+            }
+            catch (IOException)
+            {
+            }
+        }
+    }
+}
