@@ -20,6 +20,9 @@ namespace MonitoringServer
             With(table, "Permissions", typeof(long), r => Profile("Role", I(r["RoleId"]))?["Permissions"]);
             With(table, "TerminalCount", typeof(int), r => Rows("AccountTerminals", a => Equals(a["Login"], r["Login"])).Count);
             With(table, "OperatorCount", typeof(int), r => Rows("AccountOperators", a => Equals(a["Login"], r["Login"])).Count);
+            // The grid shows these two under its own column names.
+            With(table, "Limit", typeof(double), r => r["MaxCredit"]);
+            With(table, "IpAddress", typeof(string), r => r["LastIp"]);
             return Str(With(table, "SubdealerCount", typeof(int), r => Rows("AccountSubdealers", a => Equals(a["Login"], r["Login"])).Count));
         }
 
@@ -167,26 +170,42 @@ namespace MonitoringServer
             return Rows("Subdealers", r => I(r["ParentID"]) == 0).Select(r => (int)r["SubdealerID"]).FirstOrDefault();
         }
 
+        /// <summary>
+        /// BalanceFlags 1 gives the subdealer a preprocessing (virtual) account and 2 counts its
+        /// commission of the day; without them those columns are empty. A profile id of -1 (none
+        /// chosen) inherits the parent's profile: its id negated, or 0 when the parent has none. The
+        /// lock bit of Flags is kept: only SubdealerPreprocBlockUnblock changes it.
+        /// </summary>
         private void SetSubdealer(DataRow row, SubdealerParams prm)
         {
-            Set(row, "Name", prm.SubdealerName, "PreprocessingMinimumBalance", prm.MinimumBalance, "BalanceFlags", prm.SubdealerBalanceFlags,
-                "SubdealerComissionID", prm.SubdealerComissionId, "GateProfileID", prm.GateProfileId,
-                "CoordinatorProfileID", prm.CoordinatorProfileId, "MenuProfileID", prm.MenuProfileId,
-                "OperatorRestrictionID", prm.OperatorRestrictionId, "ComissionRestrictionID", prm.ComissiomRestrictionId,
-                "FictiveAddComissionID", prm.FictiveAddComissionId, "AgentComissionID", prm.AgentComissionId, "ConfigID", prm.ConfigId,
+            bool account = (prm.SubdealerBalanceFlags & 1) != 0;
+            var parent = Find("Subdealers", "SubdealerID", row["ParentID"]);
+            Func<string, int, object> profile = (column, id) => id != -1 ? id : -Math.Abs(parent == null ? 0 : I(parent[column]));
+            Set(row, "Name", prm.SubdealerName, "BalanceFlags", prm.SubdealerBalanceFlags,
+                "PreprocessingBalance", account ? (object)D(row["PreprocessingBalance"]) : null,
+                "PreprocessingMinimumBalance", account ? (object)prm.MinimumBalance : null,
+                "TodayComission", (prm.SubdealerBalanceFlags & 2) != 0 ? (object)D(row["TodayComission"]) : null,
+                "SubdealerComissionID", profile("SubdealerComissionID", prm.SubdealerComissionId),
+                "GateProfileID", profile("GateProfileID", prm.GateProfileId),
+                "CoordinatorProfileID", profile("CoordinatorProfileID", prm.CoordinatorProfileId),
+                "MenuProfileID", profile("MenuProfileID", prm.MenuProfileId),
+                "OperatorRestrictionID", profile("OperatorRestrictionID", prm.OperatorRestrictionId),
+                "ComissionRestrictionID", profile("ComissionRestrictionID", prm.ComissiomRestrictionId),
+                "FictiveAddComissionID", profile("FictiveAddComissionID", prm.FictiveAddComissionId),
+                "AgentComissionID", profile("AgentComissionID", prm.AgentComissionId), "ConfigID", profile("ConfigID", prm.ConfigId),
                 "Login", prm.Login, "Description", prm.Description, "ExtraInfo", prm.ExtraInfo, "PreprocLimit", prm.PreprocLimit,
                 "WhiteList", prm.WhiteList, "SubComissionPercent", prm.SubComissionPercent, "SubMinComission", prm.SubMinComission,
-                "SubRewardPercent", prm.SubRewardPercent, "Flags", prm.Flags);
+                "SubRewardPercent", prm.SubRewardPercent, "Flags", prm.Flags | (I(row["Flags"]) & (int)SubdealerFlags.IsLockedForWork));
         }
 
         /// <summary>
-        /// The new subdealer goes under the client's own subdealer.
+        /// The new subdealer goes under the one prm.SubdealerId names.
         /// </summary>
         public int AddSubdealer(Client client, SubdealerParams prm)
         {
-            var session = Check(client);
+            Check(client);
             int id = NextId("Subdealers", "SubdealerID");
-            var row = Add("Subdealers", "SubdealerID", id, "ParentID", session.SubdealerId, "Active", 1, "PreprocessingBalance", 0.0,
+            var row = Add("Subdealers", "SubdealerID", id, "ParentID", prm.SubdealerId, "Active", 1, "PreprocessingBalance", 0.0,
                 "ReservedBalance", 0.0, "Deposit", 0.0);
             SetSubdealer(row, prm);
             return id;
@@ -205,32 +224,61 @@ namespace MonitoringServer
                 throw Fail("The subdealer still has subdealers or terminals.");
             Delete("Subdealers", r => (int)r["SubdealerID"] == subdealerId);
             Delete("VirtualBalances", r => (int)r["SubdealerID"] == subdealerId);
+            // Its accounts go with it.
+            foreach (var account in Rows("Accounts", r => I(r["SubdealerID"]) == subdealerId))
+                DeleteAccount(client, subdealerId, (string)account["Login"]);
         }
 
         public void SubdealerPreprocBlockUnblock(Client client, int subdealerId)
         {
             Check(client);
             var row = Get("Subdealers", "SubdealerID", subdealerId);
-            row["Flags"] = I(row["Flags"]) ^ (int)SubdealerFlag.PreprocessBlock;
+            row["Flags"] = I(row["Flags"]) ^ (int)SubdealerFlags.IsLockedForWork;
         }
 
         /// <summary>
-        /// Adds (Add), takes (Get) or moves between currencies (Convert, amount already converted) the
-        /// amount on the subdealer's balance in currencyTo and on its preprocessing balance.
+        /// Moves addAmount, given in currencyFrom (negative when taking or converting), onto the
+        /// subdealer's balance in currencyTo, converted at the rates of GetExchangeRates as the
+        /// program converts it, and takes it from the balance in currencyFrom of the client's own
+        /// subdealer (of the subdealer itself for Convert; of none when the client's own subdealer
+        /// gets it).
         /// </summary>
         public void AddSubdealerAmount(Client client, int subdealerId, int currencyFrom, double addAmount, int currencyTo, string description,
             List<Changes> changes, AddSubAmountMode mode)
         {
             var session = Check(client);
-            var subdealer = Get("Subdealers", "SubdealerID", subdealerId);
-            double amount = mode == AddSubAmountMode.Get ? -addAmount : addAmount;
-            var balance = Rows("VirtualBalances", r => (int)r["SubdealerID"] == subdealerId && I(r["CurrencyCode"]) == currencyTo).FirstOrDefault()
-                ?? Add("VirtualBalances", "SubdealerID", subdealerId, "CurrencyCode", currencyTo, "CurrencyName", Name("Currencies", "Code", currencyTo, "ISOName"),
+            Get("Subdealers", "SubdealerID", subdealerId);
+            double converted = addAmount;
+            if (currencyFrom != currencyTo)
+            {
+                var from = Get("Currencies", "Code", currencyFrom);
+                var to = Get("Currencies", "Code", currencyTo);
+                converted = addAmount >= 0 ? addAmount * D(to["RateSell"]) / D(from["RateBuy"]) : addAmount * D(to["RateBuy"]) / D(from["RateSell"]);
+            }
+            Move(subdealerId, currencyTo, converted);
+            if (mode == AddSubAmountMode.Convert)
+                Move(subdealerId, currencyFrom, -addAmount);
+            else if (subdealerId != session.SubdealerId)
+                Move(session.SubdealerId, currencyFrom, -addAmount);
+            Add("SubdealerAmounts", "ID", NextId("SubdealerAmounts", "ID"), "SubdealerID", subdealerId, "CurrencyFrom", currencyFrom, "Amount", addAmount,
+                "CurrencyTo", currencyTo, "Description", description, "Mode", (int)mode, "DateTime", DateTime.Now, "Login", session.Login);
+        }
+
+        /// <summary>
+        /// Adds the amount to the subdealer's balance in the currency; the preprocessing balance is
+        /// the one in 643.
+        /// </summary>
+        private void Move(int subdealerId, int currency, double amount)
+        {
+            var balance = Rows("VirtualBalances", r => (int)r["SubdealerID"] == subdealerId && I(r["CurrencyCode"]) == currency).FirstOrDefault()
+                ?? Add("VirtualBalances", "SubdealerID", subdealerId, "CurrencyCode", currency, "CurrencyName", Name("Currencies", "Code", currency, "ISOName"),
                     "Priority", 0, "Balance", 0.0, "ReservedBalance", 0.0, "CanSpendAmount", 0.0, "Overdraft", 0.0);
             Set(balance, "Balance", D(balance["Balance"]) + amount, "CanSpendAmount", D(balance["CanSpendAmount"]) + amount);
-            subdealer["PreprocessingBalance"] = D(subdealer["PreprocessingBalance"]) + amount;
-            Add("SubdealerAmounts", "ID", NextId("SubdealerAmounts", "ID"), "SubdealerID", subdealerId, "CurrencyFrom", currencyFrom, "Amount", amount,
-                "CurrencyTo", currencyTo, "Description", description, "Mode", (int)mode, "DateTime", DateTime.Now, "Login", session.Login);
+            if (currency == 643)
+            {
+                var subdealer = Get("Subdealers", "SubdealerID", subdealerId);
+                subdealer["PreprocessingBalance"] = D(subdealer["PreprocessingBalance"]) + amount;
+            }
         }
 
         /// <summary>

@@ -55,6 +55,10 @@ namespace MonitoringServer
                     answer = KeepPayment(row, terminalId);
                 else if (type == CommandId.ImportPayments)
                     KeepPayment(row, terminalId);
+                // A command on a payment (its initial session number in SessionNumber) is the payment's pending command.
+                foreach (var payment in Rows("Payments", p => table.Columns.Contains("SessionNumber") && I(p["TerminalID"]) == terminalId
+                                                              && Equals(p["InitialSessionNumber"], row["SessionNumber"])))
+                    payment["CommandType"] = (int)type;
                 string text = string.Join("\n", table.Columns.Cast<DataColumn>().Select(c => c.ColumnName + "=" + row[c]));
                 Queue(session, terminalId, type, text, machineName, machineIp, systemLogin);
             }
@@ -106,10 +110,14 @@ namespace MonitoringServer
             AddLater(session, ApplyLaterCommandId.SendProfile, "", string.Join(",", terminals), DateTime.Now, null, null, null);
         }
 
+        /// <summary>
+        /// activeOnly lists every command still active, whatever its date (the program greys the
+        /// dates then); otherwise the commands made in the period.
+        /// </summary>
         public string GetApplyLaterCommandsList(Client client, DateTime dateFrom, DateTime dateTo, bool activeOnly)
         {
             Check(client);
-            return Str(Select("ApplyLaterCommands", r => Between(r["InitializeDateTime"], dateFrom, dateTo) && (!activeOnly || Active(r))));
+            return Str(Select("ApplyLaterCommands", r => activeOnly ? Active(r) : Between(r["InitializeDateTime"], dateFrom, dateTo)));
         }
 
         public void UpdateApplyLaterCommand(Client client, int commandId, CommandStatus status)
@@ -118,10 +126,14 @@ namespace MonitoringServer
             Get("ApplyLaterCommands", "CommandID", commandId)["Status"] = (int)status;
         }
 
+        /// <summary>
+        /// The terminals' commands: with activeOnly every active one, otherwise those made in the
+        /// period (as GetApplyLaterCommandsList).
+        /// </summary>
         public string GetCommandsList(Client client, int[] terminals, DateTime dateFrom, DateTime dateTo, bool activeOnly)
         {
             Check(client);
-            var table = Select("Commands", r => In(terminals, r["TerminalID"]) && Between(r["InitializeDateTime"], dateFrom, dateTo) && (!activeOnly || Active(r)));
+            var table = Select("Commands", r => In(terminals, r["TerminalID"]) && (activeOnly ? Active(r) : Between(r["InitializeDateTime"], dateFrom, dateTo)));
             return Str(With(table, "TerminalName", typeof(string), r => Name("Terminals", "TerminalID", r["TerminalID"])));
         }
 

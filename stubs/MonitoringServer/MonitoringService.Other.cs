@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using Elvilix.PaymentProcessing.MonitoringClientRemoting;
@@ -79,21 +80,29 @@ namespace MonitoringServer
         }
 
         /// <summary>
-        /// Rows meeting every node whose ColumnId names a column.
+        /// Rows meeting every node whose ColumnId names a column. An empty value and the choice 0
+        /// ("all") of a list set no condition; the Blocked list offers 1 blocked, 2 not blocked. A
+        /// date condition passes an empty cell.
         /// </summary>
         public string GetPrivateCabinetTableWithFilters(Client client, List<ExtendedFilterNode> extendedFilter)
         {
             Check(client);
             var columns = T("PrivateCabinet").Columns;
             return Str(Select("PrivateCabinet", r => (extendedFilter ?? new List<ExtendedFilterNode>())
-                .All(n => !columns.Contains(n.ColumnId) || Meets(r[n.ColumnId], n.Rule, n.Value))));
+                .All(n => !columns.Contains(n.ColumnId) || string.IsNullOrEmpty(n.Value) || (n.Type == FilterFieldType.Enum && n.Value == "0")
+                          || (n.Type == FilterFieldType.Date && r[n.ColumnId] is DBNull)
+                          || Meets(r[n.ColumnId], n.Rule, n.ColumnId == "Blocked" ? (n.Value == "1" ? "1" : "0") : n.Value))));
         }
 
         private static bool Meets(object cell, ExtendedFilterRule rule, string value)
         {
             string text = cell is DBNull ? "" : cell.ToString();
             double a, b;
-            int order = double.TryParse(text, out a) && double.TryParse(value, out b) ? a.CompareTo(b) : string.Compare(text, value, StringComparison.OrdinalIgnoreCase);
+            DateTime date;
+            // Dates come in the program's short date form.
+            int order = cell is DateTime && (DateTime.TryParse(value, out date) || DateTime.TryParse(value, new CultureInfo("ru-RU"), DateTimeStyles.None, out date))
+                ? ((DateTime)cell).CompareTo(date)
+                : double.TryParse(text, out a) && double.TryParse(value, out b) ? a.CompareTo(b) : string.Compare(text, value, StringComparison.OrdinalIgnoreCase);
             bool contains = text.IndexOf(value ?? "", StringComparison.OrdinalIgnoreCase) >= 0;
             switch (rule.ToString())
             {
@@ -133,11 +142,21 @@ namespace MonitoringServer
             }
         }
 
+        /// <summary>
+        /// The PIN tries a subscriber gets back when unblocked.
+        /// </summary>
+        private const int PinTries = 3;
+
+        /// <summary>
+        /// Blocks a subscriber who has tries left (TryCount 0 is blocked) and unblocks a blocked
+        /// one; the comment is added as a line of the subscriber's comment.
+        /// </summary>
         public void PrivateCabinetBlockUnblock(Client client, string phoneNumber, string comment)
         {
             Check(client);
             var row = Get("PrivateCabinet", "PhoneNumber", phoneNumber);
-            Set(row, "Blocked", I(row["Blocked"]) == 0 ? 1 : 0, "Comment", comment);
+            bool block = I(row["TryCount"]) != 0;
+            Set(row, "Blocked", block ? 1 : 0, "TryCount", block ? 0 : PinTries, "Comment", row["Comment"] as string + comment + "\r\n");
         }
 
         /// <summary>
@@ -157,10 +176,13 @@ namespace MonitoringServer
                 Set(row, "DayLimit", prm.DayLimit, "WeekLimit", prm.WeekLimit, "MonthLimit", prm.MonthLimit);
         }
 
+        /// <summary>
+        /// all = false leaves out the canceled and finished tasks.
+        /// </summary>
         public string GetPrivateCabinetTasks(Client client, bool all)
         {
             Check(client);
-            return Str(Select("PrivateCabinetTasks", r => all || I(r["Status"]) < (int)CommandStatus.Complete));
+            return Str(Select("PrivateCabinetTasks", r => all || (Open(r) && I(r["Status"]) != (int)CommandStatus.Canceled)));
         }
 
         public void UpdatePrivateCabinetTasksStatus(Client client, int[] ids, CommandStatus status)
@@ -311,12 +333,13 @@ namespace MonitoringServer
         #region Report queries
 
         /// <summary>
-        /// Queries initialised in the period; all = false keeps the client's own.
+        /// Queries initialised in the period, or with activeOnly every one still queued or running;
+        /// all = false keeps the client's own.
         /// </summary>
         public string GetReportQueries(Client client, DateTime dateFrom, DateTime dateTo, bool activeOnly, bool all)
         {
             var session = Check(client);
-            var table = Select("ReportQueries", r => Between(r["InitializeDateTime"], dateFrom, dateTo) && (!activeOnly || Active(r))
+            var table = Select("ReportQueries", r => (activeOnly ? QueryActive(r) : Between(r["InitializeDateTime"], dateFrom, dateTo))
                                                      && (all || (string)r["Login"] == session.Login));
             table.Columns.Remove("Data");
             return Str(table);
@@ -332,7 +355,7 @@ namespace MonitoringServer
         {
             Check(client);
             foreach (var row in Rows("ReportQueries", r => In(reportQueryList, r["ReportID"])))
-                Set(row, "Status", (int)CommandStatus.Created, "ProgressPercent", 0, "ExecuteDateTime", null, "CompleteDateTime", null);
+                Set(row, "Status", (int)CommandStatus.Undefined, "ProgressPercent", 0, "ExecuteDateTime", null, "CompleteDateTime", null);
         }
 
         public void UpdateReportQueryPriority(Client client, string reportQueryList, int priority)
@@ -378,7 +401,8 @@ namespace MonitoringServer
         }
 
         /// <summary>
-        /// id 0 adds a task, a negative id deletes task -id, type -1 copies task id under the name.
+        /// id 0 adds a task, a negative id deletes task -id, type -1 copies task id under the name;
+        /// a task is not added or saved without a name.
         /// </summary>
         public void SaveSchedulerTask(Client client, int id, DateTime executeTime, int type, string xml, string name)
         {
@@ -395,6 +419,8 @@ namespace MonitoringServer
                     "Xml", source["Xml"], "Login", session.Login, "Status", source["Status"], "UpdateDateTime", DateTime.Now);
                 return;
             }
+            if (string.IsNullOrWhiteSpace(name))
+                throw Fail("The task needs a name.");
             var row = id == 0 ? Add("SchedulerTasks", "ID", NextId("SchedulerTasks", "ID"), "Login", session.Login, "Status", (int)CommandStatus.Created)
                 : Get("SchedulerTasks", "ID", id);
             Set(row, "Type", type, "Name", name, "ExecuteDateTime", executeTime, "Xml", xml, "UpdateDateTime", DateTime.Now);
@@ -419,8 +445,9 @@ namespace MonitoringServer
         }
 
         /// <summary>
-        /// prms {methodName, extraData, operatorIDs (int[]), dateFrom, dateTo}: the payments to those
-        /// operators in the period.
+        /// prms {methodName, extraData, operatorIDs (int[]), dateFrom, dateTo}: the report rows of the
+        /// payments to those operators (all, when none are listed) in the period, the account taken
+        /// from the ACCOUNT or NUMBER parameter of the payment.
         /// </summary>
         public string GetZKHData(Client client, Dictionary<string, object> prms)
         {
@@ -428,7 +455,17 @@ namespace MonitoringServer
             var operators = prms.ContainsKey("operatorIDs") ? prms["operatorIDs"] as int[] : null;
             var from = prms.ContainsKey("dateFrom") ? Convert.ToDateTime(prms["dateFrom"]) : DateTime.MinValue;
             var to = prms.ContainsKey("dateTo") ? Convert.ToDateTime(prms["dateTo"]) : DateTime.MaxValue;
-            return Str(Payments(r => (operators == null || In(operators, r["OperatorID"])) && Between(r["PaymentDateTime"], from, to)));
+            var report = NewTable("Report", "TerminalID", typeof(int), "SessionNumber", typeof(string), "OperatorName", typeof(string),
+                "AccountID", typeof(string), "AccountName", typeof(string), "Amount", typeof(double), "AmountAll", typeof(double),
+                "InitializeDateTime", typeof(DateTime), "DateTime", typeof(DateTime), "PaymentTime", typeof(DateTime), "Period", typeof(string));
+            foreach (DataRow payment in Payments(r => (operators == null || operators.Length == 0 || In(operators, r["OperatorID"])) && Between(r["PaymentDateTime"], from, to)).Rows)
+            {
+                var account = (payment["Params"] as string ?? "").Split(new[] { "\\n", "\n" }, StringSplitOptions.RemoveEmptyEntries)
+                    .Where(p => p.StartsWith("ACCOUNT=") || p.StartsWith("NUMBER=")).Select(p => p.Substring(p.IndexOf('=') + 1)).FirstOrDefault();
+                report.Rows.Add(payment["TerminalID"], payment["SessionNumber"], payment["OperatorName"], account, null, payment["Amount"], payment["AmountAll"],
+                    payment["InitializeDateTime"], payment["PaymentDateTime"], payment["PaymentDateTime"], null);
+            }
+            return Str(report);
         }
 
         #endregion

@@ -13,8 +13,8 @@ namespace MonitoringServer
         #region Payments
 
         /// <summary>
-        /// Payments with the names of their terminal, subdealer and operator. Column Kind: 0
-        /// monitoring, 1 preprocessing, 2 payback.
+        /// Payments with the names of their terminal, subdealer and operator and the count of their
+        /// validator rejections. Column Kind: 0 monitoring, 1 preprocessing, 2 payback.
         /// </summary>
         private DataTable Payments(Func<DataRow, bool> where)
         {
@@ -22,23 +22,29 @@ namespace MonitoringServer
             With(table, "TerminalName", typeof(string), r => Name("Terminals", "TerminalID", r["TerminalID"]));
             With(table, "SubdealerName", typeof(string),
                 r => Name("Subdealers", "SubdealerID", Name("Terminals", "TerminalID", r["TerminalID"], "SubdealerID") ?? DBNull.Value));
+            With(table, "ValidatorErrors", typeof(int), r => Rows("ValidatorErrors", v => Equals(v["TerminalID"], r["TerminalID"])
+                && Equals(v["SessionNumber"], r["InitialSessionNumber"]) && Equals(v["Kind"], r["Kind"])).Sum(v => I(v["Count"])));
             return With(table, "OperatorName", typeof(string), r => Name("Operators", "OperatorID", r["OperatorID"]));
         }
 
         /// <summary>
-        /// paymentCriteria: the kind times 1024 (PaymentTableCriteriaFilter) plus the status filter;
-        /// searchPhrase "!PARAMS!=text" or "!OPERATOR!=text"; timeType 0 by creation, 1 by payment time.
+        /// paymentCriteria: the kind times 1024 (PaymentTableCriteriaFilter) plus the status filter, a
+        /// PaymentCriteriaFilter: the statuses PaymentCriteriaMap gives it (every status for AllPayments or a
+        /// criterion the map does not name); searchPhrase "!PARAMS!=text" or "!OPERATOR!=text"; timeType 0 by creation, 1 by payment time.
         /// </summary>
         public string GetPaymentsTable(Client client, int[] terminals, DateTime dateFrom, DateTime dateTo, int paymentCriteria, string searchPhrase,
             int timeType)
         {
             Check(client);
             int kind = paymentCriteria < 0 ? 0 : paymentCriteria / 1024;
+            int criteria = paymentCriteria < 0 ? 0 : paymentCriteria % 1024;
+            var statuses = Rows("PaymentCriteriaMap", m => I(m["CriteriaID"]) == criteria).Select(m => I(m["StatusID"])).ToArray();
             string time = timeType == 0 ? "InitializeDateTime" : "PaymentDateTime";
             string search = searchPhrase ?? "";
             string inParams = search.StartsWith("!PARAMS!=") ? search.Substring(9) : null;
             string inOperator = search.StartsWith("!OPERATOR!=") ? search.Substring(11) : null;
             var table = Payments(r => In(terminals, r["TerminalID"]) && I(r["Kind"]) == kind && Between(r[time], dateFrom, dateTo)
+                                      && (criteria == (int)PaymentCriteriaFilter.AllPayments || statuses.Length == 0 || In(statuses, r["StatusID"]))
                                       && (inParams == null || (r["Params"] as string ?? "").Contains(inParams)));
             if (inOperator != null)
             {
@@ -130,13 +136,13 @@ namespace MonitoringServer
         }
 
         /// <summary>
-        /// timeType 0 by the terminal's time, 1 by the server's; flags 0 incassed, 1 not incassed (bit
-        /// IncasForNO).
+        /// timeType 0 by the server's time, 1 by the terminal's (the event time the program offers with
+        /// feature IncassationsEventTimeFilter); flags 0 incassed, 1 not incassed (bit IncasForNO).
         /// </summary>
         public string GetIncassationsTableByDate(Client client, int[] terminals, DateTime dateFrom, DateTime dateTo, int timeType, int flags)
         {
             Check(client);
-            string time = timeType == 0 ? "EventDateTime" : "ServerDateTime";
+            string time = timeType == 0 ? "ServerDateTime" : "EventDateTime";
             return Str(Incassations(r => In(terminals, r["TerminalID"]) && Between(r[time], dateFrom, dateTo)
                                          && (I(r["Flags"]) & (int)IncassationFlags.IncasForNO) == (flags & (int)IncassationFlags.IncasForNO)));
         }

@@ -93,6 +93,211 @@ namespace MonitoringServer
 
         #endregion
 
+        #region What a section reads
+
+        /// <summary>
+        /// The tables a section reads for its profile, made from what the program saved. The
+        /// program saves only what it edits (for most sections the rows of the operators or taxes
+        /// it chose); these rows are laid over the whole list they come from, so what was saved
+        /// opens again and the rest shows empty.
+        /// </summary>
+        private string ProfileView(DataRow profile)
+        {
+            var data = ProfileData(profile);
+            Func<int, DataTable> saved = i => data != null && data.Tables.Count > i ? data.Tables[i] : new DataTable();
+            switch ((string)profile["Kind"])
+            {
+                case "Profile":
+                    var coin = saved(1).Columns.Contains("CoinComissionID") ? saved(1) : NewTable("Coin", "CoinComissionID", typeof(int));
+                    if (coin.Rows.Count == 0)
+                        coin.Rows.Add(-1);
+                    return SetStr(OperatorProfile(saved(0)), coin);
+                case "Config":
+                    return SetStr(ConfigTickets(saved(1)), ConfigRows(saved(2)));
+                case "Ticket":
+                case "Menu":
+                case "MenuExtra":
+                    var body = NewTable("Body", "Body", typeof(string));
+                    body.Rows.Add(ProfileBody(profile));
+                    return SetStr(body);
+                case "SubdealerComission":
+                    return SetStr(OverOperators(saved(1), "NormenoOperatorID", (op, row, s) =>
+                    {
+                        int comission = s == null ? 0 : I(s["CommissionID"]);
+                        Set(row, "Gateway", row["GatewayName"], "Amount", s?["Amount"], "Percent", s?["Percent"], "ComissionID", comission,
+                            "ComissionName", Profile("Comission", Math.Abs(comission))?["Name"] ?? "");
+                    }, "Gateway", typeof(string), "Amount", typeof(double), "Percent", typeof(double), "ComissionID", typeof(int),
+                        "ComissionName", typeof(string), "ParentPercent", typeof(double)));
+                case "GateProfile":
+                    var gates = saved(0).Copy();
+                    if (gates.Columns.Contains("Confirmed"))
+                        gates.Columns.Remove("Confirmed");
+                    With(gates, "Name", typeof(string), r => Name("Gateways", "GatewayID", r["GatewayID"]));
+                    With(gates, "HighPriority", typeof(bool), r => (I(r["Flags"]) & 8) != 0);
+                    return SetStr(With(gates, "BalanceStatus", typeof(int), r => 0));
+                case "Coordinator":
+                    return SetStr(OverOperators(saved(0), "NormenoOperatorID", (op, row, s) => Set(row, "ForwardID", s?["ForwardID"]),
+                        "ForwardID", typeof(int)));
+                case "OperatorRestriction":
+                    return SetStr(OverOperators(saved(0), "NormenoOperatorID", (op, row, s) => row["Active"] = s == null ? 0 : 1,
+                        "Active", typeof(int)));
+                case "ComissionRestriction":
+                    return SetStr(OverOperators(saved(0), "NormenoOperatorID", (op, row, s) => Set(row, "ComissionID", s?["ComissionID"], "Fixed", s?["Fixed"]),
+                        "ComissionID", typeof(int), "Fixed", typeof(bool)));
+                case "PaymentLimit":
+                    var limits = new object[] { "MaxPaymentAmount", typeof(double), "DayAmount", typeof(double), "ParamsDayAmount", typeof(double),
+                        "ParamsMonthAmount", typeof(double), "ParamsDayCount", typeof(int), "ParamsMonthCount", typeof(int), "ParamsInterval", typeof(int),
+                        "ParamsIntervalAmount", typeof(double), "ParamsIntervalCount", typeof(int), "ParamsInterval2", typeof(int),
+                        "ParamsIntervalAmount2", typeof(double), "ParamsIntervalCount2", typeof(int), "DayTerminalAmount", typeof(double) };
+                    return SetStr(OverOperators(saved(0), "CyberID", (op, row, s) =>
+                    {
+                        row["CyberID"] = op["NormenoOperatorID"];
+                        for (int i = 0; s != null && i < limits.Length; i += 2)
+                            row[(string)limits[i]] = s[(string)limits[i]];
+                    }, new object[] { "CyberID", typeof(int) }.Concat(limits).ToArray()));
+                case "Advert":
+                case "AdvertTOP":
+                    var adverts = saved(0).Columns.Contains("Xml") ? saved(0).Copy()
+                        : NewTable("Adverts", "AdvertID", typeof(int), "AdvertType", typeof(string), "Active", typeof(int), "Xml", typeof(string));
+                    return SetStr(With(adverts, "ID", typeof(int), r => adverts.Rows.IndexOf(r) + 1));
+                case "Taxe":
+                    var taxes = NewTable("Taxes", "Id", typeof(int), "Name", typeof(string));
+                    foreach (var tax in Rows("Profiles", r => (string)r["Kind"] == "Taxe"))
+                        taxes.Rows.Add(tax["ProfileID"], tax["Name"]);
+                    return SetStr(taxes);
+                case "TaxProfile":
+                    return SetStr(OverTaxes(saved(0), "TaxProfileId", "Threshold", typeof(double), "Percent", typeof(double), "FixedPart", typeof(double)));
+                case "TaxesForOperator":
+                    return SetStr(OverTaxes(saved(0), "TaxOperatorsProfileId", "Option", typeof(string)));
+                case "Interface":
+                    var settings = saved(0).Columns.Contains("Path") ? saved(0) : NewTable("Interface", "InterfaceId", typeof(int), "Path", typeof(string), "Value", typeof(string));
+                    if (data == null)
+                    {
+                        foreach (var setting in Rows("InterfaceSettings"))
+                            settings.Rows.Add(profile["ProfileID"], setting["Path"], setting["Value"]);
+                    }
+                    return SetStr(settings);
+                default:
+                    // commissions: {Day, Time, Nominal, Comission} as saved
+                    return data == null ? SetStr(NewTable("Comission", "Day", typeof(int), "Time", typeof(int), "Nominal", typeof(int), "Comission", typeof(double)))
+                        : (string)profile["Data"];
+            }
+        }
+
+        /// <summary>
+        /// A row for each operator (NormenoOperatorID, OperatorID, GroupID, Name, RegionName,
+        /// RequestUrl, GatewayName) and the columns given; fill sets them from the saved row of the
+        /// operator (by the key column, null when the operator has none).
+        /// </summary>
+        private DataTable OverOperators(DataTable saved, string key, Action<DataRow, DataRow, DataRow> fill, params object[] columns)
+        {
+            var table = NewTable("Operators", new object[] { "NormenoOperatorID", typeof(int), "OperatorID", typeof(int), "GroupID", typeof(int),
+                "Name", typeof(string), "RegionName", typeof(string), "RequestUrl", typeof(string), "GatewayName", typeof(string) }.Concat(columns).ToArray());
+            var byKey = saved.Columns.Contains(key) ? saved.Rows.Cast<DataRow>().GroupBy(r => I(r[key])).ToDictionary(g => g.Key, g => g.Last()) : new Dictionary<int, DataRow>();
+            foreach (var op in Rows("Operators"))
+            {
+                var row = table.Rows.Add(op["NormenoOperatorID"], op["OperatorID"], op["GroupID"], op["Name"], op["RegionName"], op["RequestUrl"],
+                    Name("Gateways", "GatewayID", op["GatewayID"]));
+                DataRow s;
+                byKey.TryGetValue(I(op[key == "OperatorID" ? "OperatorID" : "NormenoOperatorID"]), out s);
+                fill(op, row, s);
+            }
+            return table;
+        }
+
+        /// <summary>
+        /// The operator profile: each operator with DataID (its id when the profile holds it, -1
+        /// otherwise), its saved settings and the names of the tickets, commissions and tax
+        /// profile they name.
+        /// </summary>
+        private DataTable OperatorProfile(DataTable saved)
+        {
+            var ints = new[] { "ProcessorID", "PaymentMode", "Mode", "CardPayments", "MinPayment", "MaxPayment", "SubMinPayment", "SubMaxPayment",
+                "MinCardPayment", "MaxCardPayment", "TicketID", "ErrorTicketID", "ComissionID1", "ComissionID2", "ComissionID3", "TaxOperatorsProfileId",
+                "RoundingType" };
+            var columns = new List<object> { "DataID", typeof(int), "OperatorName", typeof(string), "Url", typeof(string), "ModeAllowed", typeof(int),
+                "FixedComissionID", typeof(int), "RoundingDivider", typeof(double), "TicketName", typeof(string), "ErrorTicketName", typeof(string),
+                "ComissionName1", typeof(string), "ComissionName2", typeof(string), "ComissionName3", typeof(string), "TaxName", typeof(string),
+                "Path", typeof(string), "Mask", typeof(string), "MenuGroupID", typeof(int), "MenuImage", typeof(string) };
+            foreach (var name in ints)
+                columns.AddRange(new object[] { name, typeof(int) });
+            return OverOperators(saved, "OperatorID", (op, row, s) =>
+            {
+                foreach (var name in ints)
+                    row[name] = s == null ? (name.EndsWith("ID") || name.EndsWith("Id") ? -1 : 0) : I(s[name]);
+                if (s == null)
+                    Set(row, "MaxPayment", 15000, "SubMaxPayment", 15000, "MaxCardPayment", 15000, "ProcessorID", 0);
+                Set(row, "DataID", s == null ? -1 : op["OperatorID"], "OperatorName", op["Name"], "Url", op["RequestUrl"], "ModeAllowed", 3,
+                    "FixedComissionID", -1, "RoundingDivider", s == null ? 0 : D(s["RoundingDivider"]), "Path", "", "Mask", "",
+                    "MenuGroupID", op["GroupID"], "MenuImage", "",
+                    "TicketName", Profile("Ticket", I(row["TicketID"]))?["Name"], "ErrorTicketName", Profile("Ticket", I(row["ErrorTicketID"]))?["Name"],
+                    "ComissionName1", Profile("Comission", I(row["ComissionID1"]))?["Name"], "ComissionName2", Profile("Comission", I(row["ComissionID2"]))?["Name"],
+                    "ComissionName3", Profile("Comission", I(row["ComissionID3"]))?["Name"],
+                    "TaxName", Profile("TaxesForOperator", I(row["TaxOperatorsProfileId"]))?["Name"]);
+            }, columns.ToArray());
+        }
+
+        /// <summary>
+        /// A row for each tax (Id, Name) with Enabled 1 when the saved rows name it (TaxId) and
+        /// the saved values of the columns given (numbers 0 when not saved).
+        /// </summary>
+        private DataTable OverTaxes(DataTable saved, string idColumn, params object[] columns)
+        {
+            var table = NewTable("Taxes", new object[] { idColumn, typeof(int), "Enabled", typeof(int), "Name", typeof(string), "Id", typeof(int) }
+                .Concat(columns).ToArray());
+            foreach (var tax in Rows("Profiles", r => (string)r["Kind"] == "Taxe"))
+            {
+                var s = saved.Columns.Contains("TaxId") ? saved.Rows.Cast<DataRow>().FirstOrDefault(r => I(r["TaxId"]) == I(tax["ProfileID"])) : null;
+                var row = table.Rows.Add(s == null ? null : s[idColumn], s == null ? 0 : 1, tax["Name"], tax["ProfileID"]);
+                for (int i = 0; i < columns.Length; i += 2)
+                    row[(string)columns[i]] = s != null ? s[(string)columns[i]] : (Type)columns[i + 1] == typeof(double) ? (object)0.0 : DBNull.Value;
+            }
+            return table;
+        }
+
+        /// <summary>
+        /// A row for each ticket type with the ticket the config chose for it.
+        /// </summary>
+        private DataTable ConfigTickets(DataTable saved)
+        {
+            var table = NewTable("Tickets", "TicketType", typeof(string), "TicketID", typeof(int));
+            foreach (var type in Rows("TicketTypes"))
+            {
+                var s = saved.Columns.Contains("TicketType") ? saved.Rows.Cast<DataRow>().FirstOrDefault(r => Equals(r["TicketType"], type["Name"])) : null;
+                table.Rows.Add(type["Name"], s == null ? null : s["TicketID"]);
+            }
+            return table;
+        }
+
+        /// <summary>
+        /// A row for each setting of the config template (setting "ConfigTemplate"): an element or
+        /// attribute whose text is a mask "{type(args)//default}". Path names it leaf first, as the
+        /// program reads it ("#text\port\server" for the text of server/port, "port:\server" for an
+        /// attribute); Value and Fixed are the saved ones (Value empty when never saved).
+        /// </summary>
+        private DataTable ConfigRows(DataTable saved)
+        {
+            var table = NewTable("Config", "Path", typeof(string), "Value", typeof(string), "Fixed", typeof(int), "HighLight", typeof(int), "Mask", typeof(string));
+            var template = new XmlDocument();
+            if (string.IsNullOrEmpty(Setting("ConfigTemplate")))
+                return table;
+            template.LoadXml(Setting("ConfigTemplate"));
+            foreach (XmlNode node in template.DocumentElement.SelectNodes(".//*[not(*)] | .//@*"))
+            {
+                string mask = node.NodeType == XmlNodeType.Attribute ? node.Value : node.InnerText;
+                if (!mask.StartsWith("{"))
+                    continue;
+                string path = node.NodeType == XmlNodeType.Attribute ? node.Name + ":" : "#text\\" + node.Name;
+                for (var parent = node is XmlAttribute ? ((XmlAttribute)node).OwnerElement : node.ParentNode; parent != template.DocumentElement; parent = parent.ParentNode)
+                    path += "\\" + parent.Name;
+                var s = saved.Columns.Contains("Path") ? saved.Rows.Cast<DataRow>().FirstOrDefault(r => Equals(r["Path"], path)) : null;
+                table.Rows.Add(path, s == null ? null : s["Value"], s == null ? 0 : I(s["Fixed"]), 0, mask);
+            }
+            return table;
+        }
+
+        #endregion
+
         #region Profiles
 
         /// <summary>
@@ -122,8 +327,8 @@ namespace MonitoringServer
         }
 
         /// <summary>
-        /// A role answers its permission masks and XML; any other profile the data it was last saved
-        /// with (two empty tables before the first save).
+        /// A role answers its permission masks and XML; any other profile its section's tables,
+        /// made from the data it was last saved with (see ProfileView).
         /// </summary>
         public string GetProfileDataWithChangeStampReturn(Client client, ProfileType profileType, int profileId, out DateTime changeStamp)
         {
@@ -136,7 +341,7 @@ namespace MonitoringServer
                 role.Rows.Add(row["Permissions"], row["Permissions2"], row["Xml"], row["Xml"]);
                 return SetStr(role);
             }
-            return row["Data"] is DBNull ? SetStr(new DataTable("Table"), new DataTable("Table1")) : (string)row["Data"];
+            return ProfileView(row);
         }
 
         public string GetProfileData(Client client, ProfileType profileType, int profileId)
@@ -155,6 +360,7 @@ namespace MonitoringServer
             var row = GetProfile(profileType, profileId);
             if (!(row["ChangeStamp"] is DBNull) && chageStamp < (DateTime)row["ChangeStamp"])
                 throw Fail("The profile has been changed by someone else since it was read; reload it and save again.");
+            ConfirmGateways(row, Tools.DataSetFromString(data).Tables[0]);
             Set(row, "Name", newName, "AccessType", accessType, "ChangeStamp", DateTime.Now);
             if (newSubdealerId != -1)
                 row["SubdealerID"] = newSubdealerId;
@@ -162,16 +368,43 @@ namespace MonitoringServer
             return "";
         }
 
+        /// <summary>
+        /// A role keeps its masks and XML; a config its processors and a subdealer commission
+        /// profile its flags in the list's columns; every other profile the data as it came.
+        /// </summary>
         private static void KeepProfileData(DataRow row, string data)
         {
-            if ((string)row["Kind"] != "Role")
+            var first = Tools.DataSetFromString(data).Tables[0];
+            switch ((string)row["Kind"])
             {
-                row["Data"] = data;
-                return;
+                case "Role":
+                    var role = first.Rows[0];
+                    Set(row, "Permissions", Convert.ToInt64(role["Permissions"]), "Permissions2", Convert.ToInt64(role["Permissions2"]),
+                        "Xml", role.Table.Columns.Contains("Xml") ? role["Xml"] : null);
+                    return;
+                case "Config":
+                    row["Processors"] = first.Rows[0]["Processors"];
+                    break;
+                case "SubdealerComission":
+                    row["flags"] = first.Rows[0]["Flags"];
+                    break;
             }
-            var role = Tools.DataSetFromString(data).Tables[0].Rows[0];
-            Set(row, "Permissions", Convert.ToInt64(role["Permissions"]), "Permissions2", Convert.ToInt64(role["Permissions2"]),
-                "Xml", role.Table.Columns.Contains("Xml") ? role["Xml"] : null);
+            row["Data"] = data;
+        }
+
+        /// <summary>
+        /// A gateway profile saved without some of its gateways needs the program's confirmation
+        /// (a Confirmed column) first.
+        /// </summary>
+        private void ConfirmGateways(DataRow profile, DataTable gateways)
+        {
+            var kept = ProfileData(profile);
+            if ((string)profile["Kind"] != "GateProfile" || kept == null || gateways.Columns.Contains("Confirmed"))
+                return;
+            var left = kept.Tables[0].Rows.Cast<DataRow>().Select(r => I(r["GatewayID"]))
+                .Where(id => !gateways.Rows.Cast<DataRow>().Any(r => I(r["GatewayID"]) == id)).ToList();
+            if (left.Count > 0)
+                throw new NotConfirmedDataException(string.Join(", ", left.Select(id => Name("Gateways", "GatewayID", id) ?? id)));
         }
 
         public int AddProfile(Client client, ProfileType profileType, string newName)
@@ -180,7 +413,7 @@ namespace MonitoringServer
             int id = NextId("Profiles", "ProfileID");
             string kind = Kind(profileType);
             Add("Profiles", "Kind", kind, "ProfileID", id, "Name", newName, "SubdealerID", session.SubdealerId, "AccessType", 0, "flags", 0,
-                "Type", kind == "MenuExtra" ? 1 : 0, "Active", 1, "Permissions", 0L, "Permissions2", 0L, "ChangeStamp", DateTime.Now);
+                "Type", kind == "MenuExtra" ? 1 : 0, "Active", 1, "Permissions", 0L, "Permissions2", 0L, "Processors", "", "ChangeStamp", DateTime.Now);
             return id;
         }
 
@@ -210,16 +443,59 @@ namespace MonitoringServer
         {
             Check(client);
             T("Profiles").Rows.Remove(GetProfile(profileType, profileId));
+            // the terminals and subdealers that had it are left without one
+            if (KindColumn(Kind(profileType), 1) != null)
+                Assign("Terminals", "TerminalID", KindColumn(Kind(profileType), 1), profileId, new int[0], true);
+            if (KindColumn(Kind(profileType), 2) != null)
+                Assign("Subdealers", "SubdealerID", KindColumn(Kind(profileType), 2), profileId, new int[0], true);
         }
 
+        /// <summary>
+        /// The first table holds operator rows with Enabled: 1 puts the row into each profile in
+        /// place of its row of that operator, 0 takes the operator out; "like most" values (9999,
+        /// -3) keep the profile's own. Operators not listed keep their rows.
+        /// </summary>
         public void MassModifyProfile(Client client, ProfileType profileType, int[] profileIDs, string data, int accessType)
         {
             Check(client);
+            var changes = Tools.DataSetFromString(data).Tables[0];
+            string key = changes.Columns.Contains("OperatorID") ? "OperatorID" : "NormenoOperatorID";
             foreach (var id in profileIDs)
             {
                 var row = GetProfile(profileType, id);
-                KeepProfileData(row, data);
-                Set(row, "AccessType", accessType, "ChangeStamp", DateTime.Now);
+                var set = ProfileData(row);
+                int index = (string)row["Kind"] == "SubdealerComission" ? 1 : 0;
+                if (set == null)
+                {
+                    // never saved: the operator rows and, beside them, the coin commission or the flags
+                    set = new DataSet();
+                    set.Tables.Add(NewTable("Table"));
+                    set.Tables.Add(NewTable("Table1"));
+                    set.Tables[1 - index].Columns.Add(index == 0 ? "CoinComissionID" : "Flags", typeof(int));
+                    set.Tables[1 - index].Rows.Add(index == 0 ? -1 : I(row["flags"]));
+                }
+                var rows = set.Tables[index];
+                foreach (DataColumn column in changes.Columns)
+                {
+                    if (column.ColumnName != "Enabled" && !rows.Columns.Contains(column.ColumnName))
+                        rows.Columns.Add(column.ColumnName, column.DataType);
+                }
+                foreach (DataRow change in changes.Rows)
+                {
+                    var old = rows.Rows.Cast<DataRow>().FirstOrDefault(r => I(r[key]) == I(change[key]));
+                    if (old != null)
+                        rows.Rows.Remove(old);
+                    if (I(change["Enabled"]) == 0)
+                        continue;
+                    var put = rows.NewRow();
+                    foreach (DataColumn column in rows.Columns)
+                    {
+                        object value = change[column.ColumnName];
+                        put[column] = old != null && (D(value) == 9999 || D(value) == -3) ? old[column.ColumnName] : value;
+                    }
+                    rows.Rows.Add(put);
+                }
+                Set(row, "Data", Tools.DataSetToString(set), "AccessType", accessType, "ChangeStamp", DateTime.Now);
             }
         }
 

@@ -129,6 +129,15 @@ namespace MonitoringServer
             }
         }
 
+        /// <summary>
+        /// A report query waiting in the queue (Undefined, WaitingLockList) or being made.
+        /// </summary>
+        private static bool QueryActive(DataRow query)
+        {
+            var status = (CommandStatus)I(query["Status"]);
+            return status == CommandStatus.Undefined || status == CommandStatus.WaitingLockList || status == CommandStatus.Running;
+        }
+
         private static string IdList(int[] ids)
         {
             return ids == null ? "" : string.Join(",", ids);

@@ -39,6 +39,9 @@ namespace MonitoringServer
         public string GetTerminalsMonitoringTableNoCache(Client client, int subdealerId, bool deleted)
         {
             var terminals = TerminalsOf(client, subdealerId, deleted);
+            // the notes the validator rejected, as GetValidatorErrors details them
+            With(terminals, "BillRejectCount", typeof(int),
+                r => Rows("ValidatorErrors", e => I(e["TerminalID"]) == I(r["TerminalID"])).Sum(e => I(e["Count"])));
             var ids = terminals.Rows.Cast<DataRow>().Select(r => (int)r["TerminalID"]).ToArray();
             Func<string, string, DataTable> names = (kind, column) =>
             {
@@ -298,10 +301,19 @@ namespace MonitoringServer
             return FileData(path, terminalId, null, fileName);
         }
 
+        /// <summary>
+        /// The files of the directory, then the folders right below it (those the paths of deeper
+        /// files name), dated by their newest file.
+        /// </summary>
         public RemoteFileInfo[] GetFileList(Client client, int terminalId, string directoryName)
         {
             Check(client);
-            return FileInfos(Rows("Files", r => (string)r["Folder"] == "files" && I(r["TerminalID"]) == terminalId && (string)r["Path"] == (directoryName ?? "")));
+            string prefix = string.IsNullOrEmpty(directoryName) ? "" : directoryName + "\\";
+            var files = Rows("Files", r => (string)r["Folder"] == "files" && I(r["TerminalID"]) == terminalId);
+            var folders = files.Where(r => ((string)r["Path"]).Length > prefix.Length && ((string)r["Path"]).StartsWith(prefix))
+                .GroupBy(r => ((string)r["Path"]).Substring(prefix.Length).Split('\\')[0])
+                .Select(g => new RemoteFileInfo { Name = g.Key, Time = g.Max(r => (DateTime)r["Time"]), Attributes = FileAttributes.Directory });
+            return FileInfos(files.Where(r => (string)r["Path"] == (directoryName ?? ""))).Concat(folders).ToArray();
         }
 
         public byte[] GetFileFromServer(Client client, int terminalId, string directoryName, string fileName)
@@ -416,16 +428,18 @@ namespace MonitoringServer
 
         /// <summary>
         /// Keeps the device errors asked for in the session's cache for GetTableFromCache; selectType
-        /// 1 keeps the open ones, 2 the processed ones, 0 all.
+        /// 0 keeps those not processed (status 7), 1 the new ones (status 0), whatever their date;
+        /// 2 all of the period (the program offers the dates only then).
         /// </summary>
         public int RequestDeviceErrorsTable(Client client, int[] terminals, int[] errors, DateTime dateFrom, DateTime dateTo, int selectType,
             int heartBeatExpired, bool zeroErrorCode)
         {
             var session = Check(client);
-            var table = Select("DeviceErrors", r => In(terminals, r["TerminalID"]) && Between(r["EventDateTime"], dateFrom, dateTo)
+            var table = Select("DeviceErrors", r => In(terminals, r["TerminalID"])
+                                                    && (selectType == 2 ? Between(r["EventDateTime"], dateFrom, dateTo)
+                                                        : selectType == 1 ? I(r["Status"]) == 0 : I(r["Status"]) != 7)
                                                     && (errors == null || errors.Length == 0 || In(errors, r["ErrorCode"]))
-                                                    && (zeroErrorCode || I(r["ErrorCode"]) != 0)
-                                                    && (selectType == 0 || (selectType == 1) == (I(r["Status"]) == 0)));
+                                                    && (zeroErrorCode || I(r["ErrorCode"]) != 0));
             With(table, "TerminalName", typeof(string), r => Name("Terminals", "TerminalID", r["TerminalID"]));
             With(table, "LastHeartbeat", typeof(DateTime), r => Name("Terminals", "TerminalID", r["TerminalID"], "LastConnectTime"));
             session.Cache = new DataSet();

@@ -27,6 +27,11 @@ namespace Elvilix.Tests
             RemoteServiceProvider.ServerPort = Server.Port;
             RemoteServiceProvider.User = "admin";
             RemoteServiceProvider.Password = "admin";
+            // The sign-in sends the entry assembly's version, and the runner's test domain has no
+            // entry assembly: the stand-in's exe, run without arguments (it only prints its usage),
+            // becomes it.
+            if (System.Reflection.Assembly.GetEntryAssembly() == null)
+                AppDomain.CurrentDomain.ExecuteAssembly(typeof(MonitoringServer.Program).Assembly.Location);
             RemoteServiceProvider.VerifyConnection();
         }
 
@@ -36,8 +41,18 @@ namespace Elvilix.Tests
         /// </summary>
         public static void Run(AsyncTransactionControl tab)
         {
+            UseWindowsContext();
             tab.RunTransaction();
             Wait(tab);
+        }
+
+        /// <summary>
+        /// The runner gives each test a context of its own that completes the tabs' transactions
+        /// on a pool thread; the program completes them on its window's thread, as this does.
+        /// </summary>
+        public static void UseWindowsContext()
+        {
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
         }
 
         public static void Wait(AsyncTransactionControl tab)
@@ -49,6 +64,8 @@ namespace Elvilix.Tests
                 Thread.Sleep(10);
             }
             Assert.False(tab.InProgress, tab.GetType().Name + " did not complete its transaction");
+            // what the transaction queued for the window beside its completion (an overlay it brought)
+            Application.DoEvents();
         }
 
         public void Dispose()

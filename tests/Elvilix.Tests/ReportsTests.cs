@@ -1,15 +1,24 @@
 using System;
 using System.Data;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Elvilix.PaymentProcessing.MonitoringClient;
 using Elvilix.PaymentProcessing.MonitoringClientRemoting;
 using ReportsConstructor;
 using Xunit;
 
 namespace Elvilix.Tests
 {
-    public class ReportsTests
+    public class ReportsTests : IClassFixture<ProgramFixture>
     {
         private static readonly ClientConnectionData client = new ClientConnectionData { login = "admin" };
+        private readonly ProgramFixture fixture;
+
+        public ReportsTests(ProgramFixture fixture)
+        {
+            this.fixture = fixture;
+        }
 
         private static string N(double value)
         {
@@ -111,6 +120,57 @@ namespace Elvilix.Tests
             Assert.Equal(2, made.Rows.Count);
             Assert.Equal(new[] { "Kiosk", "10", "", "2", N(150), N(152), N(2) }, cells(made.Rows[1], 0, 7));
             Assert.Single(report(day.AddDays(1)).Rows.Cast<DataRow>());
+        }
+
+        private static T Get<T>(object target, string name)
+        {
+            return (T)target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
+        }
+
+        [Fact]
+        public void ReportsTabBuildsThePaymentsReportOfAPeriodAndAnEmptyOneForAPeriodWithout()
+        {
+            var db = fixture.Server.Service.Db;
+            db.Tables["PaymentCriteria"].Rows.Add(13, "Successful");
+            db.Tables["PaymentCriteriaMap"].Rows.Add(13, 7);
+            var terminal = db.Tables["Terminals"].NewRow();
+            terminal["TerminalID"] = 901; terminal["SubdealerID"] = 1; terminal["Name"] = "Kiosk R";
+            db.Tables["Terminals"].Rows.Add(terminal);
+            var op = db.Tables["Operators"].NewRow();
+            op["OperatorID"] = 905; op["Name"] = "Mobile"; op["GatewayID"] = 1;
+            db.Tables["Operators"].Rows.Add(op);
+            var day = new DateTime(2024, 6, 1);
+            foreach (var amount in new[] { 100.0, 50.0 })
+            {
+                var payment = db.Tables["Payments"].NewRow();
+                payment["Kind"] = 0; payment["TerminalID"] = 901; payment["OperatorID"] = 905; payment["StatusID"] = 7; payment["Flags"] = 0;
+                payment["Amount"] = amount; payment["AmountAll"] = amount + 1; payment["InitializeDateTime"] = day.AddHours(amount / 10);
+                db.Tables["Payments"].Rows.Add(payment);
+            }
+
+            var tab = new ReportsConstructorTab();
+            tab.CreateControl();
+            ProgramFixture.Wait(tab.UpdateIfNeeded());
+            Get<ComboBox>(tab, "reportTypeComboBox").SelectedItem = "Payments";
+            // the payments are selected by their start time, rows grouped by terminal
+            Get<ComboBox>(tab, "conditionComboBox").SelectedIndex = Get<DataSet>(tab, "declaration").Tables["Condition"].Rows
+                .IndexOf(Get<DataSet>(tab, "declaration").Tables["Condition"].Select("Code = 'PaymentTimeType'")[0]);
+            Get<CheckedListBox>(tab, "conditionValuesListBox").SetItemChecked(0, true);
+            Get<ComboBox>(tab, "rowComboBox").SelectedIndex = 1;
+            Func<DateTime, DataTable> report = from =>
+            {
+                Get<DateTimePicker>(tab, "dateFromFilterBox").Value = from;
+                Get<DateTimePicker>(tab, "dateToFilterBox").Value = from.AddDays(1).AddMilliseconds(-1);
+                tab.UpdateTable();
+                ProgramFixture.Wait(tab);
+                return Get<XPDataTable.XPDataTable>(tab, "dataTable").DataTable;
+            };
+
+            // field names and the terminal's row; a period without payments gives the field names
+            // only, and no error
+            Assert.Equal(new[] { "Kiosk R", "901", "", "2", N(150), N(152), N(2) }, cells(report(day).Rows[1], 0, 7));
+            Assert.Single(report(day.AddDays(1)).Rows.Cast<DataRow>());
+            Assert.DoesNotContain(Get<ServerSideErrorGag>(tab, "ServerSideErrorGag"), Get<Control>(tab, "dataTable").Controls.Cast<Control>());
         }
     }
 }

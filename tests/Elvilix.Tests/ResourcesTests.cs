@@ -58,6 +58,37 @@ namespace Elvilix.Tests
             Assert.Empty(missing);
         }
 
+        [Fact]
+        public void EveryCustomFormatDatePickerHasItsFormat()
+        {
+            // Format = Custom with no CustomFormat shows an empty picker under Mono.
+            var program = typeof(MainForm).Assembly;
+            var folder = Path.Combine(repositoryRoot(), "002_Elvilix", "src", "Elvilix", "PaymentProcessing", "MonitoringClient");
+            var missing = new List<string>();
+            foreach (var file in Directory.GetFiles(folder, "*.cs"))
+            {
+                var source = File.ReadAllText(file);
+                var manager = Regex.Match(source, @"ComponentResourceManager\s*\(\s*typeof\s*\(\s*([\w.]+)\s*\)\s*\)");
+                if (!manager.Success)
+                    continue;
+                var name = "Elvilix.PaymentProcessing.MonitoringClient." + manager.Groups[1].Value.Split('.').Last() + ".resources";
+                var keys = new HashSet<string>();
+                using (var stream = program.GetManifestResourceStream(name))
+                {
+                    var entries = new System.Resources.Extensions.DeserializingResourceReader(stream).GetEnumerator();
+                    while (entries.MoveNext())
+                        keys.Add((string)entries.Key);
+                }
+                foreach (Match picker in Regex.Matches(source, @"(?:this\.)?(\w+)\.Format\s*=\s*(?:System\.Windows\.Forms\.)?DateTimePickerFormat\.Custom"))
+                {
+                    var control = picker.Groups[1].Value;
+                    if (!keys.Contains(control + ".CustomFormat") && !Regex.IsMatch(source, @"\b" + control + @"\.CustomFormat\s*="))
+                        missing.Add(name + ": " + control);
+                }
+            }
+            Assert.Empty(missing);
+        }
+
         private static string repositoryRoot()
         {
             var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);

@@ -7,8 +7,10 @@ using Elvilix.ToolsAndExtensions;
 namespace Elvilix.PaymentProcessing.Common.Internal
 {
     /// <summary>
-    /// Runs one call on a fresh channel of the service and closes the channel afterwards (aborts it
-    /// when the call fails other than with a fault of the server). Faults of the server come out as
+    /// Runs the calls, one at a time, on one channel of the service that stays open between them; a
+    /// channel that is no longer open, or a call that fails other than with a fault of the server,
+    /// makes the next call open a new one (under Mono a new connection to a server that is still
+    /// closing the previous one may never be answered). Faults of the server come out as
     /// the client's exceptions: FaultException&lt;NotLoggedException&gt; as NotLoggedInException,
     /// FaultException&lt;AuthorizationException&gt; as AuthorizationFailedExcpetion, the details of an
     /// exception (a server that includes exception details in its faults) as that exception when it
@@ -26,12 +28,40 @@ namespace Elvilix.PaymentProcessing.Common.Internal
 
         private readonly string trustedDnsName;
 
+        private readonly object callLock = new object();
+
+        private object service;
+
+        private ICommunicationObject channel;
+
         public ServiceExecutor(string address, Logger logger, string trustedDnsName)
         {
             this.address = address;
             factory = new ServiceFactory(address);
             this.logger = logger;
             this.trustedDnsName = trustedDnsName;
+            // the open channel is closed while the process still runs; left to the finalizers, its
+            // factory would close it after its connection is gone
+            AppDomain.CurrentDomain.DomainUnload += closeChannel;
+            AppDomain.CurrentDomain.ProcessExit += closeChannel;
+        }
+
+        private void closeChannel(object sender, EventArgs e)
+        {
+            lock (callLock)
+            {
+                if (service == null)
+                    return;
+                try
+                {
+                    channel.Close();
+                }
+                catch
+                {
+                    channel.Abort();
+                }
+                service = null;
+            }
         }
 
         public TResult Execute<TService, TResult>(Func<TService, TResult> action)
@@ -43,27 +73,32 @@ namespace Elvilix.PaymentProcessing.Common.Internal
 
         public void Execute<TService>(Action<TService> func)
         {
-            TService service = factory.GetService<TService>(trustedDnsName);
-            ICommunicationObject channel = (ICommunicationObject)service;
-            try
+            lock (callLock)
             {
-                func(service);
-                channel.Close();
-            }
-            catch (FaultException fault)
-            {
-                // a fault leaves the channel usable, so it is closed as after a call that worked
-                channel.Close();
-                logger?.Log(typeof(TService).Name + ": " + fault.Message);
-                throw ClientException(fault);
-            }
-            catch
-            {
-                channel.Abort();
-                // under Mono aborting a channel also closes the factory it came from, so the next
-                // call gets new factories
-                factory = new ServiceFactory(address);
-                throw;
+                if (!(service is TService) || channel.State != CommunicationState.Opened)
+                {
+                    service = factory.GetService<TService>(trustedDnsName);
+                    channel = (ICommunicationObject)service;
+                }
+                try
+                {
+                    func((TService)service);
+                }
+                catch (FaultException fault)
+                {
+                    // a fault leaves the channel usable
+                    logger?.Log(typeof(TService).Name + ": " + fault.Message);
+                    throw ClientException(fault);
+                }
+                catch
+                {
+                    channel.Abort();
+                    service = null;
+                    // under Mono aborting a channel also closes the factory it came from, so the next
+                    // call gets new factories
+                    factory = new ServiceFactory(address);
+                    throw;
+                }
             }
         }
 

@@ -477,6 +477,9 @@ namespace Elvilix.PaymentProcessing.MonitoringClientRemoting
 		PriviateCabinet,
 		ExtendedFilter,
 		OperatorsProfile,
+		// the terminals tab keeps these two in the Tag of its warning gag as 14 and 19
+		DeleteTerminal = 14,
+		ShutDown = 19,
         Profiles = 100,
 		Acceptor,
 		AccountGroupEditor,
@@ -484,7 +487,6 @@ namespace Elvilix.PaymentProcessing.MonitoringClientRemoting
 		Comission,
 		CorporateCards,
 		DealerGroup,
-		DeleteTerminal,
 		Description,
 		Equipment,
 		FieldSettings,
@@ -494,10 +496,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClientRemoting
 		PaymentType,
 		PaymentsView,
 		Processors,
-		ShutDown,
 		TERMINALS_SELECT,
-		TerminalDevicesDataset,
-		TerminalFilterDataSet,
 		TerminalInfoDataset,
 		WebSettings,
 		// names the client uses for the members above
@@ -506,6 +505,9 @@ namespace Elvilix.PaymentProcessing.MonitoringClientRemoting
 		Account = Accounts,
 		Payment = Payments,
 		DeviceError = TerminalErrors,
+		// the terminals tab keeps its device error and filter groups under these
+		TerminalDevicesDataset = TerminalErrors,
+		TerminalFilterDataSet = ExtendedFilter,
 		Operator = Operators,
 		Incassation = Incassations,
 		PrivateCabinetTable = PriviateCabinet,
@@ -545,11 +547,11 @@ namespace Elvilix.PaymentProcessing.MonitoringClientRemoting
 		Enum,
 		Number,
 		FixedString,
-		Float,
 		// names the client uses for the members above
 		DateTime = Date,
 		ComboBox = Enum,
-		Integer = Number
+		Integer = Number,
+		Float = Number
 	}
 
 	public enum ActionId

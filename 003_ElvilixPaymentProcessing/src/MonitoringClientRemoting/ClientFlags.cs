@@ -147,8 +147,9 @@ namespace Elvilix.PaymentProcessing.MonitoringClientRemoting
 		CheatedPaymentsBlock = TerminalFlag.BlockCheatedPayments,
 		BlockPreprocessing = TerminalFlag.PreprocessBlock,
 		CheckUpdateForbidden = TerminalFlag.UpdateDisabled,
-		AllowOnlyValidatedBanknotes = TerminalFlag.AllowOnlyValidatedBanknotes,
-		CanSetAddressableProperty = TerminalFlag.CanSetAddressableProperty
+		// the tasks menu offers "unblock" and "update on" for terminals that have these bits
+		AllowOnlyValidatedBanknotes = TerminalFlag.BlockCheatedPayments,
+		CanSetAddressableProperty = TerminalFlag.UpdateDisabled
 	}
 
 	public enum TerminalBehaviorFlags

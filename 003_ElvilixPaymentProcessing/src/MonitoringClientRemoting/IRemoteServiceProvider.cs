@@ -433,7 +433,8 @@ namespace Elvilix.PaymentProcessing.MonitoringClientRemoting
         MenuProfile = Menu,
         CommissionProfile = Comission,
         Subcom = SubdealerComission,
-        Sub = SubdealerComission,
+        // the profiles tab lists the commission profiles (ComissionID) under this name
+        Sub = Comission,
         SubdealerComissionProfile = SubdealerComission,
         Gate = GateProfile,
         Gateways = GateProfile,
@@ -511,19 +512,6 @@ namespace Elvilix.PaymentProcessing.MonitoringClientRemoting
         DelayedPayments = 17,
         NonAuthorizedPayments = 18,
         AuthorizingPayments = 19,
-        PaymentNumber = 20,
-        QueryId = 21,
-        TransNumber1 = 22,
-        TransNumber2 = 23,
-        LineNumber = 24,
-        NoteNumber = 25,
-        TransactionId = 26,
-        IdTerminalEuro = 27,
-        IdTerminalGame1 = 28,
-        IdTerminalGame2 = 29,
-        PsReferenceNumber = 30,
-        PaymentId = 31,
-        PartnerTransactionNumber = 32,
         // names the client uses for the members above
         All = AllPayments,
         Erroneous = ProblemPayments,
@@ -536,7 +524,22 @@ namespace Elvilix.PaymentProcessing.MonitoringClientRemoting
         Authorized = AuthorizedPayments,
         AtReturnConsideration = RequestToCancel,
         OperatorError = DelayedPayments,
-        NonAuthorized = NonAuthorizedPayments
+        NonAuthorized = NonAuthorizedPayments,
+        // the payments tab fills its criteria box with these names, in the order in which its
+        // items name their texts: Newest, All, Erroneous, ...
+        PaymentNumber = ActualPayments,
+        QueryId = AllPayments,
+        TransNumber1 = ProblemPayments,
+        TransNumber2 = SuccessfulPayments,
+        LineNumber = ConstantError,
+        NoteNumber = Processing,
+        TransactionId = OriginalResurrected,
+        IdTerminalEuro = NonregisteringPayments,
+        IdTerminalGame1 = ManuallyMadePayments,
+        IdTerminalGame2 = AuthorizedPayments,
+        PsReferenceNumber = NonAuthorizedPayments,
+        PaymentId = RequestToCancel,
+        PartnerTransactionNumber = DelayedPayments
     };
     /// <summary>
     /// These values are powers of two above the PaymentCriteriaFilter range, so either can be added

@@ -105,8 +105,6 @@ namespace Elvilix.PaymentProcessing.MonitoringClientRemoting
         IN_CASHLESS_MODE = 0x00080000,
         IN_CASH_MODE = 0x00100000,
         NOT_ENOUGH_CHANGE = 0x00200000,
-        AllowOnlyValidatedBanknotes = 0x00400000,
-        CanSetAddressableProperty = 0x00800000,
         // names the client uses for the members above
         DELETED = Deleted,
         PAYMENTS_LOCKED = PreprocessBlock

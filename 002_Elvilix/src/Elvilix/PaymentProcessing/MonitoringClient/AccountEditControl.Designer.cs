@@ -217,6 +217,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
             // 
             resources.ApplyResources(this.passwordTextBox, "passwordTextBox");
             this.passwordTextBox.Name = "passwordTextBox";
+            this.passwordTextBox.TextChanged += new System.EventHandler(this.textChanged);
             // 
             // AccountEditControl
             // 

@@ -19,7 +19,8 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
         public AlphabetForm()
         {
             InitializeComponent();
-            addButton(Resources.FilterTextBox_All, "");
+            // "(all {0})" without the name of what is listed, since the picker serves several lists
+            addButton(Resources.FilterTextBox_All.Replace(" {0}", ""), "");
             foreach (char letter in letters)
             {
                 addButton(letter.ToString(), letter.ToString());

@@ -248,6 +248,8 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                 SortOrder sortOrder = dataTable.ColumnModel.Columns[dataTable.SortingColumn].SortOrder;
                 dataTable.Resort(1, sortOrder);
             }
+            // Re-evaluates Delete for the reloaded rows, so it is off while nothing is selected.
+            blackListTable_SelectionChanged(null, null);
         }
 
         private void dataTable_Click(object sender, EventArgs e)

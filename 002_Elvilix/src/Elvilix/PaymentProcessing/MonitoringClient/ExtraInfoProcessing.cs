@@ -590,10 +590,13 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 
         /// <summary>
         /// Rebuilds ExtraInfoData from the visible controls. A hidden panel means there is nothing
-        /// to save, and the data becomes null.
+        /// to save, and the data becomes null. Without a template no panel was built, and the data
+        /// stays as it was given.
         /// </summary>
         public void SaveExtraInfoPanel()
         {
+            if (ExtraInfoTemplate == "")
+                return;
             if (extraInfoGroupBox.Visible)
             {
                 // Changes are rebuilt from scratch on every save.

@@ -93,7 +93,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
         public static XmlNode XmlTerminalAdverts; // рекламное ПО (reclama po)
 
         // Список команд, для которых кнопка удаления вынесена на отдельное окно с выбором платежек для отмены
-        public static List<int> CancelPSlist;
+        public static List<int> CancelPSlist = new List<int>();
 
         // Цвет для легенды дерева команд
         public static Color GetCommandStatusColor(CommandStatus status)

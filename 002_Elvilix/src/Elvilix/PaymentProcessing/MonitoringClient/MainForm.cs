@@ -558,6 +558,9 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
             Imagelist.Images.Add(Resources.Cheated); // 59
             Imagelist.Images.Add(Resources.BlockCheated); // 60
             Imagelist.Images.Add(Resources.CashBack); // 61
+            // 62 to 68: the terminal state icons of RowIcon (blank)
+            for (int i = (int)RowIcon.ACTIVE; i <= (int)RowIcon.NOT_ENOUGH_CHANGE; i++)
+                Imagelist.Images.Add(new Bitmap(19, 19));
         }
 
         public static bool Is64XPlatform()

@@ -159,8 +159,6 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
         {
             InitializeComponent();
             RefreshColors();
-            // The tasks page is taken off at start, so only the subscribers page is shown.
-            tabControl.TabPages.RemoveByKey("tasksTab");
             privateCabinetEditControl = new PrivateCabinetEditControl
                                         {Dock = DockStyle.Fill};
             privateCabinetEditControl.OK += privateCabinetEditControl_OK;
@@ -1028,6 +1026,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
             this.tabControl = new System.Windows.Forms.TabControl();
             this.abonentsTab = new System.Windows.Forms.TabPage();
             this.tasksTab = new System.Windows.Forms.TabPage();
+            this.privateCabinetTasks = new PrivateCabinetTasks();
             ((System.ComponentModel.ISupportInitialize)(this.sideBarContainer)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.sideBarContainer.Panel1)).BeginInit();
             this.sideBarContainer.Panel1.SuspendLayout();
@@ -1501,8 +1500,14 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
             // tasksTab
             // 
             resources.ApplyResources(this.tasksTab, "tasksTab");
+            this.tasksTab.Controls.Add(this.privateCabinetTasks);
             this.tasksTab.Name = "tasksTab";
             this.tasksTab.UseVisualStyleBackColor = true;
+            // 
+            // privateCabinetTasks
+            // 
+            this.privateCabinetTasks.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.privateCabinetTasks.Name = "privateCabinetTasks";
             // 
             // PrivateCabinetTab
             // 

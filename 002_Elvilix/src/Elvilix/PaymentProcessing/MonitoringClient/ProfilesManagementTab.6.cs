@@ -619,6 +619,8 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
             invCol += getInvisibleColumnsString(visibleColumns, ObjectId.PaymentType);
             invCol += getInvisibleColumnsString(visibleColumns, ObjectId.Comission);
             invCol += getInvisibleColumnsString(visibleColumns, ObjectId.Attributes);
+            // the terminals grid, which loadVisibleColumns lists too
+            invCol += getInvisibleColumnsString(visibleColumns, ObjectId.Terminal);
 
             XmlDocument doc = new XmlDocument();
             doc.AppendChild(doc.CreateXmlDeclaration("1.0", "UTF-8", ""));
@@ -632,8 +634,18 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
         private static string getInvisibleColumnsString(ICollection<string> visibleColumns, ObjectId table)
         {
             var result = "";
+            int count;
+            try
+            {
+                count = Program.MainForm.GetColumnsCount(table);
+            }
+            catch (NotImplementedException)
+            {
+                // No grid of the program shows this table.
+                return result;
+            }
 
-            for (var j = 0; j < Program.MainForm.GetColumnsCount(table); j++)
+            for (var j = 0; j < count; j++)
             {
                 var name = Program.MainForm.GetVisibleColumnName(table, j);
 

@@ -196,6 +196,11 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 			addClientPermissionRow(prm1, ClientPermissions.ViewUserActivityLog);
 			addClientPermissionRow(prm2, ClientPermissions2.ViewSubdealersList);
 			addClientPermissionRow(prm2, ClientPermissions2.ViewTerminalsMap);
+			// Then every bit of the two masks, with the text Strings has for it.
+			foreach (ClientPermissions permission in Enum.GetValues(typeof(ClientPermissions)))
+				addClientPermissionRow(prm1, permission);
+			foreach (ClientPermissions2 permission in Enum.GetValues(typeof(ClientPermissions2)))
+				addClientPermissionRow(prm2, permission);
 
 			// Column widths are fitted once, after all rows exist.
 			permissionsTable.FitColumns();
@@ -226,6 +231,8 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 			addVisibleColumnsTable(invisibleColumns, ObjectId.FieldSettings);
 			addVisibleColumnsTable(invisibleColumns, ObjectId.Terminal);
 			addVisibleColumnsTable(invisibleColumns, ObjectId.WebSettings);
+			// the operators grid, whose columns getInvisibleColumns saves too
+			addVisibleColumnsTable(invisibleColumns, ObjectId.Operator);
 
 			visibleColumnsTable.FitColumns();
 		}

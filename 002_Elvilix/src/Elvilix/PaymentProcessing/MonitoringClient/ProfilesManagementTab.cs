@@ -286,8 +286,10 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 		}
 		private void addClientPermissionRow(string text, bool enabled, object permission)
 		{
-			// PreviousValues is keyed by the displayed text, so two permissions with the same text
-			// would add the same key twice.
+			// A name with no bit of its own (value 0) can't be granted and gets no row; names of
+			// one bit share the text, and so the row, of that bit.
+			if (Convert.ToInt64(permission) == 0 || changesProcessing.PreviousValues.ContainsKey(text))
+				return;
 			changesProcessing.PreviousValues.Add(text, enabled ? Strings.SetText : Strings.ResetTest);
 
 			var newRow = new Row {
@@ -364,7 +366,17 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 		/// <param name="table">Table identificator</param>
 		private void addVisibleColumnsTable(ICollection<string> invisibleColumns, ObjectId table)
 		{
-			for (var ii = 0; ii < Program.MainForm.GetColumnsCount(table); ii++)
+			int count;
+			try
+			{
+				count = Program.MainForm.GetColumnsCount(table);
+			}
+			catch (NotImplementedException)
+			{
+				// No grid of the program shows this table, so it has no columns to hide.
+				return;
+			}
+			for (var ii = 0; ii < count; ii++)
 			{
 				var objName = Program.MainForm.GetVisibleColumnName(table, ii);
 				// Columns with no name or no text are skipped and get no row in the

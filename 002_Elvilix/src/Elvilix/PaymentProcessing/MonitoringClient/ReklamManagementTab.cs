@@ -556,6 +556,9 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
             else if (tabControl.Controls.Contains(smsAdvertPCTabPage))
                 tabControl.Controls.Remove(this.smsAdvertPCTabPage);
 
+            // Mono leaves the page that takes the place of a removed selected page hidden.
+            this.tabControl.SelectedTab?.Show();
+
             // Runs after the tab list changes, because removing the selected page changes
             // SelectedTab.
             this.showActionGroup();

@@ -409,6 +409,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
             this.filterHeaderGroup.Panel.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.filterHeaderGroup)).EndInit();
             this.filterHeaderGroup.ResumeLayout(false);
+            this.filterHeaderGroup.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.bottomMostPanel)).EndInit();
             this.bottomMostPanel.ResumeLayout(false);
             this.ResumeLayout(false);

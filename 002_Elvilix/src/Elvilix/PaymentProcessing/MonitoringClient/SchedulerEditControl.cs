@@ -177,6 +177,17 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 		private readonly string optionsComboBoxPrefix;
 		private readonly string optionsXpDataTablePrefix;
 
+		public SchedulerEditControl()
+		{
+			InitializeComponent();
+			// The parameter grid is filled row by row from the task XML, so it keeps its own model.
+			dataTable.TableModel = new XPTableModel();
+			// Names of the combo box and grid made for each options list, followed by the list's
+			// element name, so FLPanelListOptions.Controls.Find locates them again.
+			optionsComboBoxPrefix = "optionsComboBox_";
+			optionsXpDataTablePrefix = "optionsXpDataTable_";
+		}
+
 		private void optionsListShow(XmlNode node)
 		{
 			FLPanelListOptions.Visible = true;

@@ -283,7 +283,8 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 
         /// <summary>
         /// Runs on the transaction path for the current transactionType. Delete, block and deposit
-        /// switch transactionType to UpdateTable, so CompleteTransaction takes its rebuild branch.
+        /// switch transactionType to UpdateTable and load the table again, so CompleteTransaction
+        /// takes its rebuild branch.
         /// SetVirtualAccountPriority leaves it unchanged, so nothing is rebuilt.
         /// </summary>
         protected override void DoTransaction()
@@ -298,14 +299,14 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                     RemoteServiceProvider.Bridge.DeleteSubdealer(RemoteServiceProvider.ClientId, selectedSubdealerId);
                     transactionType = transType.UpdateTable;
 
-                    return;
+                    goto case transType.UpdateTable;
 
                 case transType.PreprocessingBlockUnblock:
 
                     RemoteServiceProvider.Bridge.SubdealerPreprocBlockUnblock(RemoteServiceProvider.ClientId, selectedSubdealerId);
                     transactionType = transType.UpdateTable;
 
-                    return;
+                    goto case transType.UpdateTable;
 
                 case transType.PayDeposit:
 
@@ -313,7 +314,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                         subdealerDepositGag.DateTime, subdealerDepositGag.PayType);
                     transactionType = transType.UpdateTable;
 
-                    return;
+                    goto case transType.UpdateTable;
 
                 case transType.SetVirtualAccountPriority:
                     RemoteServiceProvider.Bridge.SetVirtualAccountPriority(

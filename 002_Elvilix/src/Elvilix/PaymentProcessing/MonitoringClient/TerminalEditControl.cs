@@ -588,9 +588,9 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                                     CommonMethods.SystemLogin);
                         else
                             RemoteServiceProvider.Bridge.UpdateTerminal(RemoteServiceProvider.ClientId, terminalParams);
-                        // This array is built from TerminalId, not from NewTerminalId, which
-                        // AddTerminal may have just changed.
-                        var terminalIds = new int[] { TerminalId };
+                        // NewTerminalId is the id the terminal has now: the one AddTerminal gave
+                        // it, or the code it was saved under.
+                        var terminalIds = new int[] { NewTerminalId };
                         if (ValidatorBind)
                         {
                             // -4097 is ~4096, meaning every bit except 0x1000. The two branches

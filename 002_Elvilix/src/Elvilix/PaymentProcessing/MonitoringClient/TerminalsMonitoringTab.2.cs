@@ -643,12 +643,10 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
         private void uploadUpdate(transType trans)
         {
             var fileInfo = new FileInfo(fileToUpload);
-            // Inside this branch the extension is already .7z, so the .exe test can never be true;
-            // only UploadUpdate2 returns here.
-            if (fileInfo.Extension.Equals(".7z", StringComparison.OrdinalIgnoreCase))
+            // The updater goes out as updater.7z only, so UploadUpdate2 takes nothing but a .7z.
+            if (!fileInfo.Extension.Equals(".7z", StringComparison.OrdinalIgnoreCase))
             {
-                if (fileInfo.Extension.Equals(".exe", StringComparison.OrdinalIgnoreCase) ||
-                    trans == transType.UploadUpdate2)
+                if (trans == transType.UploadUpdate2)
                 {
                     return;
                 }

@@ -300,7 +300,11 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                         string key = string.Format("{0}:{1}", tiCell.Data, ((ColumnType)index).ToString());
                         this.changesProcessing.ConstructChanges(key, row.Cells[index].Text);
                         // Day-off text is stored as null, so those days go out as empty values.
-                        rowArray.Add((row.Cells[index].Text == Resources.CellTextDayOff) ? null : row.Cells[index].Text);
+                        // Around-the-clock text goes out as its 00:00 and 23:59 pair, which the
+                        // time columns accept.
+                        string text = row.Cells[index].Text == Resources.CellTextAroundTheClock
+                            ? ((index - (int)ColumnType.MondayOpenTime) % 2 == 0 ? StartOfDay : EndOfDay) : row.Cells[index].Text;
+                        rowArray.Add((text == Resources.CellTextDayOff) ? null : text);
                     }
                     workTime.Rows.Add(rowArray.ToArray());
                 }

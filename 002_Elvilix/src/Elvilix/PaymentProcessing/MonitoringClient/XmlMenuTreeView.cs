@@ -985,6 +985,9 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 			xmlDocument = new XmlDocument();
 			xmlDocument.AppendChild(xmlDocument.CreateXmlDeclaration("1.0", "UTF-8", ""));
 			xmlDocument.AppendChild(xmlDocument.CreateElement("root"));
+			// the operators the tree of the new menu shows, as Refresh keeps them
+			saveOperatorsDictionary = theOperatorsDictionary;
+			operatorsDictionary = theOperatorsDictionary.ToDictionary(pair => pair.Key, pair => pair.Value.Clone());
 			
 			// Selecting the XML tab runs tabControl1_Selecting, which fills the editor from this
 			// document, holding only the declaration and an empty root. The switch is cancelled

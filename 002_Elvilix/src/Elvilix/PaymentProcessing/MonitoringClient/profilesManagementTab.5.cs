@@ -282,8 +282,8 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                         RemoteServiceProvider.Bridge.DeleteProfile(RemoteServiceProvider.ClientId, getProfileType(),
                                                                    SelectedId);
                         // -1 means nothing is selected. The Update branch below returns early on
-                        // it.
-                        SelectedId = -1;
+                        // it. The mode forgets the deleted profile too, as Add and Copy remember theirs.
+                        selectedIdMap[selectedMode] = SelectedId = -1;
                         break;
                     case transType.Save:
 
@@ -392,7 +392,8 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                     transactionType == transType.Delete ||
                     transactionType == transType.Save
                     )
-                    listCache = getProfileList(getProfileType());
+                    // Operator templates are no profiles and have no list.
+                    listCache = selectedMode == ViewMode.OperatorTemplates ? new DataTable() : getProfileList(getProfileType());
                 // Cleared for every type, so views that read tableCache show nothing until an
                 // Update reloads it.
                 tableCache = null;

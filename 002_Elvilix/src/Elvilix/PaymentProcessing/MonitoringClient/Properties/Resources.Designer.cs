@@ -1070,7 +1070,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to DBF files (*.dbf)|*.dbf|All files (*.*)|*.*.
+        ///   Looks up a localized string similar to Excel workbook (*.xls)|*.xls|All files (*.*)|*.*.
         /// </summary>
         internal static string ImportExportTab_BralanixFileFilter {
             get {
@@ -1115,7 +1115,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Rows read: {0}, characters: {1}.\r\nReplace the meter register with the loaded d [rest of string was truncated].
+        ///   Looks up a localized string similar to Rows read: {0} of {1} lines.\r\nReplace the meter register with the loaded data?.
         /// </summary>
         internal static string ImportExportTab_ChangeGKHCounterRegistryQuestion {
             get {
@@ -1124,7 +1124,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Rows read: {0}, characters: {1}.\r\nReplace the register with the loaded data?.
+        ///   Looks up a localized string similar to Rows read: {0} of {1} lines.\r\nReplace the register with the loaded data?.
         /// </summary>
         internal static string ImportExportTab_ChangeGKHRegistryQuestion {
             get {
@@ -1232,7 +1232,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to DBF files (*.dbf)|*.dbf|All files (*.*)|*.*.
+        ///   Looks up a localized string similar to Excel workbook (*.xls)|*.xls|All files (*.*)|*.*.
         /// </summary>
         internal static string ImportExportTab_FlatJkxDepartmentFileFilter {
             get {
@@ -1331,7 +1331,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to DBF files (*.dbf)|*.dbf|All files (*.*)|*.*.
+        ///   Looks up a localized string similar to Excel workbook (*.xls)|*.xls|All files (*.*)|*.*.
         /// </summary>
         internal static string ImportExportTab_MachineJkxDepartmentFileFilter {
             get {
@@ -1520,7 +1520,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to DBF files (*.dbf)|*.dbf|All files (*.*)|*.*.
+        ///   Looks up a localized string similar to Text files (*.txt)|*.txt|All files (*.*)|*.*.
         /// </summary>
         internal static string ImportExportTab_Toliyati1FileFilter {
             get {
@@ -1538,7 +1538,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to DBF files (*.dbf)|*.dbf|All files (*.*)|*.*.
+        ///   Looks up a localized string similar to Text files (*.txt)|*.txt|All files (*.*)|*.*.
         /// </summary>
         internal static string ImportExportTab_Upcomp3FileFilter {
             get {

@@ -1,0 +1,700 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Elvilix.PaymentProcessing.MonitoringClient;
+using Elvilix.PaymentProcessing.MonitoringClientRemoting;
+using Elvilix.ToolsAndExtensions;
+using Xunit;
+using XPTable.Models;
+
+namespace Elvilix.Tests
+{
+    /// <summary>
+    /// The program's main window, signed in as the administrator, over the stand-in with a second
+    /// role, a second currency, gateways and operators: the accounts and subdealers tabs use the
+    /// subdealer tree of the window.
+    /// </summary>
+    public class AccountsFixture : ProgramFixture, IDisposable
+    {
+        public MainForm Form { get; private set; }
+
+        public AccountsFixture()
+        {
+            var db = Server.Service.Db;
+            db.Tables["Profiles"].Rows.Add(Row(db, "Profiles", "Kind", "Role", "ProfileID", 50, "Name", "Cashiers", "SubdealerID", 1, "AccessType", 0,
+                "flags", 0, "Type", 0, "Active", 1, "Permissions", (long)(ClientPermissions.CanViewTerminals | ClientPermissions.CanViewAllTerminals |
+                ClientPermissions.CanManageAccessType), "Permissions2", 0L).ItemArray);
+            db.Tables["Currencies"].Rows.Add(Row(db, "Currencies", "Code", 840, "ISOName", "USD", "Name", "US dollar", "ShortName", "$", "Rate", 0.5,
+                "RateBuy", 0.5, "RateSell", 0.5).ItemArray);
+            db.Tables["Gateways"].Rows.Add(Row(db, "Gateways", "GatewayID", 71, "Name", "Alpha").ItemArray);
+            db.Tables["Gateways"].Rows.Add(Row(db, "Gateways", "GatewayID", 72, "Name", "Beta").ItemArray);
+            db.Tables["Operators"].Rows.Add(Row(db, "Operators", "OperatorID", 70, "NormenoOperatorID", 270, "Name", "Internet", "GatewayID", 71).ItemArray);
+            db.Tables["Operators"].Rows.Add(Row(db, "Operators", "OperatorID", 71, "NormenoOperatorID", 271, "Name", "Phone", "GatewayID", 72).ItemArray);
+            // Windows and the completions of the tabs' transactions keep to the thread that made
+            // the first window, the tests' thread: the window is made on it too.
+            Form = new MainForm();
+            Form.Show();
+            Pump(() => !Form.SwitchToAnyTabsFlag && !Busy());
+        }
+
+        public void Ui(Action test)
+        {
+            UseWindowsContext();
+            test();
+        }
+
+        public static DataRow Row(DataSet db, string table, params object[] values)
+        {
+            var row = db.Tables[table].NewRow();
+            for (int i = 0; i < values.Length; i += 2)
+                row[(string)values[i]] = values[i + 1];
+            return row;
+        }
+
+        /// <summary>
+        /// True while a tab of the window runs a transaction.
+        /// </summary>
+        public bool Busy()
+        {
+            return typeof(MainForm).GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+                .Where(f => typeof(AsyncTransactionControl).IsAssignableFrom(f.FieldType))
+                .Select(f => (AsyncTransactionControl)f.GetValue(Form))
+                .Any(t => t != null && (t.InProgress || ((BackgroundWorker)typeof(AsyncTransactionControl)
+                    .GetField("TransactionWorker", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(t)).IsBusy));
+        }
+
+        public static void Pump(Func<bool> done)
+        {
+            DateTime end = DateTime.Now.AddSeconds(60);
+            while (!done() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            Assert.True(done());
+        }
+
+        public new void Dispose()
+        {
+            Form.Dispose();
+            Program.MainForm = null;
+            base.Dispose();
+        }
+    }
+
+    /// <summary>
+    /// The accounts and subdealers tabs (jobs J38-J53) in the main window, each on accounts and
+    /// subdealers of its own.
+    /// </summary>
+    public class JobsAccountsTests : IClassFixture<AccountsFixture>
+    {
+        private readonly AccountsFixture fixture;
+
+        public JobsAccountsTests(AccountsFixture fixture)
+        {
+            this.fixture = fixture;
+        }
+
+        private DataSet Db
+        {
+            get { return fixture.Server.Service.Db; }
+        }
+
+        #region Helpers
+
+        private static object Get(object target, string name)
+        {
+            for (var type = target.GetType(); type != null; type = type.BaseType)
+            {
+                var field = type.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+                if (field != null)
+                    return field.GetValue(target);
+            }
+            throw new MissingFieldException(name);
+        }
+
+        private static T Get<T>(object target, string name)
+        {
+            return (T)Get(target, name);
+        }
+
+        /// <summary>
+        /// Runs a handler, then waits for the transaction it starts on the control.
+        /// </summary>
+        private static void Click(object target, string handler, AsyncTransactionControl waitFor = null)
+        {
+            target.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, new object[] { target, EventArgs.Empty });
+            Application.DoEvents();
+            if (waitFor != null)
+                ProgramFixture.Wait(waitFor);
+        }
+
+        /// <summary>
+        /// The accounts tab of the window, shown for all subdealers and loaded again.
+        /// </summary>
+        private AccountsManagementTab Accounts()
+        {
+            var tab = Get<AccountsManagementTab>(fixture.Form, "accountsManagementTab");
+            fixture.Form.SwitchToAccounts(0);
+            tab.UpdateTable();
+            ProgramFixture.Wait(tab);
+            return tab;
+        }
+
+        /// <summary>
+        /// The subdealers tab of the window, shown and loaded again (the window's subdealer tree too).
+        /// </summary>
+        private SubdealersManagementTab Subdealers()
+        {
+            var tab = Get<SubdealersManagementTab>(fixture.Form, "subdealersManagementTab");
+            fixture.Form.SwitchToSubdealers();
+            tab.UpdateTable();
+            ProgramFixture.Wait(tab);
+            return tab;
+        }
+
+        private DataRow Account(string login, int roleId = 1, int subdealerId = 1)
+        {
+            var row = AccountsFixture.Row(Db, "Accounts", "Login", login, "Name", "Name of " + login, "Password", "pw", "Active", 1,
+                "SubdealerID", subdealerId, "RoleId", roleId, "MaxCredit", 0.0, "Sign", 0);
+            Db.Tables["Accounts"].Rows.Add(row);
+            return row;
+        }
+
+        private DataRow Subdealer(string name, int parentId = 1, double balance = 0, double deposit = 0)
+        {
+            var row = AccountsFixture.Row(Db, "Subdealers", "SubdealerID", (int)Db.Tables["Subdealers"].Compute("MAX(SubdealerID)", "") + 1, "ParentID", parentId, "Name", name, "Active", 1, "Flags", 0,
+                "BalanceFlags", 1, "PreprocessingBalance", balance, "PreprocessingMinimumBalance", 0.0, "ReservedBalance", 0.0, "Deposit", deposit,
+                "GateProfileID", 0, "SubComissionPercent", 0.0, "SubMinComission", 0.0, "SubRewardPercent", 0.0);
+            Db.Tables["Subdealers"].Rows.Add(row);
+            return row;
+        }
+
+        private void Balance(int subdealerId, int currency, double amount)
+        {
+            Db.Tables["VirtualBalances"].Rows.Add(AccountsFixture.Row(Db, "VirtualBalances", "SubdealerID", subdealerId, "CurrencyCode", currency,
+                "CurrencyName", currency == 643 ? "RUB" : "USD", "Priority", 0, "Balance", amount, "ReservedBalance", 0.0, "CanSpendAmount", amount,
+                "Overdraft", 0.0).ItemArray);
+        }
+
+        private double BalanceOf(int subdealerId, int currency)
+        {
+            var rows = Db.Tables["VirtualBalances"].Select("SubdealerID = " + subdealerId + " AND CurrencyCode = " + currency);
+            return rows.Length == 0 ? 0 : (double)rows[0]["Balance"];
+        }
+
+        private static XPDataTable.XPDataTable Grid(Control tab)
+        {
+            return Get<XPDataTable.XPDataTable>(tab, "dataTable");
+        }
+
+        /// <summary>
+        /// The grid row of an account (by login) or of a subdealer (by id), or null.
+        /// </summary>
+        private static Row RowOf(Control tab, object key)
+        {
+            return Grid(tab).TableModel.Rows.Cast<Row>().FirstOrDefault(r =>
+                r.Tag is DataRow ? Equals(((DataRow)r.Tag)["Login"], key) : r.Tag is SubdealerNode && Equals(((SubdealerNode)r.Tag).subdealerID, key));
+        }
+
+        private static void Select(Control tab, object key)
+        {
+            var grid = Grid(tab);
+            grid.TableModel.Selections.Clear();
+            var row = RowOf(tab, key);
+            grid.TableModel.Selections.SelectCells(row.Index, 0, row.Index, grid.ColumnCount - 1);
+        }
+
+        /// <summary>
+        /// Shows a dialog of the program without its modal loop and waits for its list control.
+        /// </summary>
+        private static T Open<T>(Form form, string control) where T : AsyncTransactionControl
+        {
+            form.Show();
+            var list = Get<T>(form, control);
+            for (int i = 0; i < 5; i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            AccountsFixture.Pump(() => !list.InProgress);
+            return list;
+        }
+
+        #endregion
+
+        [Fact]
+        public void J38_TheAccountsTabListsTheAccountsWithTheirSubdealerRoleAndState()
+        {
+            fixture.Ui(() =>
+            {
+                Account("j38");
+                var row = RowOf(Accounts(), "j38");
+
+                Assert.Equal("Main subdealer", row.Cells[2].Text);
+                Assert.Equal("Name of j38", row.Cells[3].Text);
+                Assert.Equal("No", row.Cells[5].Text);
+                Assert.Equal("Administrators", row.Cells[6].Text);
+            });
+        }
+
+        [Fact]
+        public void J39_AnAccountAddedWithARoleFromTheRoleListCanSignInAndIsThenEdited()
+        {
+            fixture.Ui(() =>
+            {
+                var tab = Accounts();
+                var edit = Get<AccountEditControl>(tab, "accountEditControl");
+                Click(tab, "addAccountButton_Click", edit);
+                var roles = Get<ComboBox>(edit, "comboRoles");
+                Assert.Equal(new[] { "Administrators", "Cashiers" }, roles.Items.Cast<object>().Select(r => r.ToString()));
+                edit.AccountName = "Ivan";
+                edit.AccountLogin = "j39";
+                edit.AccountPassword = "secret";
+                edit.RoleId = 50;
+                Get<TextBox>(edit, "creditTextBox").Text = "150.5";
+                Click(edit, "okButton_Click", edit);
+                ProgramFixture.Wait(tab);
+
+                var stored = Db.Tables["Accounts"].Select("Login = 'j39'").Single();
+                Assert.Equal(50, stored["RoleId"]);
+                Assert.Equal(150.5, stored["MaxCredit"]);
+                Assert.Equal("Cashiers", RowOf(tab, "j39").Cells[6].Text);
+                try
+                {
+                    RemoteServiceProvider.User = "j39";
+                    RemoteServiceProvider.Password = "secret";
+                    RemoteServiceProvider.VerifyConnection();
+                    Assert.True(RemoteServiceProvider.AllowViewTerminals);
+                    Assert.False(RemoteServiceProvider.AllowManageAccounts);
+                }
+                finally
+                {
+                    RemoteServiceProvider.User = "admin";
+                    RemoteServiceProvider.Password = "admin";
+                    RemoteServiceProvider.VerifyConnection();
+                }
+
+                Select(tab, "j39");
+                Click(tab, "editAccountButton_Click", edit);
+                Assert.Equal(50, edit.RoleId);
+                edit.AccountName = "Ivan Petrov";
+                Get<TextBox>(edit, "loginTextBox").Text = "j39b";
+                Click(edit, "okButton_Click", edit);
+                ProgramFixture.Wait(tab);
+
+                Assert.Empty(Db.Tables["Accounts"].Select("Login = 'j39'"));
+                Assert.Equal("Ivan Petrov", Db.Tables["Accounts"].Select("Login = 'j39b'").Single()["Name"]);
+            });
+        }
+
+        [Fact]
+        public void AnEmptyLoginOrPasswordKeepsOkOffAndATakenLoginGetsTheServersReasonOnTheEditor()
+        {
+            fixture.Ui(() =>
+            {
+                var tab = Accounts();
+                var edit = Get<AccountEditControl>(tab, "accountEditControl");
+                Click(tab, "addAccountButton_Click", edit);
+                var ok = Get<Control>(edit, "okButton");
+                edit.RoleId = 1;
+                edit.AccountPassword = "pw";
+                Assert.False(ok.Enabled);
+
+                edit.AccountLogin = "admin";
+                Assert.True(ok.Enabled);
+                edit.AccountPassword = "";
+                Assert.False(ok.Enabled);
+                edit.AccountPassword = "pw";
+                Assert.True(ok.Enabled);
+
+                Click(edit, "okButton_Click", edit);
+                var gag = Get<ServerSideErrorGag>(edit, "ServerSideErrorGag");
+                Assert.Contains(gag, edit.Controls.Cast<Control>());
+                Assert.Contains("admin", Get<Control>(gag, "errorTextBox").Text);
+                Assert.Single(Db.Tables["Accounts"].Select("Login = 'admin'"));
+                Click(edit, "cancelButton_Click");
+            });
+        }
+
+        [Fact]
+        public void J40_LockThenUnlockAnAccount()
+        {
+            fixture.Ui(() =>
+            {
+                Account("j40");
+                var tab = Accounts();
+                Select(tab, "j40");
+
+                Click(tab, "blockButton_Click", tab);
+                Assert.Equal(0, Db.Tables["Accounts"].Select("Login = 'j40'").Single()["Active"]);
+                Assert.Equal("Yes", RowOf(tab, "j40").Cells[5].Text);
+
+                Click(tab, "blockButton_Click", tab);
+                Assert.Equal(1, Db.Tables["Accounts"].Select("Login = 'j40'").Single()["Active"]);
+            });
+        }
+
+        [Fact]
+        public void J41_DeleteAnAccountAfterTheQuestion()
+        {
+            fixture.Ui(() =>
+            {
+                Account("j41");
+                var tab = Accounts();
+                Select(tab, "j41");
+                Click(tab, "deleteAccountButton_Click");
+                Assert.Contains("Name of j41", Get<Control>(Get(tab, "deleteAccountGag"), "questionTextBox").Text);
+
+                Click(tab, "deleteAccount_Yes", tab);
+
+                Assert.Empty(Db.Tables["Accounts"].Select("Login = 'j41'"));
+                Assert.Null(RowOf(tab, "j41"));
+            });
+        }
+
+        [Fact]
+        public void J42_AnAccountsTerminalsOperatorsAndSubdealersAreChosenInTheirDialogs()
+        {
+            fixture.Ui(() =>
+            {
+                var sub = (int)Subdealer("J42 branch")["SubdealerID"];
+                Subdealer("J42 kiosk", sub);
+                Db.Tables["Terminals"].Rows.Add(AccountsFixture.Row(Db, "Terminals", "TerminalID", 4201, "SubdealerID", sub, "Name", "T4201", "Flags", 0).ItemArray);
+                Db.Tables["Terminals"].Rows.Add(AccountsFixture.Row(Db, "Terminals", "TerminalID", 4202, "SubdealerID", sub, "Name", "T4202", "Flags", 0).ItemArray);
+                Account("j42", 50, sub);
+                Subdealers();
+                var tab = Accounts();
+                Select(tab, "j42");
+                Assert.True(Get<Control>(tab, "selectTerminalsAccessButton").Enabled);
+
+                using (var form = new TerminalSiezeForm(sub, "j42", true))
+                {
+                    Open<TerminalSiezeControl>(form, "terminalSiezeControl").Selection = new[] { 4202 };
+                    Click(form, "okButton_Click", Get<TerminalSiezeControl>(form, "terminalSiezeControl"));
+                    Assert.Equal(DialogResult.OK, form.DialogResult);
+                }
+                using (var form = new OperatorSiezeForm("j42") { SubdealerId = sub })
+                {
+                    Open<OperatorSiezeControl>(form, "operatorSiezeControl").Selection = new[] { 71 };
+                    Click(form, "okButton_Click", Get<OperatorSiezeControl>(form, "operatorSiezeControl"));
+                }
+                using (var form = new SubdealerSiezeForm(sub, "j42"))
+                {
+                    Open<SubdealerSiezeControl>(form, "subdealerSiezeControl").Selection = new[] { sub };
+                    Click(form, "okButton_Click", Get<SubdealerSiezeControl>(form, "subdealerSiezeControl"));
+                }
+
+                Assert.Equal(4202, Db.Tables["AccountTerminals"].Select("Login = 'j42'").Single()["TerminalID"]);
+                Assert.Equal(71, Db.Tables["AccountOperators"].Select("Login = 'j42'").Single()["OperatorID"]);
+                Assert.Equal(sub, Db.Tables["AccountSubdealers"].Select("Login = 'j42'").Single()["SubdealerID"]);
+                var row = RowOf(Accounts(), "j42");
+                Assert.Equal(new[] { "1", "1", "1" }, new[] { row.Cells[8].Text, row.Cells[9].Text, row.Cells[10].Text });
+            });
+        }
+
+        [Fact]
+        public void J43_TheSubdealerTreeShowsEachSubdealerUnderItsParentWithItsBalance()
+        {
+            fixture.Ui(() =>
+            {
+                var parent = (int)Subdealer("J43 parent", 1, 300)["SubdealerID"];
+                var child = (int)Subdealer("J43 child", parent)["SubdealerID"];
+                var tab = Subdealers();
+
+                Assert.Equal(Tools.CurrencyToS(300), RowOf(tab, parent).Cells[8].Text);
+                Assert.Equal("     .  J43 child", RowOf(tab, child).Cells[2].Text);
+                Assert.Equal(new List<int> { child, parent, 1 }, fixture.Form.GetParentSubdealers(child));
+            });
+        }
+
+        [Fact]
+        public void J44_ASubdealerIsAddedUnderTheSelectedOneThenRenamed()
+        {
+            fixture.Ui(() =>
+            {
+                var parent = (int)Subdealer("J44 parent")["SubdealerID"];
+                var tab = Subdealers();
+                var edit = Get<SubdealerEditControl>(tab, "subdealerEditControl");
+                Select(tab, parent);
+                Click(tab, "btnAddSubdealer_Click", edit);
+                edit.SubdealerName = "J44 new";
+                Click(edit, "okButton_Click", edit);
+                ProgramFixture.Wait(tab);
+
+                var added = Db.Tables["Subdealers"].Select("Name = 'J44 new'").Single();
+                Assert.Equal(parent, added["ParentID"]);
+                Assert.NotNull(RowOf(tab, added["SubdealerID"]));
+
+                Select(tab, added["SubdealerID"]);
+                Click(tab, "btnEdit_Click", edit);
+                edit.SubdealerName = "J44 renamed";
+                Click(edit, "okButton_Click", edit);
+                ProgramFixture.Wait(tab);
+                Assert.Equal("J44 renamed", added["Name"]);
+            });
+        }
+
+        [Fact]
+        public void J45_DeletingASubdealerTakesItOffTheTree()
+        {
+            fixture.Ui(() =>
+            {
+                var sub = (int)Subdealer("J45")["SubdealerID"];
+                var tab = Subdealers();
+                Select(tab, sub);
+                Assert.True(Get<ToolStripMenuItem>(tab, "btnDeleteSubdealer").Enabled);
+                Click(tab, "btnDeleteSubdealer_Click");
+
+                Click(tab, "groupDeleteControl_OK", tab);
+
+                Assert.Empty(Db.Tables["Subdealers"].Select("SubdealerID = " + sub));
+                Assert.Null(RowOf(tab, sub));
+            });
+        }
+
+        [Fact]
+        public void ASubdealerWithASubdealerOrATerminalBelowItCannotBeDeleted()
+        {
+            fixture.Ui(() =>
+            {
+                var parent = (int)Subdealer("With child")["SubdealerID"];
+                Subdealer("Child", parent);
+                var owner = (int)Subdealer("With terminal")["SubdealerID"];
+                Db.Tables["Terminals"].Rows.Add(AccountsFixture.Row(Db, "Terminals", "TerminalID", 4501, "SubdealerID", owner, "Name", "T4501", "Flags", 0).ItemArray);
+                var tab = Subdealers();
+
+                Select(tab, parent);
+                Assert.False(Get<ToolStripMenuItem>(tab, "btnDeleteSubdealer").Enabled);
+                Select(tab, owner);
+                Assert.False(Get<ToolStripMenuItem>(tab, "btnDeleteSubdealer").Enabled);
+            });
+        }
+
+        [Fact]
+        public void J46_MoneyPutToASubdealerAndTakenBackMovesBetweenItAndTheAdministratorsSubdealer()
+        {
+            fixture.Ui(() =>
+            {
+                var sub = (int)Subdealer("J46")["SubdealerID"];
+                Balance(1, 643, 1000);
+                var tab = Subdealers();
+                var amount = Get<SubdealerAmountControl>(tab, "subdealerAmountControl");
+                double root = BalanceOf(1, 643);
+
+                Select(tab, sub);
+                Click(tab, "btnAddAmount_Click", amount);
+                amount.AddAmount = 400;
+                Click(amount, "okButton_Click", amount);
+                ProgramFixture.Wait(tab);
+                Assert.Equal(400, BalanceOf(sub, 643));
+                Assert.Equal(root - 400, BalanceOf(1, 643));
+
+                Click(tab, "btnGetAmount_Click", amount);
+                amount.AddAmount = 150;
+                Click(amount, "okButton_Click", amount);
+                ProgramFixture.Wait(tab);
+                Assert.Equal(250, BalanceOf(sub, 643));
+                Assert.Equal(root - 250, BalanceOf(1, 643));
+                Assert.Equal(Tools.CurrencyToS(250), RowOf(tab, sub).Cells[8].Text);
+            });
+        }
+
+        [Fact]
+        public void J46_ConvertingBetweenCurrenciesStaysBehindItsFeatureAndMovesTheAmountsWithinTheSubdealer()
+        {
+            fixture.Ui(() =>
+            {
+                var sub = (int)Subdealer("J46 convert")["SubdealerID"];
+                Balance(sub, 840, 100);
+                var tab = Subdealers();
+                Select(tab, sub);
+                Assert.False(Get<ToolStripMenuItem>(tab, "btnConvertAmount").Available);
+
+                var amount = Get<SubdealerAmountControl>(tab, "subdealerAmountControl");
+                Click(tab, "btnConvertAmount_Click", amount);
+                var map = fixture.Form.GetCurrencyMap();
+                Get<ComboBox>(amount, "currencyFromComboBox").SelectedItem = map[840];
+                Get<ComboBox>(amount, "currencyToComboBox").SelectedItem = map[643];
+                amount.AddAmount = 10;
+                Assert.True(Get<Control>(amount, "okButton").Enabled);
+                Click(amount, "okButton_Click", amount);
+                ProgramFixture.Wait(tab);
+
+                // the 10 in 643 cost 5 in 840 at the stand-in's rate (0.5 of 840 for one of 643)
+                Assert.Equal(10, BalanceOf(sub, 643));
+                Assert.Equal(95, BalanceOf(sub, 840));
+            });
+        }
+
+        [Fact]
+        public void J47_LockingASubdealerShowsOnItsRowAndTurnsTheButtonToUnlock()
+        {
+            fixture.Ui(() =>
+            {
+                var sub = Subdealer("J47");
+                var tab = Subdealers();
+                Select(tab, sub["SubdealerID"]);
+
+                Click(tab, "blockButton_Click", tab);
+
+                Assert.NotEqual(0, (int)sub["Flags"] & (int)SubdealerFlags.IsLockedForWork);
+                Assert.Equal("Yes", RowOf(tab, sub["SubdealerID"]).Cells[7].Text);
+                Assert.Equal("Unlock", Get<ToolStripMenuItem>(tab, "blockButton").Text);
+            });
+        }
+
+        [Fact]
+        public void J48_PayingTheDepositRecordsItAndClearsItOnTheRow()
+        {
+            fixture.Ui(() =>
+            {
+                var sub = (int)Subdealer("J48", 1, 0, 500)["SubdealerID"];
+                var tab = Subdealers();
+                Select(tab, sub);
+                Click(tab, "btnPayDeposit_Click");
+
+                Click(tab, "subdealerDepositGag_OK", tab);
+
+                var paid = Db.Tables["SubdealerDeposits"].Select("SubdealerID = " + sub).Single();
+                Assert.Equal(500.0, paid["Amount"]);
+                Assert.Equal(0, paid["PayType"]);
+                Assert.Equal(Tools.CurrencyToS(0), RowOf(tab, sub).Cells[27].Text);
+            });
+        }
+
+        [Fact]
+        public void J49_TheVirtualAccountPriorityStaysBehindItsFeatureAndTheCheckedAccountGetsIt()
+        {
+            fixture.Ui(() =>
+            {
+                var sub = (int)Subdealer("J49")["SubdealerID"];
+                Balance(sub, 643, 10);
+                Balance(sub, 840, 10);
+                var tab = Subdealers();
+                Select(tab, sub);
+                Assert.False(Get<Control>(tab, "virtualAccountsGroup").Visible);
+
+                var usd = Get<XPDataTable.XPDataTable>(tab, "virtualAccountsTable").TableModel.Rows.Cast<Row>().Single(r => r.Cells[3].Text == "USD");
+                usd.Cells[0].Checked = true;
+                ProgramFixture.Wait(tab);
+
+                Assert.Equal(1, Db.Tables["VirtualBalances"].Select("SubdealerID = " + sub + " AND CurrencyCode = 840").Single()["Priority"]);
+                Assert.Equal(0, Db.Tables["VirtualBalances"].Select("SubdealerID = " + sub + " AND CurrencyCode = 643").Single()["Priority"]);
+            });
+        }
+
+        [Fact]
+        public void J50_TheServicesStayBehindTheirFeatureAndTheTerminalCountIsSaved()
+        {
+            fixture.Ui(() =>
+            {
+                var sub = Subdealer("J50");
+                var tab = Subdealers();
+                Select(tab, sub["SubdealerID"]);
+                Assert.False(Get<ToolStripMenuItem>(tab, "servisesButton").Available);
+
+                var services = Get<SubdealerServicesControl>(tab, "subdealerServicesControl");
+                Click(tab, "servisesButton_Click", services);
+                Get<TextBox>(services, "terminalsCountTextBox").Text = "7";
+                Click(services, "okButton_Click", services);
+                ProgramFixture.Wait(tab);
+
+                Assert.Equal(7, sub["ServiceTerminalCount"]);
+            });
+        }
+
+        [Fact]
+        public void J51_GatewayAccessStaysBehindItsFeatureAndTheDialogSavesTheChosenGateways()
+        {
+            fixture.Ui(() =>
+            {
+                var sub = (int)Subdealer("J51")["SubdealerID"];
+                var tab = Subdealers();
+                Select(tab, sub);
+                Assert.False(Get<Control>(tab, "gatewayAccessButton").Enabled);
+
+                using (var form = new GatewaySiezeForm(sub))
+                {
+                    Open<GatewaySiezeControl>(form, "gatewaySiezeControl").Selection = new[] { 72 };
+                    Click(form, "okButton_Click", Get<GatewaySiezeControl>(form, "gatewaySiezeControl"));
+                    Assert.Equal(DialogResult.OK, form.DialogResult);
+                }
+
+                Assert.Equal(72, Db.Tables["SubdealerGateways"].Select("SubdealerID = " + sub).Single()["GatewayID"]);
+            });
+        }
+
+        [Fact]
+        public void J52_TerminalsChosenForASubdealerMoveToItAndBackWhenUnchosen()
+        {
+            fixture.Ui(() =>
+            {
+                var sub = (int)Subdealer("J52")["SubdealerID"];
+                var terminal = AccountsFixture.Row(Db, "Terminals", "TerminalID", 5201, "SubdealerID", 1, "Name", "T5201", "Flags", 0);
+                Db.Tables["Terminals"].Rows.Add(terminal);
+                var tab = Subdealers();
+                Select(tab, sub);
+                Assert.True(Get<Control>(tab, "selectTerminalsAccessButton").Enabled);
+
+                using (var form = new TerminalSiezeForm(sub, "", true))
+                {
+                    Open<TerminalSiezeControl>(form, "terminalSiezeControl").Selection = new[] { 5201 };
+                    Click(form, "okButton_Click", Get<TerminalSiezeControl>(form, "terminalSiezeControl"));
+                }
+                Assert.Equal(sub, terminal["SubdealerID"]);
+
+                using (var form = new TerminalSiezeForm(sub, "", true))
+                {
+                    Open<TerminalSiezeControl>(form, "terminalSiezeControl").Selection = new int[0];
+                    Click(form, "okButton_Click", Get<TerminalSiezeControl>(form, "terminalSiezeControl"));
+                }
+                Assert.Equal(1, terminal["SubdealerID"]);
+            });
+        }
+
+        [Fact]
+        public void J53_FromASubdealerTheProgramShowsItsTerminalsAndAccountsAndAddsAnAccountForIt()
+        {
+            fixture.Ui(() =>
+            {
+                var sub = (int)Subdealer("J53")["SubdealerID"];
+                var tab = Subdealers();
+                Select(tab, sub);
+
+                Click(tab, "btnShowTerminals_Click");
+                Assert.Same(Get(fixture.Form, "terminalsMonitoringTab"), Get(fixture.Form, "oldTab"));
+                Assert.Equal(sub, Get(Get(fixture.Form, "terminalsMonitoringTab"), "subdealerId"));
+                AccountsFixture.Pump(() => !fixture.Busy());
+
+                tab = Subdealers();
+                Select(tab, sub);
+                Click(tab, "btnShowAccounts_Click");
+                Assert.Equal(sub, Get<AccountsManagementTab>(fixture.Form, "accountsManagementTab").SubdealerId);
+                AccountsFixture.Pump(() => !fixture.Busy());
+
+                tab = Subdealers();
+                Select(tab, sub);
+                var edit = Get<AccountEditControl>(tab, "accountEditControl");
+                Click(tab, "addAccountButton_Click", edit);
+                Assert.Equal(sub, edit.SubdealerId);
+                edit.AccountLogin = "j53";
+                edit.AccountPassword = "pw";
+                edit.RoleId = 50;
+                Click(edit, "okButton_Click", edit);
+                ProgramFixture.Wait(tab);
+                Assert.Equal(sub, Db.Tables["Accounts"].Select("Login = 'j53'").Single()["SubdealerID"]);
+
+                var terminal = Get<TerminalEditControl>(tab, "terminalEditControl");
+                Click(tab, "addTerminalButton_Click", terminal);
+                Assert.Equal(sub, terminal.SubdealerId);
+                Click(terminal, "cancelButton_Click");
+            });
+        }
+    }
+}

@@ -1,0 +1,322 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using Elvilix.PaymentProcessing.MonitoringClient;
+using Elvilix.PaymentProcessing.MonitoringClientRemoting;
+using Xunit;
+
+namespace Elvilix.Tests
+{
+    /// <summary>
+    /// The start of the program, sign-in, preferences, navigation, background refresh and about:
+    /// the main window as Program.Main opens it, against the in-process stand-in.
+    /// </summary>
+    public class JobsStartTests : IClassFixture<ProgramFixture>
+    {
+        private readonly ProgramFixture program;
+
+        public JobsStartTests(ProgramFixture program)
+        {
+            this.program = program;
+        }
+
+        private static T get<T>(object owner, string field)
+        {
+            return (T)owner.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+        }
+
+        private static void call(object owner, string method, params object[] args)
+        {
+            owner.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(owner, args);
+        }
+
+        /// <summary>
+        /// Sets the sign-in screen's next transaction (Connect, DownloadUpdate, ...).
+        /// </summary>
+        private static void next(PreferencesTab tab, string transaction)
+        {
+            var type = typeof(PreferencesTab).GetField("transactionType", BindingFlags.Instance | BindingFlags.NonPublic);
+            type.SetValue(tab, Enum.Parse(type.FieldType, transaction));
+        }
+
+        private static void pump(Func<bool> done)
+        {
+            DateTime end = DateTime.Now.AddSeconds(60);
+            while (!done() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        /// <summary>
+        /// Pumps until no tab of the window has a transaction running (chained ones included).
+        /// </summary>
+        private static void settle(MainForm form)
+        {
+            var tabs = typeof(MainForm).GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+                .Where(f => typeof(AsyncTransactionControl).IsAssignableFrom(f.FieldType)).ToList();
+            Func<string> busy = () => string.Join(" ", tabs.Where(f =>
+            {
+                var tab = (AsyncTransactionControl)f.GetValue(form);
+                return tab != null && (tab.InProgress || get<BackgroundWorker>(tab, "TransactionWorker").IsBusy);
+            }).Select(f => f.Name));
+            pump(() => busy() == "");
+            Assert.Equal("", busy());
+        }
+
+        private static Control shown(MainForm form)
+        {
+            return get<Control>(form, "oldTab");
+        }
+
+        /// <summary>
+        /// Program.Main from the settings on: the .conf of the user folder is loaded, the session
+        /// takes its address and account from it, and the main window opens.
+        /// </summary>
+        private MainForm start(string password = "admin", int? port = null)
+        {
+            File.WriteAllText(Path.Combine(Program.LocalUserPath, Application.ProductName + ".conf"),
+                "<?xml version=\"1.0\" encoding=\"UTF-8\"?><root><serverAddress>127.0.0.1</serverAddress><serverPort>" +
+                (port ?? program.Server.Port) + "</serverPort><lastUser>admin</lastUser><lastPassword>" + password +
+                "</lastPassword><refreshTime>0</refreshTime></root>");
+            Program.AppSettings = new Settings();
+            Program.AppSettings.Load();
+            RemoteServiceProvider.ServerAddress = Program.AppSettings.ServerAddress;
+            RemoteServiceProvider.ServerPort = Program.AppSettings.ServerPort;
+            RemoteServiceProvider.User = Program.AppSettings.LastUser;
+            RemoteServiceProvider.Password = Program.AppSettings.LastPassword;
+            var form = new MainForm();
+            form.Show();
+            return form;
+        }
+
+        private static void close(MainForm form)
+        {
+            form.Dispose();
+            Program.MainForm = null;
+        }
+
+        /// <summary>
+        /// Waits for the sign-in and the first view the refresh timer chooses after it.
+        /// </summary>
+        private static void signedIn(MainForm form)
+        {
+            pump(() => !form.SwitchToAnyTabsFlag);
+            Assert.False(form.SwitchToAnyTabsFlag);
+            settle(form);
+        }
+
+        [Fact]
+        public void TheProgramStartsOnTheSignInScreenThenShowsTheMenuOfTheRightsAndTheFirstPermittedTab()
+        {
+            var form = start();
+            try
+            {
+                Assert.Same(form.PreferencesTab, shown(form));
+                Assert.Equal("admin", form.PreferencesTab.Login);
+
+                signedIn(form);
+                Assert.Same(get<Control>(form, "terminalsMonitoringTab"), shown(form));
+                Assert.Equal("Terminal Monitoring Client ver. " + Program.ClientVersion + " (Server rev. 1)", form.Text);
+                Assert.True(get<Control>(form, "manageAccountsButton").Visible);
+                Assert.True(get<Control>(form, "viewSchedulerTasksButton").Visible);
+                // feature-gated buttons stay hidden: the server licenses no feature
+                Assert.False(get<Control>(form, "viewNewsButton").Visible);
+                Assert.False(get<Control>(form, "viewPrivateCabinetButton").Visible);
+                Assert.False(get<Control>(form, "viewDeviceErrorsButton").Visible);
+            }
+            finally
+            {
+                close(form);
+            }
+        }
+
+        [Fact]
+        public void AWrongPasswordGetsTheAuthorizationFailedOverlayAndOnlyPreferencesAndExit()
+        {
+            var form = start("wrong");
+            try
+            {
+                settle(form);
+                Assert.Single(form.PreferencesTab.infoWebBrowser.Controls.OfType<AuthorizationFailedGag>());
+                Assert.Same(form.PreferencesTab, shown(form));
+                Assert.False(get<Control>(form, "terminalMonitoringButton").Visible);
+                Assert.True(get<Control>(form, "preferencesButton").Visible && get<Control>(form, "exitButton").Visible);
+            }
+            finally
+            {
+                close(form);
+            }
+        }
+
+        [Fact]
+        public void AServerThatIsNotRunningGetsTheConnectionErrorOverlay()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            var form = start(port: port);
+            try
+            {
+                settle(form);
+                Assert.Single(form.PreferencesTab.infoWebBrowser.Controls.OfType<ConnectionErrorGag>());
+                Assert.False(RemoteServiceProvider.Connected);
+            }
+            finally
+            {
+                close(form);
+            }
+        }
+
+        [Fact]
+        public void TheSettingsFileIsReadBackAndANewPortMakesTheProgramSignInAtTheNewServer()
+        {
+            var form = start();
+            try
+            {
+                settle(form);
+                File.WriteAllText(Path.Combine(Program.LocalUserPath, Application.ProductName + ".conf"),
+                    "<root><serverAddress>server.example</serverAddress><serverPort>10025</serverPort><lastUser>cashier</lastUser>" +
+                    "<heartBeatThreshold>30</heartBeatThreshold><InterfaceStatusColor>FF102030</InterfaceStatusColor><Language>1</Language></root>");
+                Program.AppSettings = new Settings();
+                Program.AppSettings.Load();
+                Assert.Equal(30, Program.AppSettings.HeartBeatThreshold);
+                Assert.Equal(unchecked((int)0xFF102030), InterfaceSettings.ColorStatus.ToArgb());
+                call(form.PreferencesTab, "restoreButton_Click", null, EventArgs.Empty);
+                Assert.Equal("server.example", get<TextBox>(form.PreferencesTab, "addressNetworkTextBox").Text);
+                Assert.Equal("10025", get<TextBox>(form.PreferencesTab, "portNetworkTextBox").Text);
+                Assert.Equal("cashier", form.PreferencesTab.Login);
+                Assert.Equal(1, get<ComboBox>(form.PreferencesTab, "languageComboBox").SelectedIndex);
+
+                // the end of Apply: the session takes the new port and the sign-in screen's Connect
+                // transaction signs in again (run alone: its completion rebuilds every tab)
+                using (var other = new ServerFixture())
+                {
+                    RemoteServiceProvider.ServerPort = other.Port;
+                    Assert.False(RemoteServiceProvider.Connected);
+                    next(form.PreferencesTab, "Connect");
+                    call(form.PreferencesTab, "DoTransaction");
+                    Assert.True(RemoteServiceProvider.Connected);
+                    Assert.IsType<DateTime>(other.Service.Db.Tables["Accounts"].Select("Login = 'admin'")[0]["LastDateTime"]);
+                }
+            }
+            finally
+            {
+                close(form);
+            }
+        }
+
+        [Fact]
+        public void SideButtonsSwitchTabsF5ReloadsAndTheTimerReloadsEveryRefreshTimeMinutes()
+        {
+            var form = start();
+            try
+            {
+                signedIn(form);
+                get<Button>(form, "manageSubdealersButton").PerformClick();
+                settle(form);
+                Assert.Same(get<Control>(form, "subdealersManagementTab"), shown(form));
+
+                Func<string, int> addSubdealer = name => RemoteServiceProvider.Bridge.AddSubdealer(RemoteServiceProvider.ClientId,
+                    new SubdealerParams { SubdealerId = RemoteServiceProvider.SubdealerId, SubdealerName = name, Changes = new List<Changes>() });
+                int north = addSubdealer("North");
+                form.ProcessKeyDown(form, new KeyEventArgs(Keys.F5));
+                settle(form);
+                Assert.NotNull(form.GetSubdealer(north));
+
+                // RefreshTime 0 keeps the tabs as they are; 1 reloads them a minute after the last refresh
+                int south = addSubdealer("South");
+                typeof(MainForm).GetField("refreshTabsTime", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, DateTime.Now.AddMinutes(-2));
+                DateTime wait = DateTime.Now.AddSeconds(1.5);
+                pump(() => DateTime.Now > wait);
+                Assert.Null(form.GetSubdealer(south));
+                Program.AppSettings.RefreshTime = 1;
+                pump(() => form.GetSubdealer(south) != null);
+                Assert.NotNull(form.GetSubdealer(south));
+            }
+            finally
+            {
+                close(form);
+            }
+        }
+
+        [Fact]
+        public void TheAboutTabShowsTheProgramVersionAndTheServerRevision()
+        {
+            var form = start();
+            try
+            {
+                signedIn(form);
+                get<Button>(form, "aboutButton").PerformClick();
+                var about = shown(form);
+                Assert.IsType<AboutTab>(about);
+                Assert.Equal("Version " + Program.ClientVersion + "\r\nServer revision 1", get<Label>(about, "versionLabel").Text);
+            }
+            finally
+            {
+                close(form);
+            }
+        }
+
+        [Fact]
+        public void AfterApplyTheSignInScreenDownloadsTheServersSettingsAndExtraInfoTemplate()
+        {
+            var form = start();
+            try
+            {
+                settle(form);
+                // the transaction itself: on completion the downloaded settings are saved, which the
+                // placeholder key of the password encryption refuses
+                typeof(PreferencesTab).GetField("downloadFiles", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form.PreferencesTab, true);
+                next(form.PreferencesTab, "DownloadSettings");
+                call(form.PreferencesTab, "DoTransaction");
+                string files = Path.Combine(Program.LocalUserPath, "files");
+                Assert.Equal(File.ReadAllBytes(Path.Combine(program.Server.Service.FilesFolder, "settings.xml")),
+                    File.ReadAllBytes(Path.Combine(files, "settings.xml")));
+                Assert.Contains("<euro_id", File.ReadAllText(Path.Combine(files, "extra_info.xml")));
+                File.Delete(Path.Combine(files, "settings.xml"));
+            }
+            finally
+            {
+                close(form);
+            }
+        }
+
+        [Fact]
+        public void UpdateInformationFetchesTheInfoPageAndDownloadUpdateTheInstallerOfTheServersPublicFiles()
+        {
+            var form = start();
+            try
+            {
+                settle(form);
+                Directory.Delete(Path.Combine(Program.LocalUserPath, "logo"), true);
+                call(form.PreferencesTab, "infoUpdateButton_Click", null, EventArgs.Empty);
+                settle(form);
+                Assert.True(File.Exists(Path.Combine(Program.LocalUserPath, "logo", "index.htm")));
+
+                byte[] installer = Encoding.UTF8.GetBytes("installer of the next version");
+                RemoteServiceProvider.Bridge.WritePublicFile(RemoteServiceProvider.ClientId, "publicinfo.xml",
+                    Encoding.UTF8.GetBytes("<PublicInfo><UpdateFileName>Setup.exe</UpdateFileName></PublicInfo>"), DateTime.Now);
+                RemoteServiceProvider.Bridge.WritePublicFile(RemoteServiceProvider.ClientId, "Setup.exe", installer, DateTime.Now);
+                // the transaction itself: its completion asks with a message box whether to install
+                next(form.PreferencesTab, "DownloadUpdate");
+                call(form.PreferencesTab, "DoTransaction");
+                Assert.Equal(installer, File.ReadAllBytes(Path.Combine(Program.LocalUserPath, "files", "Setup.exe")));
+            }
+            finally
+            {
+                close(form);
+            }
+        }
+    }
+}
