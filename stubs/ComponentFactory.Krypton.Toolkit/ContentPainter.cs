@@ -8,11 +8,11 @@ namespace ComponentFactory.Krypton.Toolkit
 {
     /// <summary>
     /// Font, colour and alignments of one piece of content, taken from the first palette that
-    /// sets each value, else from the control's defaults.
+    /// sets each value, else from the control's defaults. The extra text has a font of its own.
     /// </summary>
     internal struct ContentStyle
     {
-        public Font Font;
+        public Font Font, ExtraFont;
         public Color Color;
         public PaletteRelativeAlign TextH, TextV, MultiLineH, ImageH, ImageV;
 
@@ -20,7 +20,7 @@ namespace ComponentFactory.Krypton.Toolkit
         {
             var style = new ContentStyle
             {
-                Font = font, Color = color, TextH = textH, TextV = PaletteRelativeAlign.Center,
+                Font = font, ExtraFont = font, Color = color, TextH = textH, TextV = PaletteRelativeAlign.Center,
                 MultiLineH = PaletteRelativeAlign.Inherit, ImageH = PaletteRelativeAlign.Near, ImageV = PaletteRelativeAlign.Center
             };
             for (int i = contents.Length - 1; i >= 0; i--)
@@ -48,20 +48,23 @@ namespace ComponentFactory.Krypton.Toolkit
         private const TextFormatFlags Flags = TextFormatFlags.NoPrefix | TextFormatFlags.NoPadding;
 
         /// <summary>
-        /// The text shown: the text, then the extra text after a space.
+        /// The text, and under it the extra text in its own font, wrapped at the given width.
         /// </summary>
-        public static string Compose(string text, string extraText)
-        {
-            if (string.IsNullOrEmpty(extraText))
-                return text ?? string.Empty;
-            return string.IsNullOrEmpty(text) ? extraText : text + " " + extraText;
-        }
-
-        public static Size Measure(Image image, string text, ContentStyle style)
+        private static Size MeasureText(string text, string extraText, ContentStyle style, int width)
         {
             Size textSize = string.IsNullOrEmpty(text) ? Size.Empty
                 : TextRenderer.MeasureText(text, style.Font, new Size(int.MaxValue, int.MaxValue), Flags);
+            if (string.IsNullOrEmpty(extraText))
+                return textSize;
+            Size extraSize = TextRenderer.MeasureText(extraText, style.ExtraFont, new Size(width, int.MaxValue), Flags | TextFormatFlags.WordBreak);
+            return new Size(Math.Max(textSize.Width, extraSize.Width), textSize.Height + extraSize.Height);
+        }
+
+        public static Size Measure(Image image, string text, string extraText, ContentStyle style, int width = int.MaxValue)
+        {
             Size imageSize = image == null ? Size.Empty : image.Size;
+            bool beside = !imageSize.IsEmpty && style.ImageH != PaletteRelativeAlign.Center;
+            Size textSize = MeasureText(text, extraText, style, beside ? width - imageSize.Width - Gap : width);
             if (textSize.IsEmpty) return imageSize;
             if (imageSize.IsEmpty) return textSize;
             if (style.ImageH == PaletteRelativeAlign.Center)
@@ -74,9 +77,9 @@ namespace ComponentFactory.Krypton.Toolkit
         /// the image stands left or right of the text, or above or below it when centred.
         /// </summary>
         public static void Draw(Graphics g, Rectangle rect, Image image, Color transparentColor, string text,
-            ContentStyle style, bool enabled)
+            string extraText, ContentStyle style, bool enabled)
         {
-            Size block = Measure(image, text, style);
+            Size block = Measure(image, text, extraText, style, rect.Width);
             int x = Align(rect.X, rect.Width, block.Width, style.TextH);
             int y = Align(rect.Y, rect.Height, block.Height, style.TextV);
             Rectangle textRect = new Rectangle(x, y, block.Width, block.Height);
@@ -84,7 +87,7 @@ namespace ComponentFactory.Krypton.Toolkit
             {
                 Size size = image.Size;
                 Rectangle imageRect;
-                if (string.IsNullOrEmpty(text))
+                if (string.IsNullOrEmpty(text) && string.IsNullOrEmpty(extraText))
                     imageRect = new Rectangle(x, y, size.Width, size.Height);
                 else if (style.ImageH == PaletteRelativeAlign.Center)
                 {
@@ -102,13 +105,21 @@ namespace ComponentFactory.Krypton.Toolkit
                 }
                 DrawImage(g, image, imageRect, transparentColor, enabled);
             }
-            if (string.IsNullOrEmpty(text))
-                return;
             textRect.Width = Math.Max(0, Math.Min(textRect.Width, rect.Right - textRect.X));
             TextFormatFlags flags = Flags | TextFormatFlags.EndEllipsis | TextFormatFlags.VerticalCenter;
             if (style.MultiLineH == PaletteRelativeAlign.Center) flags |= TextFormatFlags.HorizontalCenter;
             else if (style.MultiLineH == PaletteRelativeAlign.Far) flags |= TextFormatFlags.Right;
-            TextRenderer.DrawText(g, text, style.Font, textRect, enabled ? style.Color : SystemColors.GrayText, flags);
+            Color color = enabled ? style.Color : SystemColors.GrayText;
+            if (!string.IsNullOrEmpty(extraText))
+            {
+                int textHeight = MeasureText(text, null, style, 0).Height;
+                TextRenderer.DrawText(g, extraText, style.ExtraFont, new Rectangle(textRect.X, textRect.Y + textHeight,
+                    textRect.Width, textRect.Height - textHeight), color,
+                    Flags | TextFormatFlags.WordBreak | (flags & (TextFormatFlags.HorizontalCenter | TextFormatFlags.Right)));
+                textRect.Height = textHeight;
+            }
+            if (!string.IsNullOrEmpty(text))
+                TextRenderer.DrawText(g, text, style.Font, textRect, color, flags);
         }
 
         public static void DrawImage(Graphics g, Image image, Rectangle rect, Color transparentColor, bool enabled)

@@ -32,6 +32,18 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
             set { okButton.Visible = value; }
         }
 
+        /// <summary>
+        /// Mono wraps a text set before the box has its window at the box's default width, and
+        /// keeps that wrapping once the window is made; turning wrapping off and on wraps it again
+        /// at the box's own width.
+        /// </summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            messageTextBox.WordWrap = false;
+            messageTextBox.WordWrap = true;
+        }
+
         private void okButton_Click(object sender, EventArgs e)
         {
             if (OK != null)

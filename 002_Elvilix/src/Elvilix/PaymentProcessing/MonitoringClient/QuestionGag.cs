@@ -63,6 +63,18 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
             checkBox.Visible = false;
         }
 
+        /// <summary>
+        /// Mono wraps a text set before the box has its window at the box's default width, and
+        /// keeps that wrapping once the window is made; turning wrapping off and on wraps it again
+        /// at the box's own width.
+        /// </summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            questionTextBox.WordWrap = false;
+            questionTextBox.WordWrap = true;
+        }
+
         private void yesButton_Click(object sender, EventArgs e)
         {
             if (YesButtonClick != null)

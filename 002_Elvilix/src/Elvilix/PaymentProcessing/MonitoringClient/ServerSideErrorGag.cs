@@ -33,6 +33,18 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
             }
         }
 
+        /// <summary>
+        /// Mono wraps a text set before the box has its window at the box's default width, and
+        /// keeps that wrapping once the window is made; turning wrapping off and on wraps it again
+        /// at the box's own width.
+        /// </summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            errorTextBox.WordWrap = false;
+            errorTextBox.WordWrap = true;
+        }
+
         private void goButton_Click(object sender, EventArgs e)
         {
             if (GoButtonClick != null)
