@@ -616,7 +616,8 @@ namespace MonitoringServer
         }
 
         /// <summary>
-        /// Reads the operators again from the templates "&lt;id&gt;.xml": name and template text.
+        /// Reads the operators again from the templates "&lt;id&gt;.xml": name, cyber id (the
+        /// NormenoOperatorID), payment URL and template text.
         /// </summary>
         public void ReloadOperators(Client client)
         {
@@ -630,7 +631,11 @@ namespace MonitoringServer
                 xml.LoadXml((string)template["Data"]);
                 var name = xml.DocumentElement["name"];
                 var row = Find("Operators", "OperatorID", id) ?? Add("Operators", "OperatorID", id, "NormenoOperatorID", id, "GatewayID", 0);
-                Set(row, "Name", name == null ? row["Name"] : name.InnerText, "Template", template["Data"]);
+                int cyberId;
+                var url = xml.DocumentElement.SelectSingleNode("processor/payment/url");
+                Set(row, "Name", name == null ? row["Name"] : name.InnerText, "Template", template["Data"],
+                    "NormenoOperatorID", int.TryParse(xml.DocumentElement.GetAttribute("cyber_id"), out cyberId) && cyberId > 0 ? cyberId : row["NormenoOperatorID"],
+                    "RequestUrl", url == null ? row["RequestUrl"] : url.InnerText);
             }
         }
 

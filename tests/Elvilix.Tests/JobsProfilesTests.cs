@@ -543,6 +543,23 @@ namespace Elvilix.Tests
         }
 
         [Fact]
+        public void J65_NewTemplate_SendsTheNameTyped()
+        {
+            fixture.Ui(() =>
+            {
+                Open(Mode.OperatorTemplates);
+                var templates = (OperatorsTemplateControl)Get(Tab, "operatorsTemplateControl1");
+                templates.CreateNewTemplate();
+                ((NumericUpDown)Get(templates, "operatorIDBox")).Value = 65;
+                ((TextBox)Get(templates, "paymentTextBox2")).Text = "/pay65";
+                ((TextBox)Get(templates, "operatorNameTextBox1")).Text = "Op65";
+                Call(Tab, "saveTemplatesButton1_Click");
+                Wait(Tab);
+                Assert.Contains("<name>Op65</name>", (string)Db.Tables["OperatorTemplates"].Select("FileName = '65.xml'")[0]["Data"]);
+            });
+        }
+
+        [Fact]
         public void J66_DeleteOperators()
         {
             Db.Tables["Operators"].Rows.Add(ProfilesFixture.Row(Db, "Operators", "OperatorID", 66, "NormenoOperatorID", 266, "Name", "Old", "GatewayID", 61).ItemArray);

@@ -1380,6 +1380,12 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 				operatorElement.Attributes["cyber_id"].Value = "0";
 			}
 
+			// check for name element
+			if (operatorElement["name"] == null)
+			{
+				operatorElement.AppendChild(operatorDocument.CreateNode(XmlNodeType.Element, "name", ""));
+			}
+
 			// check for processor element
 			var processorElement = operatorElement["processor"] ??
 			                       operatorElement.AppendChild(operatorDocument.CreateNode(XmlNodeType.Element,
