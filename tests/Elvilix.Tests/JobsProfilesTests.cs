@@ -50,20 +50,6 @@ namespace Elvilix.Tests
                 Application.DoEvents();
         }
 
-        public void Ui(Action test)
-        {
-            UseWindowsContext();
-            test();
-        }
-
-        public static DataRow Row(DataSet db, string table, params object[] values)
-        {
-            var row = db.Tables[table].NewRow();
-            for (int i = 0; i < values.Length; i += 2)
-                row[(string)values[i]] = values[i + 1];
-            return row;
-        }
-
         public new void Dispose()
         {
             Form.Dispose();

@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
@@ -53,6 +54,23 @@ namespace Elvilix.Tests
         public static void UseWindowsContext()
         {
             SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+        }
+
+        /// <summary>
+        /// Runs a test's steps on the window's thread, with the program's context.
+        /// </summary>
+        public void Ui(Action test)
+        {
+            UseWindowsContext();
+            test();
+        }
+
+        public static DataRow Row(DataSet db, string table, params object[] values)
+        {
+            var row = db.Tables[table].NewRow();
+            for (int i = 0; i < values.Length; i += 2)
+                row[(string)values[i]] = values[i + 1];
+            return row;
         }
 
         public static void Wait(AsyncTransactionControl tab)
