@@ -11,6 +11,7 @@ using Elvilix.PaymentProcessing.MonitoringClientRemoting;
 using Elvilix.ToolsAndExtensions;
 using Xunit;
 using XPTable.Models;
+using static Elvilix.Tests.Hidden;
 
 namespace Elvilix.Tests
 {
@@ -93,28 +94,12 @@ namespace Elvilix.Tests
 
         #region Helpers
 
-        private static object Get(object target, string name)
-        {
-            for (var type = target.GetType(); type != null; type = type.BaseType)
-            {
-                var field = type.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
-                if (field != null)
-                    return field.GetValue(target);
-            }
-            throw new MissingFieldException(name);
-        }
-
-        private static T Get<T>(object target, string name)
-        {
-            return (T)Get(target, name);
-        }
-
         /// <summary>
         /// Runs a handler, then waits for the transaction it starts on the control.
         /// </summary>
         private static void Click(object target, string handler, AsyncTransactionControl waitFor = null)
         {
-            target.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, new object[] { target, EventArgs.Empty });
+            Call(target, handler, target, EventArgs.Empty);
             Application.DoEvents();
             if (waitFor != null)
                 ProgramFixture.Wait(waitFor);

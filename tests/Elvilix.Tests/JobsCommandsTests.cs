@@ -13,6 +13,7 @@ using Elvilix.PaymentProcessing.MyTools;
 using Elvilix.ToolsAndExtensions;
 using Xunit;
 using XPTable.Models;
+using static Elvilix.Tests.Hidden;
 
 namespace Elvilix.Tests
 {
@@ -100,20 +101,9 @@ namespace Elvilix.Tests
             return data;
         }
 
-        private static T Get<T>(object target, string name)
-        {
-            return (T)target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
-        }
-
-        private static void Set(object target, string name, object value)
-        {
-            var field = target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
-            field.SetValue(target, value is string && field.FieldType.IsEnum ? Enum.Parse(field.FieldType, (string)value) : value);
-        }
-
         private static void Call(object target, string name)
         {
-            target.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, new object[] { null, EventArgs.Empty });
+            Hidden.Call(target, name, null, EventArgs.Empty);
         }
 
         /// <summary>

@@ -14,6 +14,7 @@ using Elvilix.PaymentProcessing.MonitoringClientRemoting;
 using Elvilix.ToolsAndExtensions;
 using Xunit;
 using XPTable.Models;
+using static Elvilix.Tests.Hidden;
 
 namespace Elvilix.Tests
 {
@@ -73,22 +74,6 @@ namespace Elvilix.Tests
         private DataRow[] Rows(string table, string filter = "")
         {
             return Db.Tables[table].Select(filter);
-        }
-
-        private static T Get<T>(object target, string name)
-        {
-            return (T)target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
-        }
-
-        private static void Set(object target, string name, object value)
-        {
-            var field = target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
-            field.SetValue(target, value is string && field.FieldType.IsEnum ? Enum.Parse(field.FieldType, (string)value) : value);
-        }
-
-        private static object Call(object target, string name, params object[] args)
-        {
-            return target.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, args);
         }
 
         /// <summary>

@@ -13,6 +13,7 @@ using Elvilix.ToolsAndExtensions;
 using Xunit;
 using XPTable.Editors;
 using XPTable.Models;
+using static Elvilix.Tests.Hidden;
 
 namespace Elvilix.Tests
 {
@@ -79,22 +80,6 @@ namespace Elvilix.Tests
         private DataRow[] Commands(int terminal)
         {
             return Db.Tables["Commands"].Select("TerminalID = " + terminal);
-        }
-
-        private static object Get(object target, string name)
-        {
-            return target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
-        }
-
-        private static void Set(object target, string name, object value)
-        {
-            var field = target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
-            field.SetValue(target, value is string && field.FieldType.IsEnum ? Enum.Parse(field.FieldType, (string)value) : value);
-        }
-
-        private static object Call(object target, string name, params object[] args)
-        {
-            return target.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, args);
         }
 
         /// <summary>

@@ -13,6 +13,7 @@ using Elvilix.ToolsAndExtensions;
 using XPTable.Models;
 using Xunit;
 using Mode = Elvilix.PaymentProcessing.MonitoringClient.ProfilesManagementTab.ViewMode;
+using static Elvilix.Tests.Hidden;
 
 namespace Elvilix.Tests
 {
@@ -80,28 +81,12 @@ namespace Elvilix.Tests
 
         private const BindingFlags All = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static;
 
-        private static object Get(object target, string name)
-        {
-            return target.GetType().GetField(name, All).GetValue(target);
-        }
-
-        private static void Set(object target, string name, object value)
-        {
-            var field = target.GetType().GetField(name, All);
-            field.SetValue(target, value is string && field.FieldType.IsEnum ? Enum.Parse(field.FieldType, (string)value) : value);
-        }
-
         /// <summary>
         /// Runs a handler (sender null) or, with arguments, any method of the control.
         /// </summary>
         private static void Call(object target, string method, params object[] args)
         {
-            target.GetType().GetMethod(method, All).Invoke(target, args.Length == 0 ? new object[] { null, EventArgs.Empty } : args);
-        }
-
-        private static void Invoke(object target, string method)
-        {
-            target.GetType().GetMethod(method, All).Invoke(target, null);
+            Hidden.Call(target, method, args.Length == 0 ? new object[] { null, EventArgs.Empty } : args);
         }
 
         /// <summary>
@@ -471,7 +456,7 @@ namespace Elvilix.Tests
                 Set(Tab, "savingProfileXml", null);
                 // the download's own work (its completion asks where to save the file)
                 Set(Tab, "transactionType", "DownloadConfigProfile");
-                Invoke(Tab, "DoTransaction");
+                Hidden.Call(Tab, "DoTransaction");
                 Assert.Equal(xml, Get(Tab, "savingProfileXml"));
             });
         }

@@ -12,6 +12,7 @@ using System.Windows.Forms;
 using Elvilix.PaymentProcessing.MonitoringClient;
 using Elvilix.PaymentProcessing.MonitoringClientRemoting;
 using Xunit;
+using static Elvilix.Tests.Hidden;
 
 namespace Elvilix.Tests
 {
@@ -26,16 +27,6 @@ namespace Elvilix.Tests
         public JobsStartTests(ProgramFixture program)
         {
             this.program = program;
-        }
-
-        private static T get<T>(object owner, string field)
-        {
-            return (T)owner.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
-        }
-
-        private static void call(object owner, string method, params object[] args)
-        {
-            owner.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(owner, args);
         }
 
         /// <summary>
@@ -67,7 +58,7 @@ namespace Elvilix.Tests
             Func<string> busy = () => string.Join(" ", tabs.Where(f =>
             {
                 var tab = (AsyncTransactionControl)f.GetValue(form);
-                return tab != null && (tab.InProgress || get<BackgroundWorker>(tab, "TransactionWorker").IsBusy);
+                return tab != null && (tab.InProgress || Get<BackgroundWorker>(tab, "TransactionWorker").IsBusy);
             }).Select(f => f.Name));
             pump(() => busy() == "");
             Assert.Equal("", busy());
@@ -75,7 +66,7 @@ namespace Elvilix.Tests
 
         private static Control shown(MainForm form)
         {
-            return get<Control>(form, "oldTab");
+            return Get<Control>(form, "oldTab");
         }
 
         /// <summary>
@@ -125,14 +116,14 @@ namespace Elvilix.Tests
                 Assert.Equal("admin", form.PreferencesTab.Login);
 
                 signedIn(form);
-                Assert.Same(get<Control>(form, "terminalsMonitoringTab"), shown(form));
+                Assert.Same(Get<Control>(form, "terminalsMonitoringTab"), shown(form));
                 Assert.Equal("Terminal Monitoring Client ver. " + Program.ClientVersion + " (Server rev. 1)", form.Text);
-                Assert.True(get<Control>(form, "manageAccountsButton").Visible);
-                Assert.True(get<Control>(form, "viewSchedulerTasksButton").Visible);
+                Assert.True(Get<Control>(form, "manageAccountsButton").Visible);
+                Assert.True(Get<Control>(form, "viewSchedulerTasksButton").Visible);
                 // feature-gated buttons stay hidden: the server licenses no feature
-                Assert.False(get<Control>(form, "viewNewsButton").Visible);
-                Assert.False(get<Control>(form, "viewPrivateCabinetButton").Visible);
-                Assert.False(get<Control>(form, "viewDeviceErrorsButton").Visible);
+                Assert.False(Get<Control>(form, "viewNewsButton").Visible);
+                Assert.False(Get<Control>(form, "viewPrivateCabinetButton").Visible);
+                Assert.False(Get<Control>(form, "viewDeviceErrorsButton").Visible);
             }
             finally
             {
@@ -149,8 +140,8 @@ namespace Elvilix.Tests
                 settle(form);
                 Assert.Single(form.PreferencesTab.infoWebBrowser.Controls.OfType<AuthorizationFailedGag>());
                 Assert.Same(form.PreferencesTab, shown(form));
-                Assert.False(get<Control>(form, "terminalMonitoringButton").Visible);
-                Assert.True(get<Control>(form, "preferencesButton").Visible && get<Control>(form, "exitButton").Visible);
+                Assert.False(Get<Control>(form, "terminalMonitoringButton").Visible);
+                Assert.True(Get<Control>(form, "preferencesButton").Visible && Get<Control>(form, "exitButton").Visible);
             }
             finally
             {
@@ -192,11 +183,11 @@ namespace Elvilix.Tests
                 Program.AppSettings.Load();
                 Assert.Equal(30, Program.AppSettings.HeartBeatThreshold);
                 Assert.Equal(unchecked((int)0xFF102030), InterfaceSettings.ColorStatus.ToArgb());
-                call(form.PreferencesTab, "restoreButton_Click", null, EventArgs.Empty);
-                Assert.Equal("server.example", get<TextBox>(form.PreferencesTab, "addressNetworkTextBox").Text);
-                Assert.Equal("10025", get<TextBox>(form.PreferencesTab, "portNetworkTextBox").Text);
+                Call(form.PreferencesTab, "restoreButton_Click", null, EventArgs.Empty);
+                Assert.Equal("server.example", Get<TextBox>(form.PreferencesTab, "addressNetworkTextBox").Text);
+                Assert.Equal("10025", Get<TextBox>(form.PreferencesTab, "portNetworkTextBox").Text);
                 Assert.Equal("cashier", form.PreferencesTab.Login);
-                Assert.Equal(1, get<ComboBox>(form.PreferencesTab, "languageComboBox").SelectedIndex);
+                Assert.Equal(1, Get<ComboBox>(form.PreferencesTab, "languageComboBox").SelectedIndex);
 
                 // the end of Apply: the session takes the new port and the sign-in screen's Connect
                 // transaction signs in again (run alone: its completion rebuilds every tab)
@@ -205,7 +196,7 @@ namespace Elvilix.Tests
                     RemoteServiceProvider.ServerPort = other.Port;
                     Assert.False(RemoteServiceProvider.Connected);
                     next(form.PreferencesTab, "Connect");
-                    call(form.PreferencesTab, "DoTransaction");
+                    Call(form.PreferencesTab, "DoTransaction");
                     Assert.True(RemoteServiceProvider.Connected);
                     Assert.IsType<DateTime>(other.Service.Db.Tables["Accounts"].Select("Login = 'admin'")[0]["LastDateTime"]);
                 }
@@ -223,9 +214,9 @@ namespace Elvilix.Tests
             try
             {
                 signedIn(form);
-                get<Button>(form, "manageSubdealersButton").PerformClick();
+                Get<Button>(form, "manageSubdealersButton").PerformClick();
                 settle(form);
-                Assert.Same(get<Control>(form, "subdealersManagementTab"), shown(form));
+                Assert.Same(Get<Control>(form, "subdealersManagementTab"), shown(form));
 
                 Func<string, int> addSubdealer = name => RemoteServiceProvider.Bridge.AddSubdealer(RemoteServiceProvider.ClientId,
                     new SubdealerParams { SubdealerId = RemoteServiceProvider.SubdealerId, SubdealerName = name, Changes = new List<Changes>() });
@@ -257,10 +248,10 @@ namespace Elvilix.Tests
             try
             {
                 signedIn(form);
-                get<Button>(form, "aboutButton").PerformClick();
+                Get<Button>(form, "aboutButton").PerformClick();
                 var about = shown(form);
                 Assert.IsType<AboutTab>(about);
-                Assert.Equal("Version " + Program.ClientVersion + "\r\nServer revision 1", get<Label>(about, "versionLabel").Text);
+                Assert.Equal("Version " + Program.ClientVersion + "\r\nServer revision 1", Get<Label>(about, "versionLabel").Text);
             }
             finally
             {
@@ -279,7 +270,7 @@ namespace Elvilix.Tests
                 // placeholder key of the password encryption refuses
                 typeof(PreferencesTab).GetField("downloadFiles", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form.PreferencesTab, true);
                 next(form.PreferencesTab, "DownloadSettings");
-                call(form.PreferencesTab, "DoTransaction");
+                Call(form.PreferencesTab, "DoTransaction");
                 string files = Path.Combine(Program.LocalUserPath, "files");
                 Assert.Equal(File.ReadAllBytes(Path.Combine(program.Server.Service.FilesFolder, "settings.xml")),
                     File.ReadAllBytes(Path.Combine(files, "settings.xml")));
@@ -300,7 +291,7 @@ namespace Elvilix.Tests
             {
                 settle(form);
                 Directory.Delete(Path.Combine(Program.LocalUserPath, "logo"), true);
-                call(form.PreferencesTab, "infoUpdateButton_Click", null, EventArgs.Empty);
+                Call(form.PreferencesTab, "infoUpdateButton_Click", null, EventArgs.Empty);
                 settle(form);
                 Assert.True(File.Exists(Path.Combine(Program.LocalUserPath, "logo", "index.htm")));
 
@@ -310,7 +301,7 @@ namespace Elvilix.Tests
                 RemoteServiceProvider.Bridge.WritePublicFile(RemoteServiceProvider.ClientId, "Setup.exe", installer, DateTime.Now);
                 // the transaction itself: its completion asks with a message box whether to install
                 next(form.PreferencesTab, "DownloadUpdate");
-                call(form.PreferencesTab, "DoTransaction");
+                Call(form.PreferencesTab, "DoTransaction");
                 Assert.Equal(installer, File.ReadAllBytes(Path.Combine(Program.LocalUserPath, "files", "Setup.exe")));
             }
             finally

@@ -15,6 +15,7 @@ using Elvilix.ToolsAndExtensions;
 using Xunit;
 using XPTable.Models;
 using SevenZip = Elvilix.ToolsAndExtensions.SevenZip;
+using static Elvilix.Tests.Hidden;
 
 namespace Elvilix.Tests
 {
@@ -69,34 +70,9 @@ namespace Elvilix.Tests
             return row;
         }
 
-        private static object Get(object target, string name)
-        {
-            for (var type = target.GetType(); type != null; type = type.BaseType)
-            {
-                var field = type.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
-                if (field != null)
-                    return field.GetValue(target);
-            }
-            throw new MissingFieldException(name);
-        }
-
-        private static T Get<T>(object target, string name)
-        {
-            return (T)Get(target, name);
-        }
-
         private static void Call(object target, string method, params object[] args)
         {
-            for (var type = target.GetType(); type != null; type = type.BaseType)
-            {
-                var found = type.GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
-                if (found != null)
-                {
-                    found.Invoke(target, args.Length > 0 ? args : new object[] { target, EventArgs.Empty });
-                    return;
-                }
-            }
-            throw new MissingMethodException(method);
+            Hidden.Call(target, method, args.Length > 0 ? args : new object[] { target, EventArgs.Empty });
         }
 
         private static XPDataTable.XPDataTable Grid(TerminalsMonitoringTab tab)

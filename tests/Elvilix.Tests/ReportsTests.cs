@@ -7,6 +7,7 @@ using Elvilix.PaymentProcessing.MonitoringClient;
 using Elvilix.PaymentProcessing.MonitoringClientRemoting;
 using ReportsConstructor;
 using Xunit;
+using static Elvilix.Tests.Hidden;
 
 namespace Elvilix.Tests
 {
@@ -120,11 +121,6 @@ namespace Elvilix.Tests
             Assert.Equal(2, made.Rows.Count);
             Assert.Equal(new[] { "Kiosk", "10", "", "2", N(150), N(152), N(2) }, cells(made.Rows[1], 0, 7));
             Assert.Single(report(day.AddDays(1)).Rows.Cast<DataRow>());
-        }
-
-        private static T Get<T>(object target, string name)
-        {
-            return (T)target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
         }
 
         [Fact]
