@@ -20,10 +20,8 @@ namespace Elvilix.Tests
     /// role, a second currency, gateways and operators: the accounts and subdealers tabs use the
     /// subdealer tree of the window.
     /// </summary>
-    public class AccountsFixture : ProgramFixture, IDisposable
+    public class AccountsFixture : WindowFixture
     {
-        public MainForm Form { get; private set; }
-
         public AccountsFixture()
         {
             var db = Server.Service.Db;
@@ -36,41 +34,8 @@ namespace Elvilix.Tests
             db.Tables["Gateways"].Rows.Add(Row(db, "Gateways", "GatewayID", 72, "Name", "Beta").ItemArray);
             db.Tables["Operators"].Rows.Add(Row(db, "Operators", "OperatorID", 70, "NormenoOperatorID", 270, "Name", "Internet", "GatewayID", 71).ItemArray);
             db.Tables["Operators"].Rows.Add(Row(db, "Operators", "OperatorID", 71, "NormenoOperatorID", 271, "Name", "Phone", "GatewayID", 72).ItemArray);
-            // Windows and the completions of the tabs' transactions keep to the thread that made
-            // the first window, the tests' thread: the window is made on it too.
-            Form = new MainForm();
-            Form.Show();
-            Pump(() => !Form.SwitchToAnyTabsFlag && !Busy());
-        }
-
-        /// <summary>
-        /// True while a tab of the window runs a transaction.
-        /// </summary>
-        public bool Busy()
-        {
-            return typeof(MainForm).GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
-                .Where(f => typeof(AsyncTransactionControl).IsAssignableFrom(f.FieldType))
-                .Select(f => (AsyncTransactionControl)f.GetValue(Form))
-                .Any(t => t != null && (t.InProgress || ((BackgroundWorker)typeof(AsyncTransactionControl)
-                    .GetField("TransactionWorker", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(t)).IsBusy));
-        }
-
-        public static void Pump(Func<bool> done)
-        {
-            DateTime end = DateTime.Now.AddSeconds(60);
-            while (!done() && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-            Assert.True(done());
-        }
-
-        public new void Dispose()
-        {
-            Form.Dispose();
-            Program.MainForm = null;
-            base.Dispose();
+            ShowWindow();
+            Pump(() => !Busy(Form));
         }
     }
 
@@ -193,7 +158,7 @@ namespace Elvilix.Tests
                 Application.DoEvents();
                 Thread.Sleep(10);
             }
-            AccountsFixture.Pump(() => !list.InProgress);
+            ProgramFixture.Pump(() => !list.InProgress);
             return list;
         }
 
@@ -641,13 +606,13 @@ namespace Elvilix.Tests
                 Click(tab, "btnShowTerminals_Click");
                 Assert.Same(Get(fixture.Form, "terminalsMonitoringTab"), Get(fixture.Form, "oldTab"));
                 Assert.Equal(sub, Get(Get(fixture.Form, "terminalsMonitoringTab"), "subdealerId"));
-                AccountsFixture.Pump(() => !fixture.Busy());
+                ProgramFixture.Pump(() => !ProgramFixture.Busy(fixture.Form));
 
                 tab = Subdealers();
                 Select(tab, sub);
                 Click(tab, "btnShowAccounts_Click");
                 Assert.Equal(sub, Get<AccountsManagementTab>(fixture.Form, "accountsManagementTab").SubdealerId);
-                AccountsFixture.Pump(() => !fixture.Busy());
+                ProgramFixture.Pump(() => !ProgramFixture.Busy(fixture.Form));
 
                 tab = Subdealers();
                 Select(tab, sub);

@@ -31,12 +31,6 @@ namespace Elvilix.Tests
         public JobsCommandsTests(ProgramFixture fixture)
         {
             this.fixture = fixture;
-            if (MainForm.Imagelist == null)
-            {
-                MainForm.Imagelist = new ImageList();
-                for (int i = 0; i < 62; i++)
-                    MainForm.Imagelist.Images.Add(new Bitmap(1, 1));
-            }
             if (Db.Tables["Terminals"].Select("TerminalID = 701").Length > 0)
                 return;
             foreach (var id in new[] { 701, 702 })

@@ -31,12 +31,6 @@ namespace Elvilix.Tests
         public JobsOtherTests(ProgramFixture fixture)
         {
             this.fixture = fixture;
-            if (MainForm.Imagelist == null)
-            {
-                MainForm.Imagelist = new ImageList();
-                for (int i = 0; i < 62; i++)
-                    MainForm.Imagelist.Images.Add(new Bitmap(1, 1));
-            }
             if (Db.Tables["Tags"].Rows.Count > 0)
                 return;
             foreach (var tag in new[] { "Important", "Tariffs", "Service" })

@@ -34,12 +34,6 @@ namespace Elvilix.Tests
         public JobsPaymentsTests(ProgramFixture fixture)
         {
             this.fixture = fixture;
-            if (MainForm.Imagelist == null)
-            {
-                MainForm.Imagelist = new ImageList();
-                for (int i = 0; i < 62; i++)
-                    MainForm.Imagelist.Images.Add(new Bitmap(1, 1));
-            }
             if (Db.Tables["Operators"].Select("OperatorID = 10").Length == 0)
                 Db.Tables["Operators"].Rows.Add(Row("Operators", "OperatorID", 10, "NormenoOperatorID", 210, "Name", "Mobile", "GatewayID", 1,
                     "FormatString", "NUMBER=%100%", "Template", Template).ItemArray);
@@ -121,20 +115,6 @@ namespace Elvilix.Tests
         {
             Call(tab, handler, tab, EventArgs.Empty);
             ProgramFixture.Wait(tab);
-        }
-
-        /// <summary>
-        /// Pumps messages until the condition holds (a control's chained transactions).
-        /// </summary>
-        private static void WaitFor(Func<bool> condition)
-        {
-            DateTime end = DateTime.Now.AddSeconds(60);
-            while (!condition() && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(10);
-            }
-            Assert.True(condition());
         }
 
         /// <summary>
@@ -382,7 +362,7 @@ namespace Elvilix.Tests
                 control.ResurrectPaymentOK += (sender, e) => ok = true;
 
                 Call(control, "doPaymentButton_Click", control, EventArgs.Empty);
-                WaitFor(() => ok);
+                ProgramFixture.Pump(() => ok);
 
                 var payment = Assert.Single(Db.Tables["Payments"].Select("TerminalID = " + terminal));
                 Assert.Equal("recepient=10&field100=9161112233", payment["Params"]);
@@ -405,13 +385,13 @@ namespace Elvilix.Tests
                 control.ResurrectPaymentConfirmation += (sender, e) => asked = true;
 
                 Call(control, "doPaymentButton_Click", control, EventArgs.Empty);
-                WaitFor(() => asked);
+                ProgramFixture.Pump(() => asked);
 
                 Assert.Equal("2511", Assert.Single(control.PaymentTable.Rows.Cast<DataRow>())["InitialSessionNumber"]);
                 Assert.Empty(Commands(terminal));
 
                 control.ProceedTransaction();
-                WaitFor(() => Commands(terminal).Length > 0);
+                ProgramFixture.Pump(() => Commands(terminal).Length > 0);
                 var command = Assert.Single(Commands(terminal));
                 Assert.Equal((int)CommandId.ResurrectPreprocessingPayment, command["Type"]);
                 Assert.Contains("SessionNumber=2512", (string)command["Data"]);

@@ -21,10 +21,8 @@ namespace Elvilix.Tests
     /// The program's main window, signed in as the administrator, over the
     /// stand-in with operators, a gateway, terminals, ticket types and a config template.
     /// </summary>
-    public class ProfilesFixture : ProgramFixture, IDisposable
+    public class ProfilesFixture : WindowFixture
     {
-        public MainForm Form { get; private set; }
-
         public ProfilesFixture()
         {
             var db = Server.Service.Db;
@@ -37,25 +35,7 @@ namespace Elvilix.Tests
             db.Tables["TicketTypes"].Rows.Add("payment");
             db.Tables["InterfaceSettings"].Rows.Add("screen\\timeout", "60");
             db.Tables["Settings"].Rows.Add("ConfigTemplate", "<config><server><port>{int(1,65535,8080)//8080}</port></server></config>");
-            if (MainForm.Imagelist == null)
-            {
-                MainForm.Imagelist = new ImageList();
-                for (int i = 0; i < 62; i++)
-                    MainForm.Imagelist.Images.Add(new Bitmap(1, 1));
-            }
-            // Windows and the completions of the tabs' transactions keep to the thread that made
-            // the first window, the tests' thread: the window is made on it too.
-            Form = new MainForm();
-            Form.Show();
-            for (DateTime end = DateTime.Now.AddSeconds(60); Form.SwitchToAnyTabsFlag && DateTime.Now < end; Thread.Sleep(10))
-                Application.DoEvents();
-        }
-
-        public new void Dispose()
-        {
-            Form.Dispose();
-            Program.MainForm = null;
-            base.Dispose();
+            ShowWindow();
         }
     }
 

@@ -38,30 +38,12 @@ namespace Elvilix.Tests
             type.SetValue(tab, Enum.Parse(type.FieldType, transaction));
         }
 
-        private static void pump(Func<bool> done)
-        {
-            DateTime end = DateTime.Now.AddSeconds(60);
-            while (!done() && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-        }
-
         /// <summary>
         /// Pumps until no tab of the window has a transaction running (chained ones included).
         /// </summary>
         private static void settle(MainForm form)
         {
-            var tabs = typeof(MainForm).GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
-                .Where(f => typeof(AsyncTransactionControl).IsAssignableFrom(f.FieldType)).ToList();
-            Func<string> busy = () => string.Join(" ", tabs.Where(f =>
-            {
-                var tab = (AsyncTransactionControl)f.GetValue(form);
-                return tab != null && (tab.InProgress || Get<BackgroundWorker>(tab, "TransactionWorker").IsBusy);
-            }).Select(f => f.Name));
-            pump(() => busy() == "");
-            Assert.Equal("", busy());
+            ProgramFixture.Pump(() => !ProgramFixture.Busy(form));
         }
 
         private static Control shown(MainForm form)
@@ -101,7 +83,7 @@ namespace Elvilix.Tests
         /// </summary>
         private static void signedIn(MainForm form)
         {
-            pump(() => !form.SwitchToAnyTabsFlag);
+            ProgramFixture.Pump(() => !form.SwitchToAnyTabsFlag);
             Assert.False(form.SwitchToAnyTabsFlag);
             settle(form);
         }
@@ -229,10 +211,10 @@ namespace Elvilix.Tests
                 int south = addSubdealer("South");
                 typeof(MainForm).GetField("refreshTabsTime", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, DateTime.Now.AddMinutes(-2));
                 DateTime wait = DateTime.Now.AddSeconds(1.5);
-                pump(() => DateTime.Now > wait);
+                ProgramFixture.Pump(() => DateTime.Now > wait);
                 Assert.Null(form.GetSubdealer(south));
                 Program.AppSettings.RefreshTime = 1;
-                pump(() => form.GetSubdealer(south) != null);
+                ProgramFixture.Pump(() => form.GetSubdealer(south) != null);
                 Assert.NotNull(form.GetSubdealer(south));
             }
             finally

@@ -86,7 +86,7 @@ namespace Elvilix.Tests
         private TerminalsMonitoringTab Tab(params int[] selected)
         {
             var tab = Get<TerminalsMonitoringTab>(fixture.Form, "terminalsMonitoringTab");
-            AccountsFixture.Pump(() => !fixture.Busy());
+            ProgramFixture.Pump(() => !ProgramFixture.Busy(fixture.Form));
             Get<TextBox>(tab, "terminalSearchTextBox").Text = "";
             Get<KryptonCheckButton>(tab, "viewProblemTerminalsCheck").Checked = false;
             typeof(TerminalsMonitoringTab).GetField("filteredLetter", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(tab, "");
@@ -732,7 +732,7 @@ namespace Elvilix.Tests
                 {
                     Select(tab, 4601);
                     Call(tab, jumps[i] + "_Click");
-                    AccountsFixture.Pump(() => !fixture.Busy());
+                    ProgramFixture.Pump(() => !ProgramFixture.Busy(fixture.Form));
                     Assert.True(Get<KryptonCheckButton>(fixture.Form, jumps[i + 1]).Checked, jumps[i]);
                     if (i == 0)
                         Assert.Equal(new[] { 4601 }, Get<int[]>(Get(fixture.Form, "paymentsViewTab"), "filteredTerminals"));

@@ -1,6 +1,9 @@
 using System;
+using System.ComponentModel;
 using System.Data;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Elvilix.PaymentProcessing.MonitoringClient;
@@ -31,9 +34,12 @@ namespace Elvilix.Tests
             // The sign-in sends the entry assembly's version, and the runner's test domain has no
             // entry assembly: the stand-in's exe, run without arguments (it only prints its usage),
             // becomes it.
-            if (System.Reflection.Assembly.GetEntryAssembly() == null)
+            if (Assembly.GetEntryAssembly() == null)
                 AppDomain.CurrentDomain.ExecuteAssembly(typeof(MonitoringServer.Program).Assembly.Location);
             RemoteServiceProvider.VerifyConnection();
+            // the grids' row icons, which the main window loads at its start
+            if (MainForm.Imagelist == null)
+                typeof(MainForm).GetMethod("initializeImageList", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
         }
 
         /// <summary>
@@ -73,6 +79,31 @@ namespace Elvilix.Tests
             return row;
         }
 
+        /// <summary>
+        /// Pumps messages until the condition holds, a minute at the most.
+        /// </summary>
+        public static void Pump(Func<bool> done)
+        {
+            DateTime end = DateTime.Now.AddSeconds(60);
+            while (!done() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            Assert.True(done());
+        }
+
+        /// <summary>
+        /// True while a tab of the window runs a transaction.
+        /// </summary>
+        public static bool Busy(MainForm form)
+        {
+            return typeof(MainForm).GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+                .Where(f => typeof(AsyncTransactionControl).IsAssignableFrom(f.FieldType))
+                .Select(f => (AsyncTransactionControl)f.GetValue(form))
+                .Any(t => t != null && (t.InProgress || Hidden.Get<BackgroundWorker>(t, "TransactionWorker").IsBusy));
+        }
+
         public static void Wait(AsyncTransactionControl tab)
         {
             DateTime end = DateTime.Now.AddSeconds(60);
@@ -96,6 +127,33 @@ namespace Elvilix.Tests
             catch (IOException)
             {
             }
+        }
+    }
+
+    /// <summary>
+    /// The program's main window, signed in, for the fixtures that put their rows in the stand-in
+    /// first and then show it.
+    /// </summary>
+    public class WindowFixture : ProgramFixture, IDisposable
+    {
+        public MainForm Form { get; private set; }
+
+        /// <summary>
+        /// Windows and the completions of the tabs' transactions keep to the thread that made the
+        /// first window, the tests' thread: the window is made on it too.
+        /// </summary>
+        protected void ShowWindow()
+        {
+            Form = new MainForm();
+            Form.Show();
+            Pump(() => !Form.SwitchToAnyTabsFlag);
+        }
+
+        public new void Dispose()
+        {
+            Form.Dispose();
+            Program.MainForm = null;
+            base.Dispose();
         }
     }
 }
