@@ -273,9 +273,9 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                     var dummyOperatorSelectionControl = new OperatorSelectionControl();
                     return dummyOperatorSelectionControl.GetColumnsCount();
                 default:
-                    // Any ObjectId without a case here throws, so a new table kind must be added
-                    // to all three column methods.
-                    throw new NotImplementedException();
+                    // No grid of the program shows the other tables, so they have no columns to
+                    // hide.
+                    return 0;
             }
         }
 

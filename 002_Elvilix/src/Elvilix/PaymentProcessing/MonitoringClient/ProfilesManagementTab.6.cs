@@ -634,18 +634,8 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
         private static string getInvisibleColumnsString(ICollection<string> visibleColumns, ObjectId table)
         {
             var result = "";
-            int count;
-            try
-            {
-                count = Program.MainForm.GetColumnsCount(table);
-            }
-            catch (NotImplementedException)
-            {
-                // No grid of the program shows this table.
-                return result;
-            }
 
-            for (var j = 0; j < count; j++)
+            for (var j = 0; j < Program.MainForm.GetColumnsCount(table); j++)
             {
                 var name = Program.MainForm.GetVisibleColumnName(table, j);
 

@@ -366,17 +366,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 		/// <param name="table">Table identificator</param>
 		private void addVisibleColumnsTable(ICollection<string> invisibleColumns, ObjectId table)
 		{
-			int count;
-			try
-			{
-				count = Program.MainForm.GetColumnsCount(table);
-			}
-			catch (NotImplementedException)
-			{
-				// No grid of the program shows this table, so it has no columns to hide.
-				return;
-			}
-			for (var ii = 0; ii < count; ii++)
+			for (var ii = 0; ii < Program.MainForm.GetColumnsCount(table); ii++)
 			{
 				var objName = Program.MainForm.GetVisibleColumnName(table, ii);
 				// Columns with no name or no text are skipped and get no row in the
