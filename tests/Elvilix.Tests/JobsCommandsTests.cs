@@ -33,7 +33,7 @@ namespace Elvilix.Tests
             this.fixture = fixture;
             if (Db.Tables["Terminals"].Select("TerminalID = 701").Length > 0)
                 return;
-            foreach (var id in new[] { 701, 702 })
+            foreach (var id in new[] { 701, 702, 703 })
                 Add("Terminals", "TerminalID", id, "SubdealerID", 1, "Name", "Kiosk " + id, "Flags", 0, "Version", 20, "LastConnectTime", today);
             Add("Commands", "CommandID", 7001, "TerminalID", 701, "Type", (int)CommandId.Reboot, "Data", "", "Status", (int)CommandStatus.Created,
                 "InitializeDateTime", today);
@@ -167,6 +167,53 @@ namespace Elvilix.Tests
             var cells = Grid(tab).TableModel.Rows.Cast<Row>().First(r => (int)((DataRow)r.Tag)["CommandID"] == 7001).Cells;
             Assert.Equal("Kiosk 701", cells[1].Text);
             Assert.Equal(CommonMethods.GetCommandText(CommandId.Reboot), cells[3].Text);
+        }
+
+        /// <summary>
+        /// Runs the tab's "..." handler; the picker it opens is answered, once its terminals are
+        /// loaded, by the step given, which names the button to press (the modal loop runs the timer).
+        /// </summary>
+        private static void Pick(CommandsManagementTab tab, Func<Row[], string> answer)
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (sender, e) =>
+            {
+                var form = Application.OpenForms.OfType<TerminalSelectionForm>().FirstOrDefault();
+                var picker = form == null ? null : Get<TerminalSelectionControl>(form, "terminalSelectionControl");
+                if (picker == null || picker.InProgress || Grid(picker).TableModel == null)
+                    return;
+                timer.Stop();
+                Get<IButtonControl>(form, answer(Grid(picker).TableModel.Rows.Cast<Row>().ToArray())).PerformClick();
+            };
+            timer.Start();
+            Call(tab, "selectTerminalsFilterButton_Click");
+            timer.Dispose();
+        }
+
+        [Fact]
+        public void TerminalsTickedInThePickerFromTheStartAreListedAndTickedAgainOnTheNextPick()
+        {
+            fixture.Ui(() =>
+            {
+                var tab = Made(new CommandsManagementTab());
+                Pick(tab, rows =>
+                {
+                    foreach (var row in rows)
+                        row.Cells[0].Checked = new[] { 701, 703 }.Contains((int)((DataRow)row.Tag)["TerminalID"]);
+                    return "okButton";
+                });
+                tab.UpdateTable();
+                ProgramFixture.Wait(tab);
+                Assert.Equal(new[] { 701 }, Shown(tab).Select(r => (int)r["TerminalID"]).Distinct());
+
+                int[] ticked = null;
+                Pick(tab, rows =>
+                {
+                    ticked = rows.Where(r => r.Cells[0].Checked).Select(r => (int)((DataRow)r.Tag)["TerminalID"]).OrderBy(i => i).ToArray();
+                    return "cancelButton";
+                });
+                Assert.Equal(new[] { 701, 703 }, ticked);
+            });
         }
 
         [Fact]

@@ -23,7 +23,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 
         private TransactionType transactionType;
         private DataTable tableCache;
-        private int[] filteredTerminals;
+        private int[] filteredTerminals = new int[0];
         private readonly SetupFilterGag setupFilterGag;
         private XPTable.Models.Cell lastFocusCell;
         private bool predefinedChanged;
