@@ -1,11 +1,14 @@
+using System;
+using System.Security.Cryptography;
+using System.Text;
 using Elvilix.PaymentProcessing.MyTools;
 
 namespace Elvilix.ToolsAndExtensions
 {
     /// <summary>
-    /// Encryption of values kept in the client's files (the saved password). Encrypted text
-    /// starts with SymmCrypt.ControlWord, which tells it from plain text. The engine's keys come
-    /// from SymmCrypt.LoadKeys; until keys are loaded, Encrypt and Decrypt throw "Keys not loaded".
+    /// Encryption of values kept in the client's files (the saved password), with the current
+    /// user's data-protection key (ProtectedData, CurrentUser scope), so no key stands in the
+    /// source. Encrypted text starts with SymmCrypt.ControlWord, which tells it from plain text.
     /// </summary>
     public static class Crypto
     {
@@ -16,7 +19,9 @@ namespace Elvilix.ToolsAndExtensions
         /// </summary>
         public static string Encrypt(string text)
         {
-            return SymmCrypt.Encrypt(text, true);
+            if (text.StartsWith(SymmCrypt.ControlWord)) return text;
+            return SymmCrypt.ControlWord + Convert.ToBase64String(
+                ProtectedData.Protect(Encoding.UTF8.GetBytes(text), null, DataProtectionScope.CurrentUser));
         }
 
         /// <summary>
@@ -24,7 +29,8 @@ namespace Elvilix.ToolsAndExtensions
         /// </summary>
         public static string Decrypt(string text)
         {
-            return SymmCrypt.Decrypt(text, true);
+            return Encoding.UTF8.GetString(ProtectedData.Unprotect(
+                Convert.FromBase64String(text.Substring(SymmCrypt.ControlWord.Length)), null, DataProtectionScope.CurrentUser));
         }
     }
 }

@@ -618,7 +618,7 @@ namespace Elvilix.Tests
             tab.CreateControl();
             Handle(tab, "addButton_Click");
             var grid = Grid(tab, "workTimeTable");
-            Assert.Equal(2, grid.TableModel.Rows.Count);
+            Assert.Equal(Rows("Terminals").Length, grid.TableModel.Rows.Count);
             Assert.Equal("Around the clock", grid.TableModel.Rows[0].Cells[3].Text);
 
             // Monday of the first terminal becomes 08:30 to 20:00; its other days stay round the clock

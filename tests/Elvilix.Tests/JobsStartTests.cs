@@ -11,6 +11,7 @@ using System.Threading;
 using System.Windows.Forms;
 using Elvilix.PaymentProcessing.MonitoringClient;
 using Elvilix.PaymentProcessing.MonitoringClientRemoting;
+using Elvilix.ToolsAndExtensions;
 using Xunit;
 using static Elvilix.Tests.Hidden;
 
@@ -190,6 +191,22 @@ namespace Elvilix.Tests
         }
 
         [Fact]
+        public void TheSavedSettingsGiveThePasswordBackAndKeepItEncrypted()
+        {
+            Program.AppSettings = new Settings();
+            Program.AppSettings.Load();
+            Program.AppSettings.LastPassword = "secret 22";
+            Program.AppSettings.Save();
+
+            string conf = File.ReadAllText(Path.Combine(Program.LocalUserPath, Application.ProductName + ".conf"));
+            Assert.DoesNotContain("secret 22", conf);
+            Assert.Contains("<lastPassword>" + Crypto.SymmCrypt.ControlWord, conf);
+            Program.AppSettings = new Settings();
+            Program.AppSettings.Load();
+            Assert.Equal("secret 22", Program.AppSettings.LastPassword);
+        }
+
+        [Fact]
         public void SideButtonsSwitchTabsF5ReloadsAndTheTimerReloadsEveryRefreshTimeMinutes()
         {
             var form = start();
@@ -248,8 +265,8 @@ namespace Elvilix.Tests
             try
             {
                 settle(form);
-                // the transaction itself: on completion the downloaded settings are saved, which the
-                // placeholder key of the password encryption refuses
+                // the transaction itself: its completion loads the downloaded interface settings into
+                // the program-wide InterfaceSettings, which the other tests share
                 typeof(PreferencesTab).GetField("downloadFiles", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form.PreferencesTab, true);
                 next(form.PreferencesTab, "DownloadSettings");
                 Call(form.PreferencesTab, "DoTransaction");
