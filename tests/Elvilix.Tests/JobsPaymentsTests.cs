@@ -597,9 +597,11 @@ namespace Elvilix.Tests
             var tab = IncassationsTab(terminal);
             Assert.False(((Control)Get(tab, "printHeaderGroup")).Visible);
             var tickets = (ComboBox)Get(tab, "ticketsComboBox");
-            tickets.SelectedIndexChanged -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), tab, "ticketsComboBox_SelectedIndexChanged");
             tickets.Items.Add(new NameIdPair("Receipt", 3401));
             tickets.SelectedIndex = 0;
+            var saved = new Settings();
+            saved.Load();
+            Assert.Equal(3401, saved.PrintIncassTicketId);
             Grid(tab).TableModel.Selections.SelectCell(0, 0);
 
             Answer("Cancel");
