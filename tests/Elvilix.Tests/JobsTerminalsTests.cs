@@ -742,6 +742,29 @@ namespace Elvilix.Tests
         }
 
         [Fact]
+        public void PaymentsJumpListsThePaymentsOfTodayAndTheTwoDaysBefore()
+        {
+            fixture.Ui(() =>
+            {
+                Terminal(4602, "Days kiosk");
+                for (int day = 0; day < 3; day++)
+                    Add("Payments", "Kind", 0, "TerminalID", 4602, "InitialSessionNumber", "D" + day, "SessionNumber", "", "StatusID", 0, "ErrorCode", 0,
+                        "GatewayID", 71, "OperatorID", 70, "Params", "NUMBER=9161234567\\n", "Amount", 100.0, "AmountAll", 100.0, "OriginalAmount", 100.0,
+                        "PaybackAmount", 0.0, "Flags", 0, "CommandType", 0, "CurrencyName", "RUB", "InitializeDateTime", DateTime.Now.AddDays(-day),
+                        "PaymentDateTime", DateTime.Now.AddDays(-day));
+                var tab = Tab(4602);
+                Call(tab, "viewPaymentsButton_Click");
+                var payments = Get<PaymentsViewTab>(fixture.Form, "paymentsViewTab");
+                ProgramFixture.Wait(payments);
+                Assert.Equal(new[] { "D0", "D1", "D2" }, Get<XPDataTable.XPDataTable>(payments, "dataTable").TableModel.Rows.Cast<Row>()
+                    .Select(r => (string)((DataRow)r.Tag)["InitialSessionNumber"]).OrderBy(s => s));
+                Assert.Equal(DateTime.Today.AddDays(-2), payments.dateFromFilterBox.Value);
+                Assert.Equal(DateTime.Today.AddDays(2).AddMilliseconds(-1), payments.dateToFilterBox.Value);
+                fixture.Form.SwitchToTerminals();
+            });
+        }
+
+        [Fact]
         public void J15_CopyRowsPutsTheSelectedTerminalsOnTheClipboard()
         {
             fixture.Ui(() =>

@@ -1114,10 +1114,10 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
             }
             else
             {
-                // The current box values are widened to whole days: from midnight of the start day
+                // The requested dates are widened to whole days: from midnight of the start day
                 // to 23:59:59.999 of the end day.
-                paymentsViewTab.dateFromFilterBox.Value = paymentsViewTab.dateFromFilterBox.Value.Date;
-                paymentsViewTab.dateToFilterBox.Value = paymentsViewTab.dateToFilterBox.Value.Date + TimeSpan.FromDays(1) -
+                paymentsViewTab.dateFromFilterBox.Value = dateFrom.Date;
+                paymentsViewTab.dateToFilterBox.Value = dateTo.Date + TimeSpan.FromDays(1) -
                                                         TimeSpan.FromMilliseconds(1);
             }
             viewPaymentsButton.Checked = true;
