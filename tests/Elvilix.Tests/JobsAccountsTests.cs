@@ -11,6 +11,7 @@ using Elvilix.PaymentProcessing.MonitoringClientRemoting;
 using Elvilix.ToolsAndExtensions;
 using Xunit;
 using XPTable.Models;
+using static Elvilix.Tests.Grids;
 using static Elvilix.Tests.Hidden;
 
 namespace Elvilix.Tests
@@ -122,11 +123,6 @@ namespace Elvilix.Tests
         {
             var rows = Db.Tables["VirtualBalances"].Select("SubdealerID = " + subdealerId + " AND CurrencyCode = " + currency);
             return rows.Length == 0 ? 0 : (double)rows[0]["Balance"];
-        }
-
-        private static XPDataTable.XPDataTable Grid(Control tab)
-        {
-            return Get<XPDataTable.XPDataTable>(tab, "dataTable");
         }
 
         /// <summary>
@@ -516,7 +512,7 @@ namespace Elvilix.Tests
                 Select(tab, sub);
                 Assert.False(Get<Control>(tab, "virtualAccountsGroup").Visible);
 
-                var usd = Get<XPDataTable.XPDataTable>(tab, "virtualAccountsTable").TableModel.Rows.Cast<Row>().Single(r => r.Cells[3].Text == "USD");
+                var usd = Grid(tab, "virtualAccountsTable").TableModel.Rows.Cast<Row>().Single(r => r.Cells[3].Text == "USD");
                 usd.Cells[0].Checked = true;
                 ProgramFixture.Wait(tab);
 

@@ -13,6 +13,7 @@ using Elvilix.PaymentProcessing.MyTools;
 using Elvilix.ToolsAndExtensions;
 using Xunit;
 using XPTable.Models;
+using static Elvilix.Tests.Grids;
 using static Elvilix.Tests.Hidden;
 
 namespace Elvilix.Tests
@@ -121,11 +122,6 @@ namespace Elvilix.Tests
             return tab;
         }
 
-        private static XPDataTable.XPDataTable Grid(Control tab)
-        {
-            return Get<XPDataTable.XPDataTable>(tab, "dataTable");
-        }
-
         private static DataRow[] Shown(Control tab)
         {
             return Grid(tab).TableModel.Rows.Cast<Row>().Select(r => (DataRow)r.Tag).ToArray();
@@ -133,13 +129,7 @@ namespace Elvilix.Tests
 
         private static void Select(Control tab, Func<DataRow, bool> which)
         {
-            var grid = Grid(tab);
-            grid.TableModel.Selections.Clear();
-            foreach (Row row in grid.TableModel.Rows)
-            {
-                if (which((DataRow)row.Tag))
-                    grid.TableModel.Selections.AddCell(row.Index, 0);
-            }
+            Grids.Select(Grid(tab), which);
         }
 
         #endregion

@@ -14,6 +14,7 @@ using Elvilix.PaymentProcessing.MonitoringClientRemoting;
 using Elvilix.ToolsAndExtensions;
 using Xunit;
 using XPTable.Models;
+using static Elvilix.Tests.Grids;
 using static Elvilix.Tests.Hidden;
 
 namespace Elvilix.Tests
@@ -86,21 +87,6 @@ namespace Elvilix.Tests
         {
             Set(control, "transactionType", transaction);
             ProgramFixture.Run(control);
-        }
-
-        private static XPDataTable.XPDataTable Grid(Control tab, string name = "dataTable")
-        {
-            return Get<XPDataTable.XPDataTable>(tab, name);
-        }
-
-        private static void Select(XPDataTable.XPDataTable grid, Func<DataRow, bool> which)
-        {
-            grid.TableModel.Selections.Clear();
-            foreach (Row row in grid.TableModel.Rows)
-            {
-                if (which((DataRow)row.Tag))
-                    grid.TableModel.Selections.AddCell(row.Index, 0);
-            }
         }
 
         /// <summary>

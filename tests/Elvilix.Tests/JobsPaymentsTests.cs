@@ -13,6 +13,7 @@ using Elvilix.ToolsAndExtensions;
 using Xunit;
 using XPTable.Editors;
 using XPTable.Models;
+using static Elvilix.Tests.Grids;
 using static Elvilix.Tests.Hidden;
 
 namespace Elvilix.Tests
@@ -92,20 +93,9 @@ namespace Elvilix.Tests
             return tab;
         }
 
-        private static XPDataTable.XPDataTable Grid(Control tab)
-        {
-            return (XPDataTable.XPDataTable)Get(tab, "dataTable");
-        }
-
         private static void Select(Control tab, params string[] sessions)
         {
-            var grid = Grid(tab);
-            grid.TableModel.Selections.Clear();
-            foreach (Row row in grid.TableModel.Rows)
-            {
-                if (sessions.Contains((string)((DataRow)row.Tag)["InitialSessionNumber"]))
-                    grid.TableModel.Selections.AddCell(row.Index, 0);
-            }
+            Grids.Select(Grid(tab), r => sessions.Contains((string)r["InitialSessionNumber"]));
         }
 
         /// <summary>

@@ -13,6 +13,7 @@ using Elvilix.ToolsAndExtensions;
 using XPTable.Models;
 using Xunit;
 using Mode = Elvilix.PaymentProcessing.MonitoringClient.ProfilesManagementTab.ViewMode;
+using static Elvilix.Tests.Grids;
 using static Elvilix.Tests.Hidden;
 
 namespace Elvilix.Tests
@@ -464,7 +465,7 @@ namespace Elvilix.Tests
                 ((TextBox)Get(Tab, "ticketTypeTextBox")).Text = "refund";
                 Call(Tab, "addTicketButton_Click");
                 Wait(Tab);
-                var grid = (XPDataTable.XPDataTable)Get(Get(Tab, "configTicketsControl"), "dataTable");
+                var grid = Grid(Get<Control>(Tab, "configTicketsControl"));
                 var row = RowOf(grid, "TicketType", "refund");
                 grid.TableModel.Selections.SelectCells(row.Index, 0, row.Index, 1);
                 Call(Tab, "deleteTicketButton_Click");
@@ -517,7 +518,7 @@ namespace Elvilix.Tests
             fixture.Ui(() =>
             {
                 Create(Mode.OperRestricts);
-                var grid = (XPDataTable.XPDataTable)Get(Get(Tab, "operatorRestrictionControl"), "dataTable");
+                var grid = Grid(Get<Control>(Tab, "operatorRestrictionControl"));
                 var row = RowOf(grid, "NormenoOperatorID", 266);
                 grid.TableModel.Selections.SelectCells(row.Index, 0, row.Index, 1);
                 Call(Tab, "deleteOperator_Yes");
@@ -611,7 +612,7 @@ namespace Elvilix.Tests
             fixture.Ui(() =>
             {
                 int id = Create(Mode.Roles);
-                var grid = (XPDataTable.XPDataTable)Get(Tab, "permissionsTable");
+                var grid = Grid(Tab, "permissionsTable");
                 // one row per bit, none for names without a bit
                 Assert.Equal(Rows(grid).Count(), Rows(grid).Select(r => r.Cells[1].Text).Distinct().Count());
                 Assert.DoesNotContain(Rows(grid), r => Convert.ToInt64(r.Tag) == 0);

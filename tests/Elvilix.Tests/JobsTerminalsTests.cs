@@ -15,6 +15,7 @@ using Elvilix.ToolsAndExtensions;
 using Xunit;
 using XPTable.Models;
 using SevenZip = Elvilix.ToolsAndExtensions.SevenZip;
+using static Elvilix.Tests.Grids;
 using static Elvilix.Tests.Hidden;
 
 namespace Elvilix.Tests
@@ -75,11 +76,6 @@ namespace Elvilix.Tests
             Hidden.Call(target, method, args.Length > 0 ? args : new object[] { target, EventArgs.Empty });
         }
 
-        private static XPDataTable.XPDataTable Grid(TerminalsMonitoringTab tab)
-        {
-            return Get<XPDataTable.XPDataTable>(tab, "dataTable");
-        }
-
         /// <summary>
         /// The window's terminals tab with every filter off, loaded again, with these terminals selected.
         /// </summary>
@@ -99,13 +95,7 @@ namespace Elvilix.Tests
 
         private static void Select(TerminalsMonitoringTab tab, params int[] ids)
         {
-            var grid = Grid(tab);
-            grid.TableModel.Selections.Clear();
-            foreach (Row row in grid.TableModel.Rows)
-            {
-                if (ids.Contains((int)((DataRow)row.Tag)["TerminalID"]))
-                    grid.TableModel.Selections.AddCell(row.Index, 0);
-            }
+            Grids.Select(Grid(tab), r => ids.Contains((int)r["TerminalID"]));
         }
 
         private static int[] Shown(TerminalsMonitoringTab tab)
@@ -276,7 +266,7 @@ namespace Elvilix.Tests
                 Add("DeviceErrors", "ErrorID", 3431, "TerminalID", 3431, "DeviceType", (int)EventDevice.Validator, "DeviceNumber", 1, "ErrorCode", 5,
                     "Message", "jam", "Description", "Bill jam", "Weight", 2, "EventDateTime", DateTime.Now, "Status", 0);
                 var tab = Tab(3431);
-                Get<XPDataTable.XPDataTable>(tab, "deviceTable").TableModel.Selections.AddCell(0, 0);
+                Grid(tab, "deviceTable").TableModel.Selections.AddCell(0, 0);
                 Call(tab, "deviceDeleteMenuItem_Click");
                 ProgramFixture.Wait(tab);
                 Assert.Equal("3431", Db.Tables["Commands"].Select("TerminalID = 3431 AND Type = " + (int)CommandId.RemoveDevice).Single()["Data"]);
@@ -756,7 +746,7 @@ namespace Elvilix.Tests
                 Call(tab, "viewPaymentsButton_Click");
                 var payments = Get<PaymentsViewTab>(fixture.Form, "paymentsViewTab");
                 ProgramFixture.Wait(payments);
-                Assert.Equal(new[] { "D0", "D1", "D2" }, Get<XPDataTable.XPDataTable>(payments, "dataTable").TableModel.Rows.Cast<Row>()
+                Assert.Equal(new[] { "D0", "D1", "D2" }, Grid(payments).TableModel.Rows.Cast<Row>()
                     .Select(r => (string)((DataRow)r.Tag)["InitialSessionNumber"]).OrderBy(s => s));
                 Assert.Equal(DateTime.Today.AddDays(-2), payments.dateFromFilterBox.Value);
                 Assert.Equal(DateTime.Today.AddDays(2).AddMilliseconds(-1), payments.dateToFilterBox.Value);

@@ -7,6 +7,7 @@ using Elvilix.PaymentProcessing.MonitoringClient;
 using Elvilix.PaymentProcessing.MonitoringClientRemoting;
 using ReportsConstructor;
 using Xunit;
+using static Elvilix.Tests.Grids;
 using static Elvilix.Tests.Hidden;
 
 namespace Elvilix.Tests
@@ -159,7 +160,7 @@ namespace Elvilix.Tests
                 Get<DateTimePicker>(tab, "dateToFilterBox").Value = from.AddDays(1).AddMilliseconds(-1);
                 tab.UpdateTable();
                 ProgramFixture.Wait(tab);
-                return Get<XPDataTable.XPDataTable>(tab, "dataTable").DataTable;
+                return Grid(tab).DataTable;
             };
 
             // field names and the terminal's row; a period without payments gives the field names
