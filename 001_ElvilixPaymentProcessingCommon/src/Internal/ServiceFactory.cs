@@ -107,7 +107,7 @@ namespace Elvilix.PaymentProcessing.Common.Internal
                                                                        Authentication =
                                                                        {
                                                                            CertificateValidationMode =
-                                                                               System.ServiceModel.Security.X509CertificateValidationMode.None,
+                                                                               System.ServiceModel.Security.X509CertificateValidationMode.ChainTrust,
                                                                        }
                                                                    }
                                                                });
