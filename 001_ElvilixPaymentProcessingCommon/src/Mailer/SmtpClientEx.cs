@@ -14,7 +14,21 @@ namespace Elvilix.PaymentProcessing.Common.Mailer
         /// <summary>
         /// дополнительное имя хоста, с которого происходит подключение к почтовому серверу(необходимо для правильной работы с почтовым сервером Postfix)
         /// </summary>
-        public string EmailSmtpFqdn { get; set; }
+        public string EmailSmtpFqdn
+        {
+            get { return emailSmtpFqdn; }
+            set
+            {
+                emailSmtpFqdn = value;
+                if (!String.IsNullOrEmpty(value))
+                {
+                    Log?.Log("Using EmailSmtpFQDN: " + value);
+                    this.LocalHostName = value;
+                }
+            }
+        }
+
+        private string emailSmtpFqdn;
 
         /// <summary>
         /// логер
