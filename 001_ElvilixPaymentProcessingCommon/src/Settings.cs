@@ -235,6 +235,9 @@ namespace Elvilix.PaymentProcessing.Common
                     case "scheduler":
                         result |= ServerModesEnum.Scheduler;
                         break;
+                    case "terminaljson":
+                        result |= ServerModesEnum.TerminalJson;
+                        break;
                     case "allother":
                         result |= ServerModesEnum.AllOther;
                         break;
