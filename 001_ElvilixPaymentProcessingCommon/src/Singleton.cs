@@ -20,6 +20,10 @@ namespace Elvilix.PaymentProcessing.Common
                     return instance;
 
                 Monitor.Enter(singletonLock);
+                try
+                {
+                if (instance != null)
+                    return instance;
 
                 Type t = typeof(T);
 
@@ -29,8 +33,11 @@ namespace Elvilix.PaymentProcessing.Common
                 T newInst = (T)Activator.CreateInstance(t, true);
 
                 Interlocked.Exchange(ref instance,newInst);
-
+                }
+                finally
+                {
                 Monitor.Exit(singletonLock);
+                }
 
                 return instance;
             }
