@@ -543,7 +543,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 				// Account rows go directly under their subdealer row, before any child subdealers.
 				foreach (DataRow row in tableCache.Rows)
 				{
-					if (node.subdealerID == (int)row["SubdealerId"])
+					if (!(row["SubdealerId"] is DBNull) && node.subdealerID == (int)row["SubdealerId"])
 					{
 						Row accountRow = dataTable.TableModel.Rows[
 							dataTable.TableModel.Rows.Add(new Row(new[] { "", "", padd + node, row["Name"] as string, row["Login"] as string, "",
@@ -1002,6 +1002,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 			// One dataTable instance is moved into whichever tab page is selected, then
 			// re-filtered.
 			tabControl.TabPages[tabControl.SelectedIndex].Controls.Add(dataTable);
+			firstFilter = true;
 			CompleteTransaction(true);
 		}
 
