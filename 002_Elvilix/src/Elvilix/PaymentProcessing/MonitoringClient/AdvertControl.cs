@@ -140,9 +140,9 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 					row.Tag = node;
 					dataTable.TableModel.Rows.Add(row);
 
-					// Dictionary.Add throws on an existing key. Each element name may therefore
-					// appear only once for this control's PreviousValues.
-					ChangesProcessing.PreviousValues.Add(AdvertType + ": " + node.Name, row.Cells[(int)ColumnType.Value].Text);
+					// Reloading replaces the earlier value stored under the same key in this
+					// control's PreviousValues.
+					ChangesProcessing.PreviousValues[AdvertType + ": " + node.Name] = row.Cells[(int)ColumnType.Value].Text;
 				}
 
 				fitTable();
