@@ -352,9 +352,8 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 				else
 					e.Cancel = true;
 			}
-			// This overwrites the OK state set by textChanged, so the button reflects whichever
-			// check ran last.
-			okButton.Enabled = !e.Cancel;
+			// OK stays disabled while textChanged has marked the amounts invalid.
+			okButton.Enabled = !e.Cancel && amountFromTextBox.BackColor != System.Drawing.Color.LightPink;
 		}
 
 		private void hoursTextBox_Validating(object sender, System.ComponentModel.CancelEventArgs e)
