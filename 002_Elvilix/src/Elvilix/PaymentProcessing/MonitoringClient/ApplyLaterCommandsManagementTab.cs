@@ -191,9 +191,9 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                 Cell statusCell = row.Cells[(int)ColumnType.Status];
 
                 nameCell.Text = CommonMethods.GetApplyLaterCommandText((ApplyLaterCommandId)(int)rowData["Type"]);
-                statusCell.Text = CommonMethods.GetCommandStatusText((CommandStatus)(int)rowData["Status"]);
+                statusCell.Text = CommonMethods.GetCommandStatusText((CommandStatus)GetStatus(rowData));
 
-                row.BackColor = InterfaceSettings.GetCommandStatusColor((CommandStatus)(int)rowData["Status"]);
+                row.BackColor = InterfaceSettings.GetCommandStatusColor((CommandStatus)GetStatus(rowData));
 
                 // These numbers follow load order. The sort below raises EndSort, and
                 // dataTable_EndSort renumbers the rows in display order.
