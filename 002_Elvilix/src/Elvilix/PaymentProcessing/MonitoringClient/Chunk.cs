@@ -97,7 +97,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
             // the same text.
             if (NextChunk != null && rest == string.Empty)
             {
-                if (input.Text.Length > ChunkMaxLength)
+                if (str.Length > ChunkMaxLength)
                 {
                     rest = str.Substring(ChunkMaxLength);
                     str = str.Substring(0, ChunkMaxLength);
