@@ -203,8 +203,11 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
             set
             {
                 // The whole value goes into the first chunk's box and the other boxes are left
-                // unchanged. First() throws when there are no chunks.
-                chunkList.First().Input.Text = value;
+                // unchanged. A mask without chunks takes no value.
+                if (chunkList.Count > 0)
+                {
+                    chunkList.First().Input.Text = value;
+                }
             }
         }
 
@@ -320,7 +323,10 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                                 // Text that ends the mask becomes the postfix of the last chunk.
                                 // Text between two chunks stays in prefix and becomes the next
                                 // chunk's prefix.
-                                chunkList.Last().Postfix = prefix;
+                                if (chunkList.Count > 0)
+                                {
+                                    chunkList.Last().Postfix = prefix;
+                                }
                             }
                             break;
                         }
@@ -616,6 +622,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                         else
                         {
                             prefix = prefix + "\\f" + "{" + minDigits + c;
+                            state = 1;
                             break;
                         }
                         break;
@@ -648,7 +655,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                                 state = 1;
                             }
                         }
-                        else if (int.Parse(c.ToString()) > -1)
+                        else if (Char.IsDigit(c))
                         {
                             minDigits += c;
                         }
