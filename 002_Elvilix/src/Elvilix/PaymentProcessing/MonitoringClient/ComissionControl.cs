@@ -413,7 +413,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                 double maxComission = 0;
                 bool fixedComission;
 
-                // A parse failure keeps the values parsed before it and leaves zeros for the rest.
+                // A parse failure is passed on to the caller.
                 try
                 {
                     string hourString = row.Cells[(int)ComissionsColumnType.StartTime].Text;	// время
@@ -429,6 +429,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                 }
                 catch
                 {
+                    throw;
                 }
 
                 fixedComission = (row.Cells[(int)ComissionsColumnType.ComissionType].Text == comissionTypeNames[0]);
@@ -529,7 +530,16 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
         {
             // Round-tripping through the stored form recomputes end days, times and amounts and
             // shows the min and max splits as rows.
-            buildComissionTable(GetComissionDataTable());
+            try
+            {
+                buildComissionTable(GetComissionDataTable());
+            }
+            catch (Exception exception)
+            {
+                // A cell that does not parse keeps saving disabled until it is corrected.
+                MessageBox.Show(exception.Message);
+                return;
+            }
             comissionCheck();
 
             // Re-enables what BeginEditing disabled, so saving and the calculator need a commit
