@@ -145,8 +145,11 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                 XPTable.Models.Cell statusCell = row.Cells[(int)ColumnType.Status];
 
                 commandCell.Text = CommonMethods.GetCommandText((CommandId)(int)rData["Type"]);
-                statusCell.Text = CommonMethods.GetCommandStatusText((CommandStatus)(int)rData["Status"]);
-                row.BackColor = InterfaceSettings.GetCommandStatusColor((CommandStatus)(int)rData["Status"]);
+                if (!(rData["Status"] is DBNull))
+                {
+                    statusCell.Text = CommonMethods.GetCommandStatusText((CommandStatus)(int)rData["Status"]);
+                    row.BackColor = InterfaceSettings.GetCommandStatusColor((CommandStatus)(int)rData["Status"]);
+                }
 
                 // This numbering is provisional. After sorting, dataTable_EndSort renumbers the
                 // rows in display order.
