@@ -105,6 +105,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 					catch
 					{
 						MessageBox.Show( Properties.Resources.CustomInputForm_NeedIntegerNumber );
+						DialogResult = DialogResult.None;
 					}
 					break;
 				case DataType.Float:
@@ -116,6 +117,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 					catch
 					{
 						MessageBox.Show( Properties.Resources.CustomInputForm_NeedIntegerOrDecimalNumber );
+						DialogResult = DialogResult.None;
 					}
 					break;
 				case DataType.String:
