@@ -242,7 +242,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
             // Counts days since the culture's first day of the week. With a Monday start on a
             // Wednesday, 3 - 1 = 2, so this week began two days ago.
             var firstDayOfWeek = System.Threading.Thread.CurrentThread.CurrentCulture.DateTimeFormat.FirstDayOfWeek;
-            int dayOfWeek = (int)DateTime.Now.DayOfWeek - (int)firstDayOfWeek;
+            int dayOfWeek = ((int)DateTime.Now.DayOfWeek - (int)firstDayOfWeek + 7) % 7;
             if ((int)firstDayOfWeek == (int)DayOfWeek.Sunday)
                 dayOfWeek = (int)DateTime.Now.DayOfWeek;
 
@@ -442,7 +442,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
             DateTime to = dateToFilterBox.Value.Date;
             DateTime today = DateTime.Now.Date;
             var firstDayOfWeek = System.Threading.Thread.CurrentThread.CurrentCulture.DateTimeFormat.FirstDayOfWeek;
-            int dayOfWeek = (int)DateTime.Now.DayOfWeek - (int)firstDayOfWeek;
+            int dayOfWeek = ((int)DateTime.Now.DayOfWeek - (int)firstDayOfWeek + 7) % 7;
             if ((int)firstDayOfWeek == (int)DayOfWeek.Sunday)
                 dayOfWeek = (int)DateTime.Now.DayOfWeek;
 
