@@ -240,9 +240,10 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 
 		public void Reset()
 		{
-			foreach (var control in mainGroupBox.Controls)
+			for (var i = mainGroupBox.Controls.Count - 1; i >= 0; i--)
 			{
-				if (control is TextBox || control is Label)
+				var control = mainGroupBox.Controls[i];
+				if (control is TextBox || control is Label || control is ComboBox || control is DateTimePicker)
 					mainGroupBox.Controls.Remove((Control)control);
 			}
 
