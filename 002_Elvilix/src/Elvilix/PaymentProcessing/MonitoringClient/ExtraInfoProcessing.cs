@@ -474,13 +474,14 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                             // PreviousValues is keyed by label text. Two template fields with the
                             // same caption make Add throw, and the outer catch then collapses the
                             // panel.
-                            _changesProcessing.PreviousValues.Add(lb.Text, textBox.Text);
+                            _changesProcessing.PreviousValues.Add(lb.Text,
+                                textBox.Text == "*****" && textBox.Tag != null ? (string)textBox.Tag : textBox.Text);
                         }
                         else if (tb is ComboBox)
                         {
                             var comboBox = GetControl<ComboBox>(tb);
 
-                            _changesProcessing.PreviousValues.Add(lb.Text, comboBox.SelectedText);
+                            toDoAtEnd.Add(() => _changesProcessing.PreviousValues.Add(lb.Text, comboBox.Text));
                         }
 
                         y += delta;
@@ -518,8 +519,11 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
             {
                 // Any failure while building leaves the controls created so far in place and
                 // shrinks the box to 0×10. Examples are a bad template, a missing "name" child, a
-                // missing datasource file, or a type mismatch from GetControl.
+                // missing datasource file, or a type mismatch from GetControl. Saving then keeps
+                // the given data, as without a template.
                 extraInfoGroupBox.Size = new Size(0, 10);
+                ExtraInfoTemplate = "";
+                _changesProcessing.Changes = new List<Changes>();
             }
         }
 
@@ -628,7 +632,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 
                         if (labelText != "")
                         {
-                            _changesProcessing.ConstructChanges(labelText, node.InnerText);
+                            _changesProcessing.ConstructChanges(labelText, node.InnerText, tb.Tag != null);
                         }
                     }
                     else if (control is ComboBox)
