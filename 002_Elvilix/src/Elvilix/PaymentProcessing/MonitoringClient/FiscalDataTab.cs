@@ -199,6 +199,25 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 			}
 		}
 
+		private void copyToolStripMenuItem_Click(object sender, EventArgs e)
+		{
+			try
+			{
+				// One line per selected row, each cell followed by a tab.
+				var sb = new StringBuilder();
+				foreach (XPTable.Models.Row row in dataTable.SelectedItems)
+				{
+					foreach (XPTable.Models.Cell cell in row.Cells)
+						sb.Append(cell.Text).Append('\t');
+					sb.Append("\r\n");
+				}
+				Clipboard.SetText(sb.ToString());
+			}
+			catch
+			{
+			}
+		}
+
 		private void dateFromFilterBox_ValueChanged(object sender, EventArgs e)
 		{
 			// Cuts the start date to midnight so the range begins with the whole first day. Both
@@ -510,6 +529,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 			// 
 			copyToolStripMenuItem.Name = "copyToolStripMenuItem";
 			resources.ApplyResources(copyToolStripMenuItem, "copyToolStripMenuItem");
+			copyToolStripMenuItem.Click += copyToolStripMenuItem_Click;
 			// 
 			// cellCopyToolStripMenuItem
 			// 
