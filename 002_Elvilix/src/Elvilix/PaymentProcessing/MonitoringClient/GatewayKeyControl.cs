@@ -364,9 +364,9 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                 this.originalDocument.LoadXml(value);
 
                 this.dataTable.TableModel.Rows.Clear();
+                this.testButton.Visible = false;
                 foreach (XmlNode nodeLoop in this.originalDocument.DocumentElement.ChildNodes)
                 {
-                    this.testButton.Visible = false;
                     if (nodeLoop.Name == "tests")
                     {
                         this.tests = true;
@@ -581,10 +581,10 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 
             this.testButton.Visible = this.tests;
             this.updateDictionary.Visible = this.GatewayId == 70;
-            this.threshold0TextBox.Visible = true;
-            this.threshold1TextBox.Visible = true;
-            this.threshold0Label.Visible = true;
-            this.threshold1Label.Visible = true;
+            this.threshold0TextBox.Visible = RemoteServiceProvider.FeatureIsAllowed(Feature.GatePreference);
+            this.threshold1TextBox.Visible = RemoteServiceProvider.FeatureIsAllowed(Feature.GatePreference);
+            this.threshold0Label.Visible = RemoteServiceProvider.FeatureIsAllowed(Feature.GatePreference);
+            this.threshold1Label.Visible = RemoteServiceProvider.FeatureIsAllowed(Feature.GatePreference);
         }
 
         /// <summary>
