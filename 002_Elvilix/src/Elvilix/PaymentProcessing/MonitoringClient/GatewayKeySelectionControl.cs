@@ -262,7 +262,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
             {
                 // Stored even before the table exists, so it is applied on the first load. Null
                 // clears every check.
-                selectionRequest = value;
+                selectionRequest = value ?? new int[0];
                 if (dataTable.TableModel == null)
                 {
                     return;
