@@ -106,7 +106,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 				base.CompleteTransaction ( successFlag );
 
 				// If the gateway array is empty, the subdealer uses ALL gateways
-				if(subdealerID == 0 && prevGateways.Length == 0)
+				if(prevGateways.Length == 0)
 				{
 					SelectAll();
 				}
