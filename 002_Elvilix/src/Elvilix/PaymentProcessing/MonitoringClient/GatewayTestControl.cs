@@ -109,6 +109,9 @@ namespace Elvilix.PaymentProcessing.MonitoringClient {
         /// back.
         /// </summary>
         protected override void CompleteTransaction(bool successFlag) {
+            if (!successFlag) {
+                return;
+            }
             panel1.Controls.Remove(flowLayoutPanel);
             panel1.Controls.Add(webBrowserControl);
             webBrowserControl.Parent = panel1;
