@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Net;
 using System.Text;
 using System.Windows.Forms;
 
@@ -74,7 +75,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 				// Begin makes the row be skipped silently.
 				string localstr = stringHtml;
 				for(int i = 0; i < values.Length; i++)
-					localstr = localstr.Replace("{" + i.ToString() + "}", values[i].ToString());
+					localstr = localstr.Replace("{" + i.ToString() + "}", WebUtility.HtmlEncode(values[i].ToString()));
 				htmlBuilder.Append(localstr);
 			}
 			catch { }
