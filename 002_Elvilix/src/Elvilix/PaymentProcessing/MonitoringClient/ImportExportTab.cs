@@ -705,6 +705,10 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                 {
 					MessageBox.Show(ex.Message);
 				}
+				if (!TransactionWorker.IsBusy)
+				{
+					kryptonHeaderGroup1.Enabled = true;
+				}
 			}
 		}
 
@@ -714,6 +718,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
             {
                 paramsCache = new Dictionary<string, object>();
 				var roll = rolComboBox2.SelectedItem as RollData;
+				if (roll == null) return;
 				var depatrment = depComboBox1.SelectedItem as DepartmentData;
 				paramsCache["methodName"] = roll.methodName;
 				// The short Metro report needs a registry number of at least three characters. All
