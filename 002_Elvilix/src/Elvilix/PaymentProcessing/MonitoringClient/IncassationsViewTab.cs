@@ -570,7 +570,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 			// wd is the number of days since the start of the week in the current culture; with
 			// Monday first, a Wednesday gives 2. When the week starts on Sunday, the raw DayOfWeek
 			// is already that count.
-			int wd = ((int)DateTime.Now.DayOfWeek) - ((int)fdoW);
+			int wd = (((int)DateTime.Now.DayOfWeek) - ((int)fdoW) + 7) % 7;
 			if (((int)fdoW) == 0)
 			{
 				wd = ((int)DateTime.Now.DayOfWeek);
@@ -1164,6 +1164,8 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 							Thread.Sleep(100);
 					}
 				}
+				transactionType = TransactionType.UpdateIncassations;
+				RunTransaction();
 			}
 			catch (Exception ex)
 			{
@@ -1241,7 +1243,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 			DateTime toDT = dateToFilterBox.Value.Date;
 			DateTime nowDT = (DateTime.Now).Date;
 			DayOfWeek fdoW = Thread.CurrentThread.CurrentCulture.DateTimeFormat.FirstDayOfWeek;
-			int wd = ((int)DateTime.Now.DayOfWeek) - ((int)fdoW);
+			int wd = (((int)DateTime.Now.DayOfWeek) - ((int)fdoW) + 7) % 7;
 			if (((int)fdoW) == 0)
 			{
 				wd = ((int)DateTime.Now.DayOfWeek);
