@@ -499,7 +499,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 			// Days since the culture's first day of the week. For example, with Monday first and
 			// today Wednesday: 3 - 1 = 2, so the week began two days ago. When Sunday is first,
 			// DayOfWeek is already that count.
-			var dayOfCurrentWeek = (int) DateTime.Now.DayOfWeek - (int) firstDayOfWeek;
+			var dayOfCurrentWeek = ((int) DateTime.Now.DayOfWeek - (int) firstDayOfWeek + 7) % 7;
 			if ((int) firstDayOfWeek == 0)
 				dayOfCurrentWeek = (int) DateTime.Now.DayOfWeek;
 
@@ -672,7 +672,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 
 						if (!Directory.Exists(localDirectory)) Directory.CreateDirectory(localDirectory);
 
-						foreach (var uploadingFile in sendingFiles)
+						foreach (var uploadingFile in overwritingAndNewFiles)
 						{
 							var fileName = Path.Combine(localDirectory, Path.GetFileName(uploadingFile));
 							var fileBuffer = File.ReadAllBytes(uploadingFile);
@@ -1133,7 +1133,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 			var now = DateTime.Now.Date;
 
 			var firstDayOfWeek = Thread.CurrentThread.CurrentCulture.DateTimeFormat.FirstDayOfWeek;
-			var dayOfCurrentWeek = (int) DateTime.Now.DayOfWeek - (int) firstDayOfWeek;
+			var dayOfCurrentWeek = ((int) DateTime.Now.DayOfWeek - (int) firstDayOfWeek + 7) % 7;
 			if ((int) firstDayOfWeek == 0)
 				dayOfCurrentWeek = (int) DateTime.Now.DayOfWeek;
 
