@@ -311,7 +311,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
       DayOfWeek thisDayOfWeek = Thread.CurrentThread.CurrentCulture.DateTimeFormat.FirstDayOfWeek;
       // Days since the culture's first weekday. Example: first day Monday, today Wednesday gives 3
       // - 1 = 2, so the week starts two days back.
-      var weekBias = DateTime.Now.DayOfWeek - thisDayOfWeek;
+      var weekBias = ((int)DateTime.Now.DayOfWeek - (int)thisDayOfWeek + 7) % 7;
       if (thisDayOfWeek == 0) weekBias = (int)DateTime.Now.DayOfWeek;
       // Setting the pickers below fires their ValueChanged handlers. The flag stops those handlers
       // from reordering the dates and from calling setDatePredefined, which would reset this combo
@@ -524,7 +524,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
       var dateTo = dateToFilterBox.Value.Date; // 12:00 AM
       var today = DateTime.Now.Date;
       DayOfWeek thisDayOfWeek = Thread.CurrentThread.CurrentCulture.DateTimeFormat.FirstDayOfWeek;
-      var weekBias = DateTime.Now.DayOfWeek - thisDayOfWeek;
+      var weekBias = ((int)DateTime.Now.DayOfWeek - (int)thisDayOfWeek + 7) % 7;
       if (thisDayOfWeek == 0) weekBias = (int)DateTime.Now.DayOfWeek;
 
       // Checks run from the narrowest to the widest. When today is the first day of the week,
