@@ -235,7 +235,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 				// A null Active counts as 0, so the row is left unticked.
 				Int32 active = data["Active"] is DBNull ? 0 : (Int32)data["Active"];
 
-				changesProcessing.PreviousValues.Add( row.Cells[2].Text + "(" + row.Cells[1].Text + ") ", row.Cells[0].Checked.ToString() );
+				changesProcessing.PreviousValues.Add( row.Cells[2].Text + "(" + row.Cells[1].Text + ") ", ( active != 0 ).ToString() );
 
 				row.Cells[0].Checked = ( active != 0 );
 				row.Cells[0].Text = "";
