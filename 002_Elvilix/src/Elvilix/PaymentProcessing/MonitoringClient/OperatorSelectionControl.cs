@@ -130,7 +130,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 			{
 				// Stored even before the table exists, so CompleteTransaction can apply it once
 				// rows arrive.
-				this.selectionRequest = value;
+				this.selectionRequest = value ?? new int[0];
 				if( dataTable.TableModel == null )
 				{
 					return;
