@@ -101,8 +101,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
             get
             {
                 int[] current = Selection;
-                // Expects prevOperators sorted; after SetSearchFilter or InheritedFunc it holds
-                // Selection as returned, which this code does not sort.
+                // Expects prevOperators sorted; every assignment to it sorts it.
                 return Array.FindAll(current,
                     id => Array.BinarySearch(prevOperators, id) < 0);
             }
@@ -124,13 +123,15 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
         {
             // Keeps the current selection as the baseline before the filter changes the visible
             // list.
-            prevOperators = Selection;
+            prevOperators = (int[])Selection.Clone();
+            Array.Sort(prevOperators);
             base.SetSearchFilter(value);
         }
 
         public override void InheritedFunc()
         {
-            prevOperators = Selection;
+            prevOperators = (int[])Selection.Clone();
+            Array.Sort(prevOperators);
         }
 
         protected override void Dispose(bool disposing)
