@@ -1332,7 +1332,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 						if (urlRows.ContainsKey(s))
 						{
 							var cyRow = urlRows[s];
-							if (operatorId != (int)cyRow.Cells[2].Data || cyRow == row)
+							if (operatorId != (int)cyRow.Cells[2].Data && cyRow != row)
 							{
 								cyRow.Cells[3].BackColor = this.errorCellColor;
 								row.Cells[3].BackColor = this.errorCellColor;
@@ -1691,7 +1691,10 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 			this.OperatorSelectionChanged?.Invoke(sender, e);
 
 			this.selectedRow = this.xpDataTable1.TableModel.Rows[this.xpDataTable1.FocusedCell.Row];
-			this.scintillaEditor.Enabled = this.selectedRow != null;
+			if (this.scintillaEditor != null)
+			{
+				this.scintillaEditor.Enabled = this.selectedRow != null;
+			}
 
 			if (this.tabControl1.SelectedIndex == this.tabControl1.TabPages.IndexOf(this.tabPage3))
 			{
@@ -1719,13 +1722,14 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 				return;
 			}
 
-			// These three handlers are detached while the fields are filled from the selected row.
+			// These four handlers are detached while the fields are filled from the selected row.
 			// Otherwise loading would mark the row modified and move its coincidence entries. The
 			// other field handlers compare with the document and return early when the value is
 			// equal.
 			this.cyberIdBox.ValueChanged -= this.cyberIdBox_ValueChanged;
 			this.operatorNameTextBox1.TextChanged -= this.operatorNameTextBox1_TextChanged;
 			this.operatorIDBox.ValueChanged -= this.operatorIDBox_ValueChanged;
+			this.processorTypeBox2.TextChanged -= this.processorTypeBox2_TextChanged;
 
 			this.operatorNameTextBox1.Text = this.selectedRow.Cells[0].Text;
 			this.operatorIDBox.Value = (int)this.selectedRow.Cells[1].Data;
@@ -1806,6 +1810,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 			this.cyberIdBox.ValueChanged += this.cyberIdBox_ValueChanged;
 			this.operatorNameTextBox1.TextChanged += this.operatorNameTextBox1_TextChanged;
 			this.operatorIDBox.ValueChanged += this.operatorIDBox_ValueChanged;
+			this.processorTypeBox2.TextChanged += this.processorTypeBox2_TextChanged;
 		}
 
 		protected override void Dispose(bool disposing)
