@@ -541,11 +541,11 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                     tableValErrorsDetail.Clear();
                     var dataRow = (DataRow) cellMouseEventArgs.Cell.Row.Tag;
                     var id = (int) dataRow["TerminalId"];
-                    var initialSessionNumber = dataRow["InitialSessionNumber"] as string;
+                    var initialSessionNumber = getInitialSessionNumber(dataRow) as string;
                     string errorDetailXml =
                         RemoteServiceProvider.Bridge.GetValidatorErrors(RemoteServiceProvider.ClientId, id,
                             initialSessionNumber,
-                            PaymentFilter == PaymentFilter.PreprocessingPayments ? 1 : 0);
+                            isPreprocRow(dataRow) ? 1 : 0);
                     tableValErrorsDetail = Tools.DataTableFromString(errorDetailXml);
                     break;
                 }
@@ -619,7 +619,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                                         int b = (row2["StatusID"] is DBNull) ? 0 : (int) row2["StatusID"];
                                         if ((b == 106) || (row2["SessionNumber"] is DBNull)) continue;
                                         if (((int) row["TerminalID"] == (int) row2["TerminalID"]) &&
-                                            ((string) row["InitialSessionNumber"] == (string) row2["SessionNumber"]))
+                                            ((row["InitialSessionNumber"] as string) == (string) row2["SessionNumber"]))
                                         {
                                             row["MonitoringSessionNumber"] = row2["InitialSessionNumber"];
                                             // When a second monitoring row matches, the earlier
@@ -772,7 +772,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
         private void fillCellNotes(Row row)
         {
             var dataRow = (DataRow) row.Tag;
-            string initSessionNum = (string) getInitialSessionNumber(dataRow);
+            string initSessionNum = getInitialSessionNumber(dataRow) as string;
             var sessionNumObj = dataRow["SessionNumber"];
             string initSessioNumStr = dataRow["SessionNumber"] is DBNull ? "" : sessionNumObj as string;
             // The monitoring view matches notes by SessionNumber, all other views by the initial
