@@ -38,7 +38,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
             Row row = dataTable.SelectedItems[0];
             DataRow dataRow = (DataRow)row.Tag;
 
-            string sessionNumber = (string)getInitialSessionNumber(dataRow);
+            string sessionNumber = getInitialSessionNumber(dataRow) is DBNull ? "" : (string)getInitialSessionNumber(dataRow);
             string terminalSessionNumber = dataRow["SessionNumber"] is DBNull ? "" : (dataRow["SessionNumber"] as string);
             // Filter value 0 keys notes by the terminal's own session number; any other filter
             // keys them by the initial session number.
@@ -82,7 +82,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
             {
                 DataRow dataRow = (DataRow)row.Tag;
 
-                string sessionNumber = (string)getInitialSessionNumber(dataRow);
+                string sessionNumber = getInitialSessionNumber(dataRow) is DBNull ? "" : (string)getInitialSessionNumber(dataRow);
 			    string terminalSessionNumber = dataRow["SessionNumber"] is DBNull ? "" : (dataRow["SessionNumber"] as string);
 			    string sessionNum = (int)PaymentFilter == 0 ? terminalSessionNumber : sessionNumber;
                 string terminalId = dataRow["TerminalID"].ToString();
@@ -128,7 +128,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                     // columns keep their positions.
                     if (!(dataRow["AmountAll"] is DBNull))
                     {
-                        s.Append(dataRow["AmountAll"].OtoF() + delimiter);
+                        s.Append(dataRow["AmountAll"].OtoF().ToString(CultureInfo.InvariantCulture) + delimiter);
                         if (!(dataRow["Amount"] is DBNull))
                         {
                             // Amounts are written with the invariant culture so the decimal
@@ -212,7 +212,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 
             Color paymentPreapanov = Color.FromArgb(dataTable.BackColor.R, dataTable.BackColor.G - 50, dataTable.BackColor.B - 50);
 
-            Color paymentBlocked222 = Color.FromArgb(dataTable.BackColor.R + 15, dataTable.BackColor.G - 140, dataTable.BackColor.B - 60);
+            Color paymentBlocked222 = Color.FromArgb(Math.Min(255, dataTable.BackColor.R + 15), dataTable.BackColor.G - 140, dataTable.BackColor.B - 60);
 
             Color paymentPartiallyPaid = Color.FromArgb(50, 255, 50);
 
