@@ -27,7 +27,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
             // Import is offered only in the preprocessing view with at least one terminal in the
             // filter.
             btnImportPayments.Enabled = (this.PaymentFilter == PaymentFilter.PreprocessingPayments)
-                && filteredTerminals.Length > 0
+                && filteredTerminals != null && filteredTerminals.Length > 0
                 && RemoteServiceProvider.FeatureIsAllowed(Feature.PaymentControl);
 
             if (dataTable.SelectedItems.Length == 0)
@@ -142,12 +142,12 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                     (status == 7 || status == 108 || status == 112 || status == 121) &&
                         InterfaceSettings.CancelPSlist.Contains(gatewayId)
                             && (this.PaymentFilter == PaymentFilter.PreprocessingPayments || //(preproc) payment is deleted/canceled manualy
-                                (this.PaymentFilter == PaymentFilter.MonitoringAndPreproc && !monitoringRowList.Contains(drow))); //(monitoring) delete import preproc payment of monitoring session
+                                (this.PaymentFilter == PaymentFilter.MonitoringAndPreproc && !monitoringRowList.Contains(r))); //(monitoring) delete import preproc payment of monitoring session
 
                 // Refund is allowed for any non-zero status except 106, 111, 113 and 200, and for
                 // status 0 only on an unaggregated preprocessing row.
                 refundable |= (status != 0 && status != 106 && status != 111 && status != 113 && status != 200) ||
-                    (status == 0 && !aggregatedOk && isPreprocRow(drow)) || status == 115 || status == 116;
+                    (status == 0 && !aggregatedOk && isPreprocRow(r)) || status == 115 || status == 116;
 
                 // Return is allowed only in the preprocessing view, for status 100, 102, 110, 115
                 // or 120, or for status 111 when the payment time is within the last 24 hours by
@@ -156,7 +156,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                     (new List<int>() { 100, 102, 110, 115, 120 }.IndexOf(status) > -1 ||
                     (status == 111 && paymentDateTime > DateTime.Now.AddHours(-24)));
 
-                handBillable |= (isPreprocRow(drow) && status == 0 && !aggregatedOk) ||
+                handBillable |= (isPreprocRow(r) && status == 0 && !aggregatedOk) ||
                     (new List<int>() { 100, 101, 102, 110, 115, 116, 121 }.IndexOf(status) > -1);
 
                 // Single resurrection needs exactly one selected row, status 100 to 102 and no
@@ -175,7 +175,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 
                 resurrectable |= status == 121;
 
-                importable |= ((status == 113) && transType == transactionType.ImportPayments || transType == transactionType.ImportXlsRegistry);
+                importable |= ((status == 113) && (transType == transactionType.ImportPayments || transType == transactionType.ImportXlsRegistry));
 
                 claimable |= (status < 7) || ((status >= 100 && status <= 104) || (status == 107 || status == 108 || status == 110 || status == 120) || (status == 122));
             }
@@ -186,7 +186,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                 currentTerminalId = (int)drow["TerminalID"];
             // These values are what restoreSelection uses to find the same payment again after the
             // table reloads.
-            currentInitialSessionNumber = (string)getInitialSessionNumber(drow);
+            currentInitialSessionNumber = getInitialSessionNumber(drow) as string;
             currentSessionNumber = (drow["SessionNumber"] is DBNull) ? "" : drow["SessionNumber"] as string;
 
             int statusId = 0;
@@ -397,7 +397,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                 // A row matches when terminal and initial session agree and its session number is
                 // empty or equal to the remembered one; the first match is selected.
                 if (!(r["TerminalID"] is DBNull) && ((int)r["TerminalID"] == currentTerminalId))
-                    if ((string)getInitialSessionNumber(r) == currentInitialSessionNumber)
+                    if ((getInitialSessionNumber(r) as string) == currentInitialSessionNumber)
                     {
                         string p_sn = (r["SessionNumber"] is DBNull) ? "" : r["SessionNumber"] as string;
 
