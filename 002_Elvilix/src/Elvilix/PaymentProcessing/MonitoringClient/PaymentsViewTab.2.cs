@@ -529,6 +529,14 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                     // Uses the first filtered terminal, so at least one terminal must be filtered.
                     var importer = new XlsRegistryImport(importFileName, filteredTerminals[0]);
                     importer.Import(importTableCache);
+                    if (importer.Skipped > 0)
+                    {
+                        importResultMessageGag.HeaderText = Resources.PaymentsViewTab_ImportPaymentResultTitle;
+                        importResultMessageGag.MessageText = String.Format(
+                            Resources.PaymentsViewTab_ImportPaymentResultMessage.Replace("\\r\\n", "\r\n"),
+                            importTableCache.Rows.Count + importer.Skipped, importer.Skipped);
+                        BringGag(importResultMessageGag);
+                    }
                 }
                 goto case transactionType.PaymentConfirmation;
 

@@ -157,6 +157,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 
             private string fileName { get; }
             private int terminalId { get; }
+            public int Skipped { get; private set; }
             private static int gGenerateSessionNumberCount()
             {
                 lock (generateSessionNumberLock)
@@ -196,7 +197,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
             /// <summary>
             /// Appends one pending payment per registry row to importTableCache. Stops at the first
             /// row whose CyberId is DBNull; rows that throw (for example a CyberId that is not an
-            /// integer) are skipped silently, and rows added before that stay in the table.
+            /// integer) are skipped and counted in Skipped.
             /// </summary>
             public void Import(DataTable importTableCache)
             {
@@ -296,6 +297,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                     }
                     catch (Exception)
                     {
+                        Skipped++;
                     }
                 }
             }
