@@ -184,6 +184,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                         {
                             // a short payload is the port of the server's public download folder
                             string str = Tools.DefaultEncoding.GetString(data);
+                            bool isPort = false;
                             try
                             {
                                 if (str.Length > 5)
@@ -191,6 +192,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                                     throw new Exception();
                                 }
                                 int port = int.Parse(str);
+                                isPort = true;
 
                                 WebClient fileClient = new WebClient();
                                 string remoteUri =
@@ -200,6 +202,10 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                             }
                             catch (Exception)
                             {
+                                if (isPort)
+                                {
+                                    throw;
+                                }
                                 File.WriteAllBytes(filename, data);
                             }
 
