@@ -390,13 +390,15 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
             }
 
             // Re-adding in the same direction as the scan restores the display order. Controls
-            // that were not visible are not re-added, because only visible ones were collected.
+            // that were not visible are kept aside and added back after the visible ones.
+            var hiddenList = gatewayPanel.Controls.OfType<Control>().Where(c => !c.Visible).ToList();
             gatewayPanel.Controls.Clear();
 
             for (var index = up ? 0 : maxIndex - 1; up && index < maxIndex || !up && index >= 0; index += up ? 1 : -1)
             {
                 gatewayPanel.Controls.Add(lowerPart[index]);
             }
+            gatewayPanel.Controls.AddRange(hiddenList.ToArray());
         }
 
         private void checkBoxVAT_CheckedChanged(object sender, EventArgs e)
