@@ -297,15 +297,18 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                 }
                 try
                 {
-                    // An unparsable cell value shows as the maximum, not the minimum. A value
-                    // outside [Minimum, Maximum] makes the setter throw, and it also falls back to
-                    // the maximum. If a parsed minimum is larger than the maximum, the Minimum or
+                    // An empty or unparsable cell value shows as the minimum. A value outside
+                    // [Minimum, Maximum] makes the setter throw, and it is clamped to the nearer
+                    // bound. If a parsed minimum is larger than the maximum, the Minimum or
                     // Maximum setters adjust each other.
                     configNumericUpDown.Value = int.Parse(e.Cell.Text);
                 }
                 catch
                 {
-                    configNumericUpDown.Value = configNumericUpDown.Maximum;
+                    int cellValue;
+                    configNumericUpDown.Value = int.TryParse(e.Cell.Text, out cellValue) && cellValue > configNumericUpDown.Maximum
+                        ? configNumericUpDown.Maximum
+                        : configNumericUpDown.Minimum;
                 }
                 configNumericUpDown.Location = e.CellRect.Location;
                 configNumericUpDown.Size = e.CellRect.Size;
