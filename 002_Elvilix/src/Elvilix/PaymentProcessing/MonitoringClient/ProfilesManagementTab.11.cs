@@ -316,7 +316,15 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
         {
             this.transactionType = transType.Save;
             savingData = new System.Data.DataSet();
-            savingData.Tables.Add(getProfileDataTable());
+            try
+            {
+                savingData.Tables.Add(getProfileDataTable());
+            }
+            catch (System.Exception ex)
+            {
+                MessageBox.Show(ex.Message, Properties.Resources.ErrorTitle);
+                return;
+            }
             savingData.Tables.Add(getCoinComissionId());
             this.showQuestionGag(advertSaveButton.Values.Text);
         }

@@ -836,8 +836,8 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                         {
                             // Cell 6 text is expected to start with "[id]..."; the id is the text
                             // between the leading bracket and the first ']'. For "[12] Name" this
-                            // gives 12. Any other format throws and the row is silently dropped by
-                            // the catch below.
+                            // gives 12. Any other format throws, and the exception is passed on to
+                            // the caller.
                             var processorId = int.Parse(row.Cells[6].Text.Split(']')[0].Substring(1));
                             var operatorId = (int) dbRow["OperatorID"];
                             var normeNoOperatorId = (int) dbRow["NormenoOperatorID"];
@@ -957,7 +957,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                             var taxOperatorsProfileId = (int) dbRow["TaxOperatorsProfileId"];
                             // A set fixed commission id other than -1 replaces the first
                             // commission id in the saved row.
-                            var fixedComissionId = (int?) dbRow["FixedComissionID"];
+                            var fixedComissionId = dbRow.Field<int?>("FixedComissionID");
 
                             if (fixedComissionId != null && (int)fixedComissionId != -1)
                                 comission1Id = (int)fixedComissionId;
@@ -983,7 +983,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                         }
                         catch
                         {
-                            // ignored
+                            throw;
                         }
                     }
                 }
