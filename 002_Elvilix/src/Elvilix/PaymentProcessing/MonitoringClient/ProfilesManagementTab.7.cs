@@ -438,9 +438,9 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
         /// <summary>
         /// Walks a backslash-separated path from the end toward the root, taking one element per
         /// loop turn, until the path is empty. A trailing ':' marks an attribute read. "#text"
-        /// reads the current node itself. Example: "cfg\\net\\port" is read as the element names
-        /// cfg, net and port, in that order. Any missing element leaves node null, and the result
-        /// is then "".
+        /// reads the current node itself. Config rows name the leaf first: "#text\\port\\server" is
+        /// read as the element names server and port, in that order. Any missing element leaves
+        /// node null, and the result is then "".
         /// </summary>
         private static string importConfigParam(XmlNode node, string path, string type)
         {
@@ -640,12 +640,20 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                 ofd.Filter = "XML tables(*.xml)|*.xml";
                 if (ofd.ShowDialog() != DialogResult.OK) return;
                 var dataSet = new DataSet();
-                var sr = new StringReader(File.ReadAllText(ofd.FileName, Tools.DefaultEncoding));
-                // Only the first table of the file is used, and it is read with the schema
-                // embedded in the file. CompleteTransaction then handles it like a table loaded
-                // from the server.
-                dataSet.ReadXml(sr, XmlReadMode.ReadSchema);
-                tableCache = dataSet.Tables[0];
+                try
+                {
+                    var sr = new StringReader(File.ReadAllText(ofd.FileName, Tools.DefaultEncoding));
+                    // Only the first table of the file is used, and it is read with the schema
+                    // embedded in the file. CompleteTransaction then handles it like a table loaded
+                    // from the server.
+                    dataSet.ReadXml(sr, XmlReadMode.ReadSchema);
+                    tableCache = dataSet.Tables[0];
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message, Resources.ErrorTitle);
+                    return;
+                }
                 CompleteTransaction(true);
             }
         }
