@@ -191,6 +191,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 
         private void InitConditions()
         {
+            int condition = BalanceCondition;
             DataTable table = GetTableFromEnum<PrivateCabinetConditionTypes>(CommonMethods.GetPrivateCabinetConditionText);
 
             // Removes the items added in the designer so only the enum rows show once the combo is
@@ -202,7 +203,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
             balanceConditionCombo.ValueMember = "Id";
             balanceConditionCombo.DataSource = table;
 
-            BalanceCondition = (int)PrivateCabinetConditionTypes.LessThan;
+            BalanceCondition = condition;
         }
 
         protected override void DoTransaction()
