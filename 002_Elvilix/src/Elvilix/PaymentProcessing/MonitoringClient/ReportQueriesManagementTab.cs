@@ -354,8 +354,10 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                     foreach (Row row in this.dataTable.SelectedItems)
                     {
                         DataRow dataRow = (DataRow)row.Tag;
-                        // Every selected row is sent with one call per row, whatever its status.
-                        RemoteServiceProvider.Bridge.CancelReportQuery(RemoteServiceProvider.ClientId, (int)dataRow["ReportID"]);
+                        int status = (int)dataRow["Status"];
+                        // The same statuses enable deleteButton. Each qualifying row is sent with one call per row.
+                        if ((status == (int)CommandStatus.Undefined) || (status == (int)CommandStatus.WaitingLockList))
+                            RemoteServiceProvider.Bridge.CancelReportQuery(RemoteServiceProvider.ClientId, (int)dataRow["ReportID"]);
                     }
 
                     // Switching to TableUpdate makes the block at the end of DoTransaction reload
