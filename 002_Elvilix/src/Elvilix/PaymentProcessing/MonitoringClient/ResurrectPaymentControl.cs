@@ -1702,6 +1702,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
             // Navigated events are processed again only from here on. While the question overlay
             // is open, Blocked stays true so the browser cannot start a second parse.
             Blocked = false;
+            proceedParamsChangeGag.YesButtonClick -= confirmParamsChange;
             GagParent.Controls.Remove(proceedParamsChangeGag);
             try
             {
@@ -1788,6 +1789,8 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
         {
             GagParent.Controls.Remove(messageGag);
             GagParent.Controls.Remove(proceedParamsChangeGag);
+            proceedParamsChangeGag.YesButtonClick -= confirmParamsChange;
+            proceedParamsChangeGag.YesButtonClick -= doPayment;
             if (ResurrectPaymentCancel != null)
             {
                 ResurrectPaymentCancel(this, new EventArgs());
@@ -1851,6 +1854,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
         /// </summary>
         private void doPayment(object sender, EventArgs e)
         {
+            proceedParamsChangeGag.YesButtonClick -= doPayment;
             RunTransaction();
         }
 
