@@ -88,7 +88,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 
 		#endregion
 
-		SecureParameters secureParams{ get; set; }
+		SecureParameters secureParams{ get; set; } = new SecureParameters();
 
 		#region TaskProperties
 
@@ -483,9 +483,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 				}
 
 				// Only a first load resets the keys and secure values and fills the period fields.
-				// A later type change through the combo box keeps what the user already entered. A
-				// load that is not a first load relies on secureParams having been created by an
-				// earlier first load.
+				// A later type change through the combo box keeps what the user already entered.
 				if (firstTime)
 				{
 					pgpEncKeysMap.Clear();
@@ -651,9 +649,12 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 				}
 
 				updateControlsSizes();
+				this.okButton.Enabled = true;
 			}
-			catch
+			catch (Exception ex)
 			{
+				this.okButton.Enabled = false;
+				MessageBox.Show(this, ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 		}
 
