@@ -28,7 +28,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 		public bool PrintReceipts;
 		public bool ProxyBaypass;
 		public string ProxyDomain;
-		public string ProxyPassword;
+		public string ProxyPassword = "";
 		public string ProxyUri;
 		public bool ProxyUseDefaults;
 		public string ProxyUser;
@@ -204,7 +204,8 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 
 			try
 			{
-				ProxyPassword = settings["proxyPassword"];
+				string s = settings["proxyPassword"];
+				ProxyPassword = s.StartsWith(Crypto.SymmCrypt.ControlWord) ? Crypto.Decrypt(s) : s;
 			}
 			catch
 			{
@@ -434,7 +435,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 			settings.Add("proxyURI", ProxyUri);
 			settings.Add("proxyDomain", ProxyDomain);
 			settings.Add("proxyUser", ProxyUser);
-			settings.Add("proxyPassword", ProxyPassword);
+			settings.Add("proxyPassword", Crypto.Encrypt(ProxyPassword));
 
 			settings.Add("proxyUseDefaults", ProxyUseDefaults.ToString());
 			settings.Add("proxyBaypass", ProxyBaypass.ToString());
@@ -487,7 +488,14 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 			// A null resolver stops the file from pulling in external DTDs or entities.
 			xDoc.XmlResolver = null;
 
-			xDoc.Load(path);
+			try
+			{
+				xDoc.Load(path);
+			}
+			catch (XmlException)
+			{
+				return;
+			}
 
 			if (xDoc.DocumentElement == null)
 				return;
