@@ -464,7 +464,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                             throw new Exception();
                     }
 
-                    if (ConvertedAmount <= 0 || (ConvertedAmount != 0 && ConvertedAmount > CanSpendAmount))
+                    if (ConvertedAmount <= 0 || (ConvertedAmount != 0 && AddAmount > CanSpendAmount))
                         throw new Exception();
                 }
             }
