@@ -111,6 +111,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
         {
           SubdealerNode node = (SubdealerNode)row.Tag;
           request.Remove(node.subdealerID);
+          request.Remove(-node.subdealerID);
           if (ThreeState)
           {
             // In three-state mode a partly checked row is reported as the negative of its ID, so a
@@ -177,7 +178,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 
         // Only the rows keep the partial marks; the stored request holds plain IDs, e.g. {5, -7}
         // becomes {5, 7}.
-        for (int i = 0; i < selectionRequest.Length; i++)
+        for (int i = 0; selectionRequest != null && i < selectionRequest.Length; i++)
         {
           selectionRequest[i] = Math.Abs(selectionRequest[i]);
         }
@@ -592,10 +593,10 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
     {
       foreach (SubdealerNode child in subnode.children)
       {
-        // True here means the child has a row of its own; a skipped child has none, so the index
-        // is not moved for it.
-        bool hideRow = true;
-        if (SkipRow != null)
+        // True here means the child has a row of its own; an inactive or skipped child has none,
+        // so the index is not moved for it.
+        bool hideRow = (int)child.row["Active"] != 0;
+        if (hideRow && SkipRow != null)
         {
           TerminalSelectionControlEventArgs e = new TerminalSelectionControlEventArgs(child.row);
           SkipRow(this, e);
