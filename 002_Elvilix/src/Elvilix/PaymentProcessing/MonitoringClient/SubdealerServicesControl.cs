@@ -88,6 +88,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
       {
         case TransactionType.TableUpdate:
         {
+          if (!successFlag) break;
           // Only exactly one row supplies the count; no rows or several rows show "0".
           if (tableCache.Rows.Count == 1)
             terminalsCountTextBox.Text = tableCache.Rows[0]["TerminalCount"].ToString();
