@@ -73,7 +73,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
             string txt = ((NumberCellEditor) e.Editor).TextBox.Text;
 
 
-            if (string.IsNullOrEmpty(txt) || (!string.IsNullOrEmpty(txt) && (Math.Abs(Tools.OtoF(txt) - decimal.ToDouble(((NumberColumn)dataTable.ColumnModel.Columns[e.Column]).Minimum)) < 0)))
+            if (string.IsNullOrEmpty(txt) || (!string.IsNullOrEmpty(txt) && (Math.Abs(Tools.OtoF(txt) - decimal.ToDouble(((NumberColumn)dataTable.ColumnModel.Columns[e.Column]).Minimum)) < double.Epsilon)))
             {
                 e.Cell.Data = DBNull.Value;
                 e.Handled = true;
