@@ -490,7 +490,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
             {
                 // The current checks are captured before rebuilding so they survive the refilter.
                 // While a load is running, the new filter takes effect when it completes.
-                selectionRequest = Selection;
+                selectionRequest = Selection ?? selectionRequest;
                 CompleteTransaction(true);
             }
         }
