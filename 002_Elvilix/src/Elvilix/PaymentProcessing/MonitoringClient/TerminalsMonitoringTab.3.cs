@@ -49,6 +49,9 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                     errors += "\r\n\r\n-----------------------\r\n" + ex;
                 }
             }
+
+            if (errors.Length > 0)
+                MessageBox.Show(errors);
         }
 
         /// <summary>
