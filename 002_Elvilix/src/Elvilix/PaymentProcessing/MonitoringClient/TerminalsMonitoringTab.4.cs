@@ -435,9 +435,9 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                             {
                                 cellPrinter.Image = MainForm.Imagelist.Images[(int)DeviceIcon.Printer];
                                 cellPrinter.ToolTipText = Properties.Resources.TerminalsMonitoringTab_PrinterInFiscalMode;
-                                // A direct cast. A DBNull type here throws out of the row loop,
-                                // because there is no local catch.
-                                int terminalType2 = (int)terminalRow["Type"];
+                                // Uses the type read above, where a DBNull type counts as 0, so
+                                // no model suffix is added then.
+                                int terminalType2 = terminalType;
                                 if ((terminalType2 & (int)TerminalType.EPSON_TM88V) != 0)
                                 {
                                     cellPrinter.Image = MainForm.Imagelist.Images[(int)DeviceIcon.EPSON_TM88V];
