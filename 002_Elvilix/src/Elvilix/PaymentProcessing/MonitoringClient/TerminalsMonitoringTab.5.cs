@@ -823,9 +823,8 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
             terminalEditControl.TaxProfileId = (dr["TaxProfileId"] is DBNull) ? -1 : (int) dr["TaxProfileId"];
             terminalEditControl.InterfaceId = (dr["InterfaceId"] is DBNull) ? -1 : (int) dr["InterfaceId"];
 
-            // This cast throws on a DBNull Flags value, even though the line above handles that
-            // case.
-            int flags = (int) dr["Flags"];
+            // A DBNull Flags value is read here as no flags set.
+            int flags = (dr["Flags"] is DBNull) ? 0 : (int) dr["Flags"];
 
             // Bit 12 (4096) of Flags sets the validator binding.
             terminalEditControl.ValidatorBind = (flags & 4096) != 0;
