@@ -500,7 +500,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 					childXmlNode.Attributes.SetNamedItem(attrNode);
 					attrNode = tempXmlDocument.CreateNode(XmlNodeType.Attribute, "visible", "");
 					childXmlNode.Attributes.SetNamedItem(attrNode);
-					attrNode = xmlDocument.CreateNode(XmlNodeType.Attribute, "region", "");
+					attrNode = tempXmlDocument.CreateNode(XmlNodeType.Attribute, "region", "");
 					childXmlNode.Attributes.SetNamedItem(attrNode);
 					childXmlNode.Attributes["id"].Value = oper.OperatorId.ToString();
 					childXmlNode.Attributes["image"].Value = oper.Image;
@@ -848,8 +848,11 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                     treeView1.PointToClient(new Point(droparg.X, droparg.Y));
 
                 TreeNode targetNode = treeView1.GetNodeAt(targetPoint);
-                if (targetNode == null || targetNode == draggedNode)
+                if (targetNode == null || targetNode == draggedNode || targetNode.Parent == null)
                     return;
+                for (var ancestor = targetNode.Parent; !copy && ancestor != null; ancestor = ancestor.Parent)
+                    if (ancestor == draggedNode)
+                        return;
 
                 var XrefNode = draggedNode.Tag as XmlNode;
                 var InsertBeforeNode = targetNode.Tag as XmlNode;
@@ -1290,8 +1293,11 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 				Point targetPoint = treeView1.PointToClient(new Point(e.X, e.Y));
 				TreeNode targetNode = treeView1.GetNodeAt(targetPoint);
 
-			    if (targetNode == null || targetNode == draggedNode)
+			    if (targetNode == null || targetNode == draggedNode || targetNode.Parent == null)
 					return;
+			    for (var ancestor = targetNode.Parent; ancestor != null; ancestor = ancestor.Parent)
+			        if (ancestor == draggedNode)
+			            return;
 
 			    var xrefNode = draggedNode.Tag as XmlNode;
 			    var insertBeforeNode = targetNode.Tag as XmlNode;
@@ -1382,6 +1388,8 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                 // Only Link is allowed, and DragOver sets Link only over a node, so a drop is
                 // accepted only over a node.
                 treeView1.DoDragDrop(draggedNode, DragDropEffects.Link);
+                treeView1.DragDrop -= treeView1_DragDrop;
+                treeView1.DragDrop -= treeView1_DragDropContextMenu;
             }
         }
 
