@@ -361,7 +361,7 @@ namespace Normeno.PriroNia.MonitoringClient
 			accountEditControl.SubdealerName = (string)row["Name"];
 			accountEditControl.SubdealerLogin = (string)row["Login"];
 			accountEditControl.SubdealerPassword = (string)row["Password"];
-            accountEditControl.SubdealerID = (int)row["SubdealerID"];
+            accountEditControl.SubdealerID = row["SubdealerID"] is DBNull ? -1 : (int)row["SubdealerID"];
             accountEditControl.Permissions = (int)row["Permissions"];
 		    accountEditControl.pictureBox.Image = Properties.Resources.SubdealerEdit;
 		    accountEditControl.AdditionMode = false;
