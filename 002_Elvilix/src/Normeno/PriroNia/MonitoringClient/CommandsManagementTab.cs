@@ -290,8 +290,8 @@ namespace Normeno.PriroNia.MonitoringClient
                     DataRow dataRow = selectedItem.Tag as DataRow;
                     // Each selected row gives the command and data cells, each followed by ";",
                     // and ends with "\r\n". The number column is left out.
-                    textToClipboard += selectedItem.Cells[1] + ";";
-                    textToClipboard += selectedItem.Cells[2] + ";";
+                    textToClipboard += selectedItem.Cells[1].Text + ";";
+                    textToClipboard += selectedItem.Cells[2].Text + ";";
 
                     textToClipboard += "\r\n";
                 }
