@@ -277,8 +277,8 @@ namespace Normeno.PriroNia.MonitoringClient
 			}
 			else
 			{
-				paymentsViewTab.dateFromFilterBox.Value = paymentsViewTab.dateFromFilterBox.Value.Date;
-				paymentsViewTab.dateToFilterBox.Value = paymentsViewTab.dateToFilterBox.Value.Date + TimeSpan.FromDays(1) - TimeSpan.FromMilliseconds(1);
+				paymentsViewTab.dateFromFilterBox.Value = dateFrom.Date;
+				paymentsViewTab.dateToFilterBox.Value = dateTo.Date + TimeSpan.FromDays(1) - TimeSpan.FromMilliseconds(1);
 			}
 
             viewPaymentsButton.Checked = true;
@@ -355,7 +355,7 @@ namespace Normeno.PriroNia.MonitoringClient
 
 		public void HideAdminUI()
 		{
-			this.manageSubdealersButton.Show();
+			this.manageSubdealersButton.Hide();
 			this.terminalsMonitoringTab.ShowAdminUI();
 		}
 
