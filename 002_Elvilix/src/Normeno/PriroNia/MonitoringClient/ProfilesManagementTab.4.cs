@@ -91,9 +91,9 @@ namespace Normeno.PriroNia.MonitoringClient
                     }
                 }
             }
-            var ms = new MemoryStream();
-            xDoc.Save(ms);
-            return Encoding.GetEncoding(1251).GetString(ms.ToArray());
+            var sw = new StringWriter();
+            xDoc.Save(sw);
+            return sw.ToString();
         }
 
         private void subImportMenu(XmlNode node, Dictionary<int, string> images, Dictionary<int, string> rootImages)
