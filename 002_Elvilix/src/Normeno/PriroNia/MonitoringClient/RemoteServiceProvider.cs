@@ -301,7 +301,8 @@ namespace Normeno.PriroNia.MonitoringClient
 					// The counter grows on every read, so two reads of ClientId never give the
 					// same signed value. A counter of -1 means not signed in, so it must never be
 					// advanced from -1 before authorization.
-					loggedClientId.counter++;
+					if (loggedClientId.counter != -1)
+						loggedClientId.counter++;
 
 					try
 					{
