@@ -480,6 +480,7 @@ namespace Normeno.PriroNia.MonitoringClient
             // exportButton
             // 
             this.exportButton.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
+            this.exportButton.Enabled = false;
             this.exportButton.Location = new System.Drawing.Point(10, 406);
             this.exportButton.Name = "exportButton";
             this.exportButton.Size = new System.Drawing.Size(169, 25);
