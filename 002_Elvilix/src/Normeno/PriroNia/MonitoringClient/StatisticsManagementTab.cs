@@ -299,6 +299,7 @@ namespace Normeno.PriroNia.MonitoringClient
 		protected override void CompleteTransaction(bool success)
 		{
 			base.CompleteTransaction(success);
+			if (!success) return;
 
             #region “ранслируем конверты сабдилеров
 			subdealerList = new List<NameIDPair>();
