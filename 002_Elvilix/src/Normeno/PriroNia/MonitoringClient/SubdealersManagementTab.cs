@@ -211,14 +211,14 @@ namespace Normeno.PriroNia.MonitoringClient {
                         int subdealerID = (int)row["SubdealerID"];
                         int blockCount = (int)row["Type"];
 
-                        // Each terminal still owned by this subdealer is rewritten with its ID
-                        // negated as the second argument (for example 17 is sent as -17). The
-                        // terminalID > 0 check keeps that value negative. This runs before
+                        // Each terminal still owned by this subdealer is rewritten with the
+                        // subdealer ID negated as the second argument (for example 17 is sent as
+                        // -17), which marks it blocked. This runs before
                         // DeleteSubdealer, while the subdealer row still exists.
                         if (savingSubdealerID == subdealerID && terminalID > 0)
                             RemoteServiceProvider.Bridge.UpdateTerminal(
                                 RemoteServiceProvider.ClientId,
-                                terminalID, -terminalID, terminalName, terminalAddress, terminalMemo, blockCount);
+                                terminalID, -subdealerID, terminalName, terminalAddress, terminalMemo, blockCount);
                     }
 
                     RemoteServiceProvider.Bridge.DeleteSubdealer(
