@@ -44,6 +44,8 @@ namespace Elvilix.PaymentProcessing.MyTools
 				p.Kill();
 				throw new Exception("Process7z is aborted due to timeout " + i + " sec.");
 			}
+			if (p.ExitCode != 0)
+				throw new Exception("Process7z exited with code " + p.ExitCode + "!");
 		}
 	}
 }
