@@ -132,7 +132,12 @@ namespace Elvilix.PaymentProcessing.OpenPGP
 							{	
 								break;
 							}	
-							result.Add (GetFirstPublicKey (publicKeyRingBundle));
+							foreach (PgpPublicKeyRing kRing in publicKeyRingBundle.GetKeyRings())
+							{
+								PgpPublicKey key = GetPublicKeys (kRing).FirstOrDefault ();
+								if (key != null)
+									result.Add (key);
+							}
 						}
 					}catch {
 						//all needed keyrings found
