@@ -602,11 +602,11 @@ namespace ReportsConstructor
 							// Adds half a unit before truncating to round away from zero. With
 							// precision 2 it adds 0.500001, so 1234.5 becomes (int)1235.000001 /
 							// 100 = 12.35.
-							result.Param[addParamId] = (int)(result.Param[addParamId] + 50.0001 / Math.Pow(10, rewards[gateId].precision)) / 100.0;
+							result.Param[addParamId] = (int)(result.Param[addParamId] * Math.Pow(10, rewards[gateId].precision - 2) + 0.500001) / Math.Pow(10, rewards[gateId].precision);
 						}
 						else
 						{
-							result.Param[addParamId] = (int)result.Param[addParamId] / 100.0;
+							result.Param[addParamId] = result.Param[addParamId] / 100.0;
 						}
 						result.Param[addParamId] = Math.Round(result.Param[addParamId], rewards[gateId].precision, rewards[gateId].midpointRounding); 
 					}
