@@ -229,9 +229,9 @@ WHERE t1.TerminalId = t.TerminalId AND (NOT EXISTS(SELECT * FROM @temptable1 AS 
 				}
 
 				// Offset in whole hours between the server's local clock and UTC+4 adjusted by the
-				// seasonal shift above; the cast truncates, so a half-hour zone difference is
-				// dropped. Example: local UTC+3 in winter gives UTC-1+4 minus UTC+3, which is 0.
-				int timeZoneOffset = (int)(utcNow.AddHours(4.0) - DateTime.Now).TotalHours;
+				// seasonal shift above; the difference is rounded to the nearest hour, so the gap
+				// between the two clock reads does not change the result. Example: local UTC+3 in winter gives UTC-1+4 minus UTC+3, which is 0.
+				int timeZoneOffset = (int)Math.Round((utcNow.AddHours(4.0) - DateTime.Now).TotalHours);
 				{
 					DateTime dt = DateTime.Parse( dateFrom );
 					// Request dates are moved into the database clock before they are formatted as
@@ -477,8 +477,19 @@ WHERE t.TerminalId = X.TerminalId AND t.SubdealerID IN (SELECT SubdealerID FROM 
 			if( terminals.Split( ',' ).Length > 3 )
 				throw new Exception( "Отчет можно снимать максимум по ТРЕМ терминалам" );
 
-			// Profiles has no subdealer or login access filter here. Only the chosen terminals
-			// limit the rows.
+			// Profiles are limited by the subdealer and login access scope as well as by the
+			// chosen terminals.
+			const string Q0 = @"
+    DECLARE @SubdealerTable TABLE (SubdealerID INT)
+	INSERT INTO @SubdealerTable (SubdealerID) SELECT {0} 
+    DELETE FROM @SubdealerTable WHERE EXISTS (SELECT * FROM AccountSubdealers WHERE Login = @Login) AND SubdealerID NOT IN (SELECT SubdealerID FROM AccountSubdealers WHERE Login = @Login) 
+
+    DECLARE @TerminalTable TABLE (TerminalID INT)
+	INSERT INTO @TerminalTable (TerminalID) SELECT TerminalID FROM Terminals
+    DELETE FROM @TerminalTable WHERE EXISTS (SELECT * FROM AccountTerminals WHERE Login = @Login) AND TerminalID NOT IN (SELECT TerminalID FROM AccountTerminals WHERE Login = @Login) 
+";
+			const string Q7 = "SubdealerID FROM HierarchyMap WHERE (HierarchyMap.ParentID = @SubdealerID)";
+
 			const string Q1 = @"
     SELECT p.Name as ProfileName, t.ExtraInfo, 
     t.TerminalId, t.Name as TerminalName, t.Address as TerminalAddress, t.ExtraInfo, CONVERT(XML,t.ExtraInfo).value('data(/root/euro_id)[1]', 'varchar(20)') AS EuroID,t.SubdealerID, (SELECT Name FROM Subdealers WHERE SubdealerID = t.SubdealerID) as SubdealerName,
@@ -489,7 +500,7 @@ WHERE t.TerminalId = X.TerminalId AND t.SubdealerID IN (SELECT SubdealerID FROM 
     (SELECT NormenoOperatorID FROM Operators WHERE OperatorID = d.OperatorID) as NormenoOperatorID,  
     d.MinPayment, d.MaxPayment
     FROM Profiles as p, ProfileData as d, Terminals as t
-    WHERE p.ProfileId = d.ProfileId AND d.ProfileId = t.ProfileId ";
+    WHERE p.ProfileId = d.ProfileId AND d.ProfileId = t.ProfileId AND t.SubdealerID IN (SELECT SubdealerID FROM @SubdealerTable) AND t.TerminalID IN (SELECT TerminalID FROM @TerminalTable) ";
 
 			const string Q3 = "AND t.TerminalID IN ({0}) ";
 			const string Q4 = "AND d.OperatorID IN ({0}) ";
@@ -497,7 +508,10 @@ WHERE t.TerminalId = X.TerminalId AND t.SubdealerID IN (SELECT SubdealerID FROM 
 
 			string Q2 = terminals != "" ? string.Format(Q3,IdList(terminals)) : "";
 			string Q6 = operators != "" ? string.Format(Q4,IdList(operators)) : "";
-			return new SqlCommand( Q1+Q2+Q6+Q5 );
+			SqlCommand command = new SqlCommand( string.Format(Q0, subdealerID < 0 ? Q7 : "@SubdealerID")+Q1+Q2+Q6+Q5 );
+			command.Parameters.AddWithValue( "@SubdealerID", Math.Abs(subdealerID) );
+			command.Parameters.AddWithValue( "@Login", client.login ?? "" );
+			return command;
 		}
 
 		private static string IdList( string list )
