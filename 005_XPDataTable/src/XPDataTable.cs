@@ -317,9 +317,9 @@ namespace XPDataTable
 				{
 					var totalDefaultColumnWidth = 0;
 					// Keys are column indexes captured before the column map last changed; a key
-					// past the current column count throws here.
+					// past the current column count is skipped here.
 					foreach (var i in defaultColumnSizeMap.Keys)
-						if (ColumnModel.Columns[i].Visible)
+						if (i < ColumnModel.Columns.Count && ColumnModel.Columns[i].Visible)
 							totalDefaultColumnWidth += defaultColumnSizeMap[i];
 
 					if (totalDefaultColumnWidth > ClientSize.Width)
