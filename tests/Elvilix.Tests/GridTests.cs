@@ -182,6 +182,16 @@ namespace Elvilix.Tests
         }
 
         [Fact]
+        public void GridFitsItsColumnsAfterAColumnIsRemoved()
+        {
+            var grid = bound();
+            grid.ColumnModel.Columns.RemoveAt(3);
+
+            grid.Size = new Size(600, 300);
+            Assert.Equal(grid.ClientSize.Width - 4, widths(grid).Sum());
+        }
+
+        [Fact]
         public void ResizedColumnWidthsAreSavedAndApplied()
         {
             var file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml");
