@@ -82,6 +82,28 @@ namespace Elvilix.Tests
             Assert.True(onePass.Verify(((PgpSignatureList)factory.NextPgpObject())[0]));
         }
 
+        [Fact]
+        public void PgpEncryptsForEveryKeyRingOfThePublicKeyFile()
+        {
+            // two recipients, one key ring each, in one public key file
+            PgpSecretKey[] keys = Enumerable.Range(0, 2).Select(i => NewRsaKeys()).Select(k => new PgpSecretKey(PgpSignature.DefaultCertification,
+                PublicKeyAlgorithmTag.RsaGeneral, k.Public, k.Private, DateTime.UtcNow, "Elvilix test <test@example.org>",
+                SymmetricKeyAlgorithmTag.Aes256, Pass.ToCharArray(), null, null, new SecureRandom())).ToArray();
+            string publicPath = Path.Combine(dir, "public.asc"), secretPath = Path.Combine(dir, "secret.asc");
+            File.WriteAllBytes(publicPath, keys.SelectMany(k => k.PublicKey.GetEncoded()).ToArray());
+            using (Stream stream = File.Create(secretPath))
+                keys[0].Encode(stream);
+            string dataPath = Path.Combine(dir, "payments.csv");
+            File.WriteAllText(dataPath, "1;2019-01-31;150.00\r\n");
+
+            var encrypted = new MemoryStream();
+            new PgpEncrypt(new PgpEncryptionKeys(publicPath, secretPath, Pass)).EncryptAndSign(encrypted, new FileInfo(dataPath));
+
+            var encryptedList = (PgpEncryptedDataList)new PgpObjectFactory(encrypted.ToArray()).NextPgpObject();
+            Assert.Equal(keys.Select(k => k.KeyId).OrderBy(id => id),
+                encryptedList.GetEncryptedDataObjects().Cast<PgpPublicKeyEncryptedData>().Select(d => d.KeyId).OrderBy(id => id));
+        }
+
         /// <summary>
         /// A self-signed certificate with its private key, as PKCS#12.
         /// </summary>
