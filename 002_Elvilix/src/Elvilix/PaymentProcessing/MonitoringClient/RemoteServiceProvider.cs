@@ -209,8 +209,8 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
     public static bool CanViewSubdealerComis { get { return ((loggedClient.Permissions2 & PermissionFlags2.ViewSubdealerComis) > 0) && Connected; } }
     public static bool CanViewTickets { get { return ((loggedClient.Permissions2 & PermissionFlags2.ViewTickets) > 0) && Connected; } }
     /// <summary>
-    /// Each read increments Counter under the lock and returns the shared instance, not a copy.
-    /// Call it once per request, not just to inspect the client.
+    /// Each read while signed in increments Counter under the lock and returns the shared
+    /// instance, not a copy. Call it once per request, not just to inspect the client.
     /// </summary>
     public static Client ClientId
     {
@@ -218,7 +218,8 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
       {
         lock(databaseLock)
         {
-          loggedClient.Counter++;
+          if (loggedClient.Counter != -1)
+            loggedClient.Counter++;
           return loggedClient;
         }
       }
