@@ -133,6 +133,23 @@ namespace Elvilix.Tests
         }
 
         [Fact]
+        public void ACommandAfterAPasswordChangeSignsInAgainAndAWrongPasswordIsRefused()
+        {
+            try
+            {
+                RemoteServiceProvider.Password = "wrong";
+                Assert.Throws<AuthorizationFailedExcpetion>(() =>
+                    RemoteServiceProvider.AddCommand(RemoteServiceProvider.ClientId, new[] { 1 }, CommandId.RebootTerminal, ""));
+                Assert.False(RemoteServiceProvider.Connected);
+            }
+            finally
+            {
+                RemoteServiceProvider.Password = "admin";
+                RemoteServiceProvider.VerifyConnection();
+            }
+        }
+
+        [Fact]
         public void AServerThatIsNotRunningGetsTheConnectionErrorOverlay()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
