@@ -84,7 +84,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 			foreach (DataRow dr in tableCache.Rows)
 			{
 				// Номер сесии в аггрегаторе, отображенный для предпроцессинговых реестров
-				string aggregatorSession = (string)getInitialSessionNumber(dr);
+				string aggregatorSession = getInitialSessionNumber(dr) as string;
 
 				var sesNumber = dr["SessionNumber"] is DBNull ? "" : dr["SessionNumber"] as String;
 
