@@ -178,6 +178,22 @@ namespace Elvilix.Tests
         }
 
         [Fact]
+        public void J16_APaymentWithoutItsInitialSessionIsShownSelectedAndKeptSelected()
+        {
+            int terminal = NewTerminal();
+            Payment(1, terminal, "1621", 7)["InitialSessionNumber"] = DBNull.Value;
+            Payment(0, terminal, "1622", 7)["SessionNumber"] = "1623";
+            var tab = PaymentsTab(PaymentFilter.MonitoringAndPreproc, 1, terminal);
+            Assert.Equal(2, Grid(tab).TableModel.Rows.Count);
+
+            Grids.Select(Grid(tab), r => true);
+            Grids.Select(Grid(tab), r => r["InitialSessionNumber"] is DBNull);
+            ProgramFixture.Run(tab);
+
+            Assert.True(((DataRow)Assert.Single(Grid(tab).SelectedItems).Tag)["InitialSessionNumber"] is DBNull);
+        }
+
+        [Fact]
         public void J17_DetailsOfSeveralPaymentsSumTheirNotes()
         {
             int terminal = NewTerminal();
