@@ -439,6 +439,31 @@ namespace Elvilix.Tests
         }
 
         [Fact]
+        public void J27_ValidatorErrorsOfTheCombinedViewAreThoseOfTheRowsOwnPayment()
+        {
+            int terminal = NewTerminal();
+            Payment(1, terminal, "2711", 100);
+            Payment(0, terminal, "2712", 7)["SessionNumber"] = "2713";
+            Db.Tables["ValidatorErrors"].Rows.Add(terminal, "2711", 1, 1, "Rejected at preprocessing");
+            Db.Tables["ValidatorErrors"].Rows.Add(terminal, "2712", 0, 1, "Rejected at monitoring");
+            var tab = PaymentsTab(PaymentFilter.MonitoringAndPreproc, 1, terminal);
+            var grid = Grid(tab);
+
+            // the monitoring payment's row shows its session number 2713 as the initial one
+            foreach (var shown in new[] { new[] { "2711", "Rejected at preprocessing" }, new[] { "2713", "Rejected at monitoring" } })
+            {
+                var row = grid.TableModel.Rows.Cast<Row>().Single(r => ((DataRow)r.Tag)["InitialSessionNumber"].Equals(shown[0]));
+                Call(tab, "dataTable_CellClick", grid, new XPTable.Events.CellMouseEventArgs(row.Cells[29], grid, new CellPos(row.Index, 29),
+                    new Rectangle(0, 0, 50, 20), new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
+                ProgramFixture.Wait(tab);
+
+                var form = Application.OpenForms.OfType<InformationForm>().Single();
+                Assert.Contains(shown[1], Controls(form).OfType<TextBox>().Single().Text);
+                form.Close();
+            }
+        }
+
+        [Fact]
         public void J28_ImportedPaymentsOfKnownOperatorsAreKeptOnConfirm()
         {
             int terminal = NewTerminal();
