@@ -658,5 +658,102 @@ namespace Elvilix.Tests
                 Assert.Contains(((System.Collections.ArrayList)Get(Tab, "comissionList")).Cast<NameIdFour>(), c => c.Name == "Flat fee");
             });
         }
+
+        [Fact]
+        public void Operators_RowThatCannotBeRead_StopsTheSave()
+        {
+            fixture.Ui(() =>
+            {
+                Create(Mode.Profiles);
+                var row = RowOf(Get(Tab, "operatorsTable"), "OperatorID", 62);
+                row.Cells[0].Checked = true;
+                // no fixed commission, as the program reads it when loading
+                ((DataRow)row.Tag)["FixedComissionID"] = DBNull.Value;
+                var table = (DataTable)Hidden.Call(Tab, "getProfileDataTable");
+                Assert.Equal(new[] { 62 }, table.Rows.Cast<DataRow>().Select(r => (int)r["OperatorID"]));
+                row.Cells[6].Text = "";
+                Assert.Throws<TargetInvocationException>(() => Hidden.Call(Tab, "getProfileDataTable"));
+            });
+        }
+
+        [Fact]
+        public void Configs_ImportedFile_FillsTheNestedSetting()
+        {
+            Db.Tables["Settings"].Select("Name = 'ConfigTemplate'")[0]["Value"] = "<config><server><port>{int(1,65535,8080)//8080}</port></server></config>";
+            fixture.Ui(() =>
+            {
+                Create(Mode.Configs);
+                Hidden.Call(Tab, "importConfig", "<config><server><port>9191</port></server><screen>dark</screen></config>");
+                Assert.Equal("9191", Rows(Get(Tab, "configTable")).Single().Cells[1].Text);
+            });
+        }
+
+        [Fact]
+        public void Gates_PriorityChange_KeepsTheGatewaysNotShown()
+        {
+            Db.Tables["Gateways"].Rows.Add(ProfilesFixture.Row(Db, "Gateways", "GatewayID", 62, "Name", "Beta", "Data", "<gate />").ItemArray);
+            fixture.Ui(() =>
+            {
+                int id = Create(Mode.Gates);
+                var templates = (ComboBox)Get(Tab, "gateTemplateComboBox");
+                foreach (var name in new[] { "Alpha", "Beta" })
+                {
+                    templates.SelectedItem = templates.Items.Cast<object>().Single(t => t.ToString() == name);
+                    Call(Tab, "addGateButton_Click");
+                }
+                Confirm("gateSaveButton_Click");
+                // a gateway whose settings template is gone stays in the profile, not shown
+                Db.Tables["Gateways"].Rows.Remove(Db.Tables["Gateways"].Select("GatewayID = 62")[0]);
+                Open(Mode.Configs);
+                Open(Mode.Gates, id);
+                ((Control)Get(Tab, "gatewayPanel")).Controls.OfType<GatewayKeyControl>().Single(c => c.Visible).Selected = true;
+                Call(Tab, "increasePriority_Click");
+                Call(Tab, "gateSaveButton_Click", this, EventArgs.Empty);
+                Assert.Equal(new[] { 61, 62 }, ((DataSet)Get(Tab, "savingData")).Tables[0].Rows.Cast<DataRow>().Select(r => (int)r["GatewayID"]).OrderBy(g => g));
+                Call(Tab, "commonQuestionGag_No");
+            });
+        }
+
+        [Fact]
+        public void OperatorTemplates_CheckAndPaymentOnOneUrl_IsSent()
+        {
+            fixture.Ui(() =>
+            {
+                Open(Mode.OperatorTemplates);
+                var file = Path.Combine(Program.LocalUserPath, "67.xml");
+                File.WriteAllText(file, "<operator id=\"67\" cyber_id=\"267\"><name>One url</name><processor id=\"0\" type=\"Normeno\">" +
+                    "<payment><url>/op67</url></payment><check><url>/op67</url></check><status><url>/status67</url></status></processor></operator>");
+                ((OperatorsTemplateControl)Get(Tab, "operatorsTemplateControl1")).ImportOperatorsTemplates(new[] { file });
+                Call(Tab, "saveTemplatesButton1_Click");
+                Wait(Tab);
+                Assert.Single(Db.Tables["OperatorTemplates"].Select("FileName = '67.xml'"));
+            });
+        }
+
+        [Fact]
+        public void Menus_DropOntoOwnChildOrTheTop_LeavesTheNodeInPlace()
+        {
+            fixture.Ui(() =>
+            {
+                Create(Mode.Profiles);
+                int id = Create(Mode.Menus);
+                var editor = Tab.MenuEditor;
+                ((Control)Get(editor, "scintillaEditor")).Text = "<root><menu><group id=\"100\"><group id=\"10\"><operator_id id=\"61\" /></group></group></menu></root>";
+                Confirm("menuSaveButton_Click");
+                Open(Mode.Configs);
+                Open(Mode.Menus, id);
+                var tree = (TreeView)Get(editor, "treeView1");
+                tree.ExpandAll();
+                var top = tree.Nodes[0];
+                var group = top.Nodes[0];
+                foreach (var target in new[] { group.Nodes[0].Nodes[0], top })
+                {
+                    var point = tree.PointToScreen(new Point(target.Bounds.X + 2, target.Bounds.Y + 2));
+                    Hidden.Call(editor, "treeView1_DragDrop", tree, new DragEventArgs(new DataObject(group), 0, point.X, point.Y, DragDropEffects.Link, DragDropEffects.Link));
+                }
+                Assert.Same(top, group.Parent);
+                Assert.Equal("Op61", group.Nodes[0].Nodes[0].Text);
+            });
+        }
     }
 }
