@@ -172,7 +172,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient {
 				return this.selectionRequest;
 			}
 			set {
-				this.selectionRequest = value;
+				this.selectionRequest = value ?? new int[0];
 				if(this.dataTable.TableModel == null) {
 					return;
 				}
