@@ -1,7 +1,10 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Data;
+using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using Elvilix.PaymentProcessing.MonitoringClient;
 using Elvilix.PaymentProcessing.Features;
@@ -84,6 +87,130 @@ namespace Elvilix.Tests
 
                 gag.ResetToDefault();
                 Assert.False(gag.AddPhoneToWhiteListChecked);
+            }
+        }
+
+        [Fact]
+        public void ChunkControl_BuildsAnyMaskAndTakesTheNextPrefixTypedAtTheEnd()
+        {
+            using (var font = new Font(FontFamily.GenericSansSerif, 9))
+            {
+                // a mask of text only, and a float whose length holds a letter, stay text
+                new ChunkControl("Invoice", font).Value = "42";
+                new ChunkControl(@"\f{5,x}", font);
+
+                var control = new ChunkControl(@"\d{3}ab\d{2}", font);
+                var first = control.Controls.OfType<TextBox>().First();
+                first.Text = "12ab";
+                Assert.Equal("12", first.Text);
+            }
+        }
+
+        [Fact]
+        public void AntiFraudEdit_ValidHoursKeepOKDisabledWhileTheAmountsAreInvalid()
+        {
+            using (var edit = new AntiFraudEditControl())
+            {
+                Hidden.Get<TextBox>(edit, "amountFromTextBox").Text = "ten";
+                var hours = Hidden.Get<TextBox>(edit, "hoursTextBox");
+                hours.Text = "8-20";
+                Hidden.Call(edit, "hoursTextBox_Validating", hours, new CancelEventArgs());
+
+                Assert.False(Hidden.Get<Control>(edit, "okButton").Enabled);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Controls that read the signed-in session as they are built.
+    /// </summary>
+    public class SessionControlsTests : IClassFixture<ProgramFixture>
+    {
+        private readonly ProgramFixture fixture;
+
+        public SessionControlsTests(ProgramFixture fixture)
+        {
+            this.fixture = fixture;
+        }
+
+        [Fact]
+        public void ComissionControl_AFeeThatDoesNotParseIsNotTakenAsZero()
+        {
+            using (var control = new ComissionControl())
+            {
+                var table = new DataTable();
+                foreach (var column in new[] { "Day", "Time", "Nominal" })
+                    table.Columns.Add(column, typeof(int));
+                table.Columns.Add("Comission", typeof(double));
+                table.Rows.Add(1, 0, 0, 5.0);
+                control.SetComissions(table);
+                var grid = Hidden.Get<XPDataTable.XPDataTable>(control, "comissionTable");
+                grid.TableModel.Rows[0].Cells[7].Text = "5 rub";
+
+                Assert.Throws<FormatException>(() => control.GetComissionDataTable());
+            }
+        }
+
+        [Fact]
+        public void GatewayKey_EnabledGatewayShowsItsTestsAndKeepsThresholdsBehindTheirFeature()
+        {
+            fixture.Ui(() =>
+            {
+                using (var form = new Form())
+                {
+                    var key = new GatewayKeyControl { GatewayName = "Alpha", GatewayId = 61 };
+                    form.Controls.Add(key);
+                    form.Show();
+                    key.GetewayEnabledWithoutAnimation = true;
+                    // the tests come before the gateway's settings
+                    key.XmlData = "<gate><tests><check /></tests><url>/pay</url></gate>";
+                    Assert.True(key.TestButton.Visible);
+
+                    key.GetewayEnabled = false;
+                    key.GetewayEnabled = true;
+                    Assert.False(RemoteServiceProvider.FeatureIsAllowed(Feature.GatePreference));
+                    Assert.False(Hidden.Get<Control>(key, "threshold0TextBox").Visible);
+                }
+            });
+        }
+
+        [Fact]
+        public void GatewayAccess_AnEmptySavedListShowsEveryGatewayChecked()
+        {
+            Assert.Empty(fixture.Server.Service.Db.Tables["SubdealerGateways"].Select("SubdealerID = 1"));
+            fixture.Ui(() =>
+            {
+                using (var form = new GatewaySiezeForm(1))
+                {
+                    form.Show();
+                    var control = Hidden.Get<GatewaySiezeControl>(form, "gatewaySiezeControl");
+                    ProgramFixture.Pump(() => Hidden.Get<int>(control, "Count") > 0 && !control.InProgress);
+
+                    Assert.True(control.IsAllSelected);
+                }
+            });
+        }
+
+        [Fact]
+        public void ExtraInfo_APanelThatFailsToBuildSavesTheGivenData()
+        {
+            const string data = "<root><city>Tver</city><kind>Kiosk</kind><street>Main</street></root>";
+            using (var form = new Form())
+            {
+                var box = new GroupBox { Size = new Size(600, 300) };
+                form.Controls.Add(box);
+                form.Show();
+                var extraInfo = new ExtraInfoProcessing(box)
+                {
+                    // the kind's list file is missing
+                    ExtraInfoTemplate = "<root><city><name>City</name></city><kind controltype=\"combo\" datasource=\"no-such-list.xml\">" +
+                        "<name>Kind</name></kind><street><name>Street</name><value /></street></root>",
+                    ExtraInfoData = data
+                };
+                extraInfo.LoadExtraInfoPanel(27, 0);
+                extraInfo.SaveExtraInfoPanel();
+
+                Assert.Equal(data, extraInfo.ExtraInfoData);
             }
         }
     }
