@@ -46,7 +46,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
         private int _subdealerID;
         
         // Курсы обмена валют
-        static Dictionary<int, ExchangeRateInfo> exchangeRateList;
+        static Dictionary<int, ExchangeRateInfo> exchangeRateList = new Dictionary<int, ExchangeRateInfo>();
         /// <summary>
         /// Rates per currency code. Conversion reads only ValueBuy and ValueSell.
         /// </summary>
