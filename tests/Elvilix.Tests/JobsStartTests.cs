@@ -325,5 +325,49 @@ namespace Elvilix.Tests
                 close(form);
             }
         }
+
+        [Fact]
+        public void AnInstallerWhosePortDoesNotAnswerFailsTheDownloadAndIsNotSavedAsThePort()
+        {
+            var form = start();
+            try
+            {
+                settle(form);
+                RemoteServiceProvider.Bridge.WritePublicFile(RemoteServiceProvider.ClientId, "publicinfo.xml",
+                    Encoding.UTF8.GetBytes("<PublicInfo><UpdateFileName>Port.exe</UpdateFileName></PublicInfo>"), DateTime.Now);
+                // a short payload names the port of the server's download folder; nothing listens on port 1
+                RemoteServiceProvider.Bridge.WritePublicFile(RemoteServiceProvider.ClientId, "Port.exe", Encoding.UTF8.GetBytes("1"), DateTime.Now);
+                next(form.PreferencesTab, "DownloadUpdate");
+
+                Assert.ThrowsAny<Exception>(() => Call(form.PreferencesTab, "DoTransaction"));
+                string saved = Path.Combine(Program.LocalUserPath, "files", "Port.exe");
+                Assert.False(File.Exists(saved) && File.ReadAllText(saved) == "1");
+            }
+            finally
+            {
+                close(form);
+            }
+        }
+
+        [Fact]
+        public void TheProxyPasswordIsKeptEncryptedAndATruncatedSettingsFileGivesTheDefaults()
+        {
+            string path = Path.Combine(Program.LocalUserPath, Application.ProductName + ".conf");
+            File.WriteAllText(path, "<root><proxyPassword>proxy 7</proxyPassword></root>");
+            Program.AppSettings = new Settings();
+            Program.AppSettings.Load();
+            Assert.Equal("proxy 7", Program.AppSettings.ProxyPassword);
+            Program.AppSettings.Save();
+            Assert.DoesNotContain("proxy 7", File.ReadAllText(path));
+            Program.AppSettings = new Settings();
+            Program.AppSettings.Load();
+            Assert.Equal("proxy 7", Program.AppSettings.ProxyPassword);
+
+            File.WriteAllText(path, "<?xml version=\"1.0\" encoding=\"UTF-8\"?><root><serverAddress>server.example</serverAddress><serverPo");
+            Program.AppSettings = new Settings();
+            Program.AppSettings.Load();
+            Assert.Equal("localhost", Program.AppSettings.ServerAddress);
+            Assert.Equal(10025, Program.AppSettings.ServerPort);
+        }
     }
 }
