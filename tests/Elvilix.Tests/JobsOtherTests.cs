@@ -110,6 +110,32 @@ namespace Elvilix.Tests
             timer.Dispose();
         }
 
+        /// <summary>
+        /// Runs a handler that opens the program's modal windows, and answers each in turn with the
+        /// button of that text (a file dialog gets the path first).
+        /// </summary>
+        private static void Answer(Action handler, string path, params string[] buttons)
+        {
+            var answers = new Queue<string>(buttons);
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && All(f).OfType<Button>().Any(b => b.Visible && b.Text.Replace("&", "") == answers.Peek()));
+                if (dialog == null)
+                    return;
+                var name = All(dialog).OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
+                if (name != null)
+                    name.Text = path;
+                var button = answers.Dequeue();
+                if (answers.Count == 0)
+                    timer.Stop();
+                All(dialog).OfType<Button>().First(b => b.Visible && b.Text.Replace("&", "") == button).PerformClick();
+            };
+            timer.Start();
+            handler();
+            timer.Dispose();
+        }
+
         private static IEnumerable<Control> All(Control control)
         {
             return control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
@@ -660,6 +686,22 @@ namespace Elvilix.Tests
             var sent = Rows("ZKHData", "TableName = 'Dolg' AND OperatorID = 131314").Single();
             Assert.Equal(1, sent["Rows"]);
             Assert.Equal(-1, sent["RegionID"]);
+        }
+
+        [Fact]
+        public void ASectionWithoutReportsExportsNothingAndADeclinedImportLeavesTheTabUsable()
+        {
+            var tab = ImportExport();
+            var departments = Get<ComboBox>(tab, "depComboBox1");
+            departments.SelectedIndex = departments.Items.Cast<object>().Select(d => d.ToString()).ToList().IndexOf("Housing services (flats)");
+            Call(tab, "exportButton1_Click", null, EventArgs.Empty);
+            Assert.False(tab.InProgress);
+
+            departments.SelectedIndex = 0;
+            string file = Path.Combine(Program.LocalUserPath, "registry.txt");
+            File.WriteAllText(file, "");
+            Answer(() => Call(tab, "importButton_Click", null, EventArgs.Empty), file, "Open", "No");
+            Assert.True(Get<Control>(tab, "kryptonHeaderGroup1").Enabled);
         }
 
         [Fact]
