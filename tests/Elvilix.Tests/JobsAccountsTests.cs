@@ -542,6 +542,21 @@ namespace Elvilix.Tests
         }
 
         [Fact]
+        public void TheServicesOfASubdealerThatIsGoneBringTheServersErrorAndNoCount()
+        {
+            fixture.Ui(() =>
+            {
+                var services = new SubdealerServicesControl { SubdealerID = (int)Db.Tables["Subdealers"].Compute("MAX(SubdealerID)", "") + 1 };
+                services.CreateControl();
+                services.UpdateTable();
+                ProgramFixture.Wait(services);
+
+                Assert.Contains(Get<ServerSideErrorGag>(services, "ServerSideErrorGag"), services.Controls.Cast<Control>());
+                Assert.Equal("", Get<TextBox>(services, "terminalsCountTextBox").Text);
+            });
+        }
+
+        [Fact]
         public void J51_GatewayAccessStaysBehindItsFeatureAndTheDialogSavesTheChosenGateways()
         {
             fixture.Ui(() =>
@@ -626,6 +641,37 @@ namespace Elvilix.Tests
                 Click(tab, "addTerminalButton_Click", terminal);
                 Assert.Equal(sub, terminal.SubdealerId);
                 Click(terminal, "cancelButton_Click");
+            });
+        }
+
+        [Fact]
+        public void TheSubdealerPickerGivesAPartlyCheckedSubdealerOnceAndOpeningOneChecksOnlyItsShownChildren()
+        {
+            fixture.Ui(() =>
+            {
+                var top = (int)Subdealer("Picker")["SubdealerID"];
+                var parent = (int)Subdealer("Picker parent", top)["SubdealerID"];
+                Subdealer("Picker parent A, closed", parent)["Active"] = 0;
+                var child = (int)Subdealer("Picker parent B", parent)["SubdealerID"];
+                var next = (int)Subdealer("Picker sibling", top)["SubdealerID"];
+                using (var form = new TermSubdealerSelectionForm())
+                {
+                    var picker = Open<SubdealerSelectionControl>(form, "subdealerSelectionControl");
+                    picker.Selection = new[] { -parent };
+                    Assert.Equal(new[] { -parent }, picker.Selection);
+                    Assert.Equal(new[] { -parent }, picker.Selection);
+
+                    // closed, checked and opened again: the closed child has no row of its own
+                    picker.Selection = new[] { parent };
+                    for (int i = 0; i < 2; i++)
+                    {
+                        var row = RowOf(picker, parent);
+                        Call(picker, "dataTable_CellClick", Grid(picker),
+                            new XPTable.Events.CellMouseEventArgs(row.Cells[1], Grid(picker), new CellPos(row.Index, 1), new System.Drawing.Rectangle(0, 0, 10, 10)));
+                    }
+                    Assert.True(RowOf(picker, child).Cells[0].Checked);
+                    Assert.False(RowOf(picker, next).Cells[0].Checked);
+                }
             });
         }
     }
