@@ -522,7 +522,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                         //
                         // highlight terminals with locked payments
                         //
-                        int flags = (int)terminalRow["Flags"];
+                        int flags = terminalRow["Flags"] is DBNull ? 0 : (int)terminalRow["Flags"];
                         if ((flags & (int)TerminalFlag.PAYMENTS_LOCKED) != 0)
                         {
                             // Locked payments override the grey overdue color on the preprocessing
