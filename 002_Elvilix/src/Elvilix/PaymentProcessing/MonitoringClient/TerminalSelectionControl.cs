@@ -325,7 +325,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                 bool skip = false;
                 DataRow dataRow = (DataRow)row.Tag;
                 Cell subdealerCell = row.Cells[(int)columnType.SubdealerName];
-                int flags = (int)dataRow["Flags"];
+                int flags = dataRow["Flags"] is DBNull ? 0 : (int)dataRow["Flags"];
                 if ((flags & (int)TerminalBehaviorFlags.IsDeleted) != 0)
                 {
                     row.BackColor = InterfaceSettings.DeletedTerminalColor;
