@@ -600,6 +600,35 @@ namespace Elvilix.Tests
         }
 
         [Fact]
+        public void J10_ATerminalWithoutTypeAndFlagsIsListedWithItsFiscalPrinterAndOpensInTheEditor()
+        {
+            fixture.Ui(() =>
+            {
+                var terminal = Terminal(4231, "Bare kiosk");
+                terminal["Type"] = DBNull.Value;
+                terminal["Flags"] = DBNull.Value;
+                terminal["Status"] = (int)HeartbeatStatus.PrinterInFiscalMode;
+                try
+                {
+                    // the grid is drawn to its end (its transaction completes)
+                    var tab = Tab(4231);
+                    Call(tab, "tasksMenuStrip_Opening", tab, new CancelEventArgs());
+                    Call(tab, "editMenuItem_Click");
+                    var edit = Get<TerminalEditControl>(tab, "terminalEditControl");
+                    Assert.Contains(edit, Get<Control>(tab, "bottomMostPanel").Controls.Cast<Control>());
+                    Assert.Equal("Bare kiosk", edit.TerminalName);
+                    Assert.False(edit.ValidatorBind);
+                    ProgramFixture.Wait(edit);
+                    Call(edit, "cancelButton_Click");
+                }
+                finally
+                {
+                    terminal.Delete();
+                }
+            });
+        }
+
+        [Fact]
         public void J10_ChoosingARegionLoadsItsSubregionsFromTheClassifier()
         {
             fixture.Ui(() =>
