@@ -1,10 +1,12 @@
 using System;
 using System.Data;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using Elvilix.PaymentProcessing.Features;
 using Elvilix.PaymentProcessing.MonitoringClient;
@@ -260,6 +262,31 @@ namespace Elvilix.Tests
             Assert.Equal((int)CommandStatus.Complete, Status("ApplyLaterCommands", "CommandID", 7103));
         }
 
+        [Fact]
+        public void CommandsAndDeferredCommandsWithoutAStatusAreListed()
+        {
+            Add("Commands", "CommandID", 7005, "TerminalID", 703, "Type", (int)CommandId.Reboot, "Data", "", "Status", null, "InitializeDateTime", today);
+            Add("ApplyLaterCommands", "CommandID", 7104, "Type", 3, "Status", null, "Object", "703", "Data", "703", "InitializeDateTime", today,
+                "ExecuteDateTime", today.AddDays(1));
+            try
+            {
+                var tab = Made(new CommandsManagementTab());
+                tab.SetFilteredTerminals(new[] { 703 }, "Kiosk 703");
+                tab.UpdateTable();
+                ProgramFixture.Wait(tab);
+                Assert.Equal(CommonMethods.GetCommandText(CommandId.Reboot), Assert.Single(Grid(tab).TableModel.Rows.Cast<Row>()).Cells[3].Text);
+
+                // a deferred command without a status counts as carried out
+                var cells = Grid(Deferred()).TableModel.Rows.Cast<Row>().Single(r => (int)((DataRow)r.Tag)["CommandID"] == 7104).Cells;
+                Assert.Equal(CommonMethods.GetCommandStatusText(CommandStatus.Complete), cells[2].Text);
+            }
+            finally
+            {
+                Db.Tables["Commands"].Select("CommandID = 7005")[0].Delete();
+                Db.Tables["ApplyLaterCommands"].Select("CommandID = 7104")[0].Delete();
+            }
+        }
+
         #endregion
 
         #region Logs and files (J92-J96)
@@ -334,6 +361,39 @@ namespace Elvilix.Tests
 
             var kept = Db.Tables["Files"].Select("Folder = 'files' AND Path = 'docs' AND FileName = 'note.txt'");
             Assert.Equal("sent", Encoding.UTF8.GetString((byte[])kept.Single()["Data"]));
+        }
+
+        [Fact]
+        public void AFileWhoseOverwriteIsDeclinedIsNeitherSentNorCopied()
+        {
+            var tab = Logs(0, false);
+            Get<RemoteFileManagement>(tab, "remoteFileManagement").EnterToDirectory("docs");
+            tab.UpdateTable();
+            ProgramFixture.Wait(tab);
+            string folder = Directory.CreateDirectory(Path.Combine(Program.LocalUserPath, "upload")).FullName;
+            File.WriteAllText(Path.Combine(folder, "readme.txt"), "mine");
+            File.WriteAllText(Path.Combine(folder, "added.txt"), "added");
+            Set(tab, "sendingFiles", new[] { Path.Combine(folder, "readme.txt"), Path.Combine(folder, "added.txt") });
+
+            // the question on readme.txt, which the server has, is answered No
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (sender, e) =>
+            {
+                var question = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+                if (question == null)
+                    return;
+                timer.Stop();
+                question.DialogResult = DialogResult.No;
+            };
+            timer.Start();
+            Set(tab, "transactionType", "SendFilesToServerAndClent");
+            ProgramFixture.Run(tab);
+            timer.Dispose();
+
+            Assert.Equal(new byte[] { 65 }, Db.Tables["Files"].Select("Folder = 'files' AND Path = 'docs' AND FileName = 'readme.txt'").Single()["Data"]);
+            Assert.Single(Db.Tables["Files"].Select("Folder = 'files' AND Path = 'docs' AND FileName = 'added.txt'"));
+            Assert.False(File.Exists(Path.Combine(Program.LocalUserPath, "docs", "readme.txt")));
+            Assert.Equal("added", File.ReadAllText(Path.Combine(Program.LocalUserPath, "docs", "added.txt")));
         }
 
         [Fact]
@@ -470,6 +530,21 @@ namespace Elvilix.Tests
         }
 
         [Fact]
+        public void CancelLeavesTheSelectedQueriesThatNoLongerWait()
+        {
+            foreach (var query in new[] { new[] { 7191, 119 }, new[] { 7192, 113 } })
+                Add("ReportQueries", "ReportID", query[0], "Status", query[1], "Priority", 0, "Name", "Query " + query[0], "InitializeDateTime", today,
+                    "DateFrom", today.Date.AddDays(-1), "DateTo", today.Date, "Login", "admin", "Replica", 0, "ProgressPercent", 0, "QueryId", query[0],
+                    "Template", "Payments");
+            var tab = Queries();
+            Select(tab, r => (int)r["ReportID"] == 7191 || (int)r["ReportID"] == 7192);
+            Handle(tab, "openFileButton_Click");
+
+            Assert.Equal((int)CommandStatus.Stopped, Status("ReportQueries", "ReportID", 7191));
+            Assert.Equal((int)CommandStatus.Finish, Status("ReportQueries", "ReportID", 7192));
+        }
+
+        [Fact]
         public void PriorityGoesUpAndDownForAWaitingQueryOnly()
         {
             var tab = Queries();
@@ -549,6 +624,42 @@ namespace Elvilix.Tests
             tab.GetType().GetMethod("dataTable_SelectionChanged", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tab, new object[] { null, null });
 
             Assert.Equal("Z-REPORT 12\r\n\r\n", Get<TextBox>(tab, "fiscalReportTextBox").Text);
+        }
+
+        [Fact]
+        public void WeekPresetsStartOnTheCulturesFirstDayOfTheWeek()
+        {
+            // With a week that starts tomorrow, today is its last day and it began six days ago
+            // (on a Saturday that week starts on Sunday).
+            var culture = (CultureInfo)Thread.CurrentThread.CurrentCulture.Clone();
+            culture.DateTimeFormat.FirstDayOfWeek = (DayOfWeek)(((int)DateTime.Today.DayOfWeek + 1) % 7);
+            var start = DateTime.Today.AddDays(-6);
+            var saved = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = culture;
+            try
+            {
+                foreach (var tab in new AsyncTransactionControl[] { new DeviceErrorsTab(), new IncassationsViewTab(), new LogsManagementTab(), new NewsManagementTab() })
+                {
+                    ProgramFixture.Wait(Made(tab));
+                    var presets = Get<ComboBox>(tab, "datePredefinedFilterBox");
+                    Func<string> range = () => tab.GetType().Name + " " + Get<DateTimePicker>(tab, "dateFromFilterBox").Value.Date.ToString("d")
+                        + " - " + Get<DateTimePicker>(tab, "dateToFilterBox").Value.Date.ToString("d") + " #" + presets.SelectedIndex;
+                    string thisWeek = tab.GetType().Name + " " + start.ToString("d") + " - " + DateTime.Today.ToString("d") + " #4";
+                    presets.SelectedIndex = 4;
+                    Assert.Equal(thisWeek, range());
+                    presets.SelectedIndex = 5;
+                    Assert.Equal(tab.GetType().Name + " " + start.AddDays(-7).ToString("d") + " - " + start.AddDays(-1).ToString("d") + " #5", range());
+                    // dates picked by hand that make up this week are found to be that preset
+                    presets.SelectedIndex = 1;
+                    Get<DateTimePicker>(tab, "dateFromFilterBox").Value = start;
+                    Hidden.Call(tab, "setDatePredefined");
+                    Assert.Equal(thisWeek, range());
+                }
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = saved;
+            }
         }
 
         #endregion
