@@ -41,7 +41,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
             // dialog path.
             foreach (var row in dataTable.SelectedItems)
             {
-                if (((int)((DataRow)row.Tag)["Flags"] & (int)TerminalFlags.Deleted) != 0)
+                if (((((DataRow)row.Tag)["Flags"] as int? ?? 0) & (int)TerminalFlags.Deleted) != 0)
                 {
                     containsRestorable = true;
                 }
@@ -267,7 +267,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
             // nothing, so the loop stops early.
             foreach (var row in dataTable.SelectedItems)
             {
-                if (((int)((DataRow)row.Tag)["Flags"] & (int)TerminalFlags.Deleted) != 0)
+                if (((((DataRow)row.Tag)["Flags"] as int? ?? 0) & (int)TerminalFlags.Deleted) != 0)
                 {
                     containsRestorable = true;
                 }
@@ -367,10 +367,10 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                 allowSendProfile |= (!hasConfigLinkageChanged && terminalIsNotVending);
 
                 allowUploadFilters &= !(dr["AdvertID"] is DBNull) && terminalIsNotVending;
-                allowAllBlockPreproc &= (((int)dr["Flags"] & (int)TerminalFlags.BlockPreprocessing) == 0);
-                allowAllUnblockPreproc &= (((int)dr["Flags"] & (int)TerminalFlags.BlockPreprocessing) != 0);
-                allowCheatedPaymentUnblock &= ((int)dr["Flags"] & (int)TerminalFlags.AllowOnlyValidatedBanknotes) == 0;
-                allowCheatedPaymentUnblockTerms &= ((int)dr["Flags"] & (int)TerminalFlags.AllowOnlyValidatedBanknotes) != 0;
+                allowAllBlockPreproc &= (((dr["Flags"] as int? ?? 0) & (int)TerminalFlags.BlockPreprocessing) == 0);
+                allowAllUnblockPreproc &= (((dr["Flags"] as int? ?? 0) & (int)TerminalFlags.BlockPreprocessing) != 0);
+                allowCheatedPaymentUnblock &= ((dr["Flags"] as int? ?? 0) & (int)TerminalFlags.AllowOnlyValidatedBanknotes) == 0;
+                allowCheatedPaymentUnblockTerms &= ((dr["Flags"] as int? ?? 0) & (int)TerminalFlags.AllowOnlyValidatedBanknotes) != 0;
                 allowSendProfileAdvert = terminalIsNotVending;
                 allowSendDevConfigAdvert = terminalIsNotVending;
                 allowSendConfigupdates &= terminalIsNotVending;
@@ -378,8 +378,8 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 
             // Both checks are used for the addressable-update items. "On" is hidden only when no
             // selected terminal has the flag. "Off" is hidden only when all of them have it.
-            var allHaveAddressableProperty = dataTable.SelectedItems.All(x => ((int)((DataRow)x.Tag)["Flags"] & (int)TerminalFlags.CanSetAddressableProperty) != 0);
-            var allHaveNoAddressableProperty = dataTable.SelectedItems.All(x => ((int)((DataRow)x.Tag)["Flags"] & (int)TerminalFlags.CanSetAddressableProperty) == 0);
+            var allHaveAddressableProperty = dataTable.SelectedItems.All(x => ((((DataRow)x.Tag)["Flags"] as int? ?? 0) & (int)TerminalFlags.CanSetAddressableProperty) != 0);
+            var allHaveNoAddressableProperty = dataTable.SelectedItems.All(x => ((((DataRow)x.Tag)["Flags"] as int? ?? 0) & (int)TerminalFlags.CanSetAddressableProperty) == 0);
 
             rebootSWMenuItem.Visible = allowRestartSW;
             rebootMenuItem.Visible = allowRestart;
