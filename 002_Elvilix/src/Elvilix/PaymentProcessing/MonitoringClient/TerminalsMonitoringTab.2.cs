@@ -234,7 +234,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 
                                 // Terminals flagged CheckUpdateForbidden are logged and skipped,
                                 // and they also don't lower terminalVersion.
-                                if (((int)data_row["Flags"] & (int)TerminalFlags.CheckUpdateForbidden) != 0)
+                                if (((data_row["Flags"] as int? ?? 0) & (int)TerminalFlags.CheckUpdateForbidden) != 0)
                                 {
                                     RemoteServiceProvider.Bridge.Log("Terminal " + data_row["TerminalId"] + " update forbidden");
                                     continue;
@@ -270,7 +270,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                             {
                                 var data_row = (DataRow)row.Tag;
 
-                                if (((int)data_row["Flags"] & (int)TerminalFlags.CheckUpdateForbidden) != 0)
+                                if (((data_row["Flags"] as int? ?? 0) & (int)TerminalFlags.CheckUpdateForbidden) != 0)
                                 {
                                     RemoteServiceProvider.Bridge.Log("Terminal " + data_row["TerminalId"] + " update forbidden");
                                     continue;
@@ -292,7 +292,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                             // selection, and SendAdsWow goes last rather than third as in
                             // SendProfile.
                             var data_row = selectedDataRow;
-                            if (((int)data_row["Flags"] & (int)TerminalFlags.CheckUpdateForbidden) != 0)
+                            if (((data_row["Flags"] as int? ?? 0) & (int)TerminalFlags.CheckUpdateForbidden) != 0)
                             {
                                 RemoteServiceProvider.Bridge.Log("Terminal " + data_row["TerminalId"] + " update forbidden");
                             }
@@ -353,7 +353,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                             var id = (int) data_row["TerminalID"];
                             // Only rows already flagged Deleted are restored; the flags call
                             // passes 0 as the value with the inverted Deleted mask.
-                            if (((int) data_row["Flags"] & (int) TerminalFlags.Deleted) != 0)
+                            if (((data_row["Flags"] as int? ?? 0) & (int) TerminalFlags.Deleted) != 0)
                             {
                                 _.Add(id);
                             }
@@ -377,7 +377,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                             // Rows already flagged Deleted are deleted for good, one call per
                             // terminal; the rest are only flagged Deleted, so deleting twice
                             // removes a terminal.
-                            if (((int) data_row["Flags"] & (int) TerminalFlags.Deleted) != 0)
+                            if (((data_row["Flags"] as int? ?? 0) & (int) TerminalFlags.Deleted) != 0)
                             {
                                 RemoteServiceProvider.Bridge.DeleteTerminal(RemoteServiceProvider.ClientId, id);
                             }
@@ -416,7 +416,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                         {
                             var data_row = (DataRow) row.Tag;
                             var id = (int) data_row["TerminalID"];
-                            if (((int) data_row["Flags"] & (int) TerminalFlags.CheatedPaymentsBlock) != 0)
+                            if (((data_row["Flags"] as int? ?? 0) & (int) TerminalFlags.CheatedPaymentsBlock) != 0)
                             {
                                 _.Add(id);
                             }
@@ -656,7 +656,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
             {
                 var data_row = (DataRow)row.Tag;
 
-                if (((int) data_row["Flags"] & (int) TerminalFlags.CheckUpdateForbidden) != 0)
+                if (((data_row["Flags"] as int? ?? 0) & (int) TerminalFlags.CheckUpdateForbidden) != 0)
                 {
                     RemoteServiceProvider.Bridge.Log("Terminal " + data_row["TerminalId"] + " update forbidden");
                     continue;
