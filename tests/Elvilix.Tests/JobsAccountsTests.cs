@@ -161,7 +161,7 @@ namespace Elvilix.Tests
         #endregion
 
         [Fact]
-        public void J38_TheAccountsTabListsTheAccountsWithTheirSubdealerRoleAndState()
+        public void TheAccountsTabListsTheAccountsWithTheirSubdealerRoleAndState()
         {
             fixture.Ui(() =>
             {
@@ -176,7 +176,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J39_AnAccountAddedWithARoleFromTheRoleListCanSignInAndIsThenEdited()
+        public void AnAccountAddedWithARoleFromTheRoleListCanSignInAndIsThenEdited()
         {
             fixture.Ui(() =>
             {
@@ -255,7 +255,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J40_LockThenUnlockAnAccount()
+        public void LockThenUnlockAnAccount()
         {
             fixture.Ui(() =>
             {
@@ -273,7 +273,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J41_DeleteAnAccountAfterTheQuestion()
+        public void DeleteAnAccountAfterTheQuestion()
         {
             fixture.Ui(() =>
             {
@@ -291,7 +291,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J42_AnAccountsTerminalsOperatorsAndSubdealersAreChosenInTheirDialogs()
+        public void AnAccountsTerminalsOperatorsAndSubdealersAreChosenInTheirDialogs()
         {
             fixture.Ui(() =>
             {
@@ -331,7 +331,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J43_TheSubdealerTreeShowsEachSubdealerUnderItsParentWithItsBalance()
+        public void TheSubdealerTreeShowsEachSubdealerUnderItsParentWithItsBalance()
         {
             fixture.Ui(() =>
             {
@@ -346,7 +346,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J44_ASubdealerIsAddedUnderTheSelectedOneThenRenamed()
+        public void ASubdealerIsAddedUnderTheSelectedOneThenRenamed()
         {
             fixture.Ui(() =>
             {
@@ -373,7 +373,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J45_DeletingASubdealerTakesItOffTheTree()
+        public void DeletingASubdealerTakesItOffTheTree()
         {
             fixture.Ui(() =>
             {
@@ -409,7 +409,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J46_MoneyPutToASubdealerAndTakenBackMovesBetweenItAndTheAdministratorsSubdealer()
+        public void MoneyPutToASubdealerAndTakenBackMovesBetweenItAndTheAdministratorsSubdealer()
         {
             fixture.Ui(() =>
             {
@@ -438,7 +438,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J46_ConvertingBetweenCurrenciesStaysBehindItsFeatureAndMovesTheAmountsWithinTheSubdealer()
+        public void ConvertingBetweenCurrenciesStaysBehindItsFeatureAndMovesTheAmountsWithinTheSubdealer()
         {
             fixture.Ui(() =>
             {
@@ -465,7 +465,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J47_LockingASubdealerShowsOnItsRowAndTurnsTheButtonToUnlock()
+        public void LockingASubdealerShowsOnItsRowAndTurnsTheButtonToUnlock()
         {
             fixture.Ui(() =>
             {
@@ -482,7 +482,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J48_PayingTheDepositRecordsItAndClearsItOnTheRow()
+        public void PayingTheDepositRecordsItAndClearsItOnTheRow()
         {
             fixture.Ui(() =>
             {
@@ -501,7 +501,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J49_TheVirtualAccountPriorityStaysBehindItsFeatureAndTheCheckedAccountGetsIt()
+        public void TheVirtualAccountPriorityStaysBehindItsFeatureAndTheCheckedAccountGetsIt()
         {
             fixture.Ui(() =>
             {
@@ -522,7 +522,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J50_TheServicesStayBehindTheirFeatureAndTheTerminalCountIsSaved()
+        public void TheServicesStayBehindTheirFeatureAndTheTerminalCountIsSaved()
         {
             fixture.Ui(() =>
             {
@@ -557,7 +557,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J51_GatewayAccessStaysBehindItsFeatureAndTheDialogSavesTheChosenGateways()
+        public void GatewayAccessStaysBehindItsFeatureAndTheDialogSavesTheChosenGateways()
         {
             fixture.Ui(() =>
             {
@@ -578,7 +578,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J52_TerminalsChosenForASubdealerMoveToItAndBackWhenUnchosen()
+        public void TerminalsChosenForASubdealerMoveToItAndBackWhenUnchosen()
         {
             fixture.Ui(() =>
             {
@@ -606,7 +606,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J53_FromASubdealerTheProgramShowsItsTerminalsAndAccountsAndAddsAnAccountForIt()
+        public void FromASubdealerTheProgramShowsItsTerminalsAndAccountsAndAddsAnAccountForIt()
         {
             fixture.Ui(() =>
             {

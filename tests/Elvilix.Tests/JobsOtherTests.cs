@@ -181,7 +181,7 @@ namespace Elvilix.Tests
         #region News
 
         [Fact]
-        public void J097_NewsAreReadIntoThePageBuiltFromTheLogoTemplate()
+        public void NewsAreReadIntoThePageBuiltFromTheLogoTemplate()
         {
             Assert.False(RemoteServiceProvider.FeatureIsAllowed(Feature.Announcements));
             Add("News", "NewsID", 90, "NewsDate", DateTime.Now.AddDays(-1), "Header", "Office closed", "Body", "On Friday", "SubdealerID", 1,
@@ -200,7 +200,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J098_OwnNewsAreAddedEditedAndDeleted()
+        public void OwnNewsAreAddedEditedAndDeleted()
         {
             var tab = News();
             var edit = Get<NewsEditControl>(tab, "newsEditControl");
@@ -250,7 +250,7 @@ namespace Elvilix.Tests
         #region Private cabinet
 
         [Fact]
-        public void J099_SubscribersAreFoundByPhraseAndByTheExtendedFilter()
+        public void SubscribersAreFoundByPhraseAndByTheExtendedFilter()
         {
             Assert.False(RemoteServiceProvider.FeatureIsAllowed(Feature.PrivateCabinet));
             var tab = Cabinet();
@@ -281,7 +281,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J100_ASubscriberIsBlockedWithACommentAndUnblocked()
+        public void ASubscriberIsBlockedWithACommentAndUnblocked()
         {
             var tab = Cabinet();
             var subscriber = Rows("PrivateCabinet", "PhoneNumber = '9004445566'")[0];
@@ -298,7 +298,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J101_TheSubscriberIsRemindedOfThePin()
+        public void TheSubscriberIsRemindedOfThePin()
         {
             var tab = Cabinet();
             Select(Grid(tab), r => (string)r["PhoneNumber"] == "9001112233");
@@ -307,7 +307,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J102_TheLimitsOfTheSelectedSubscribersAreEdited()
+        public void TheLimitsOfTheSelectedSubscribersAreEdited()
         {
             var tab = Cabinet();
             Select(Grid(tab), r => true);
@@ -322,7 +322,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J103_TheTableIsExportedAndUnpackedIntoTheExportFolder()
+        public void TheTableIsExportedAndUnpackedIntoTheExportFolder()
         {
             var tab = Cabinet();
             Handle(tab, "exportButton_Click");
@@ -334,7 +334,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J104_ThePaymentsButtonOpensTheSubscribersPaymentsOnTheCabinetPoints()
+        public void ThePaymentsButtonOpensTheSubscribersPaymentsOnTheCabinetPoints()
         {
             var form = new MainForm();
             try
@@ -358,7 +358,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J105_CabinetTasksAreListedCanceledRunAndDeleted()
+        public void CabinetTasksAreListedCanceledRunAndDeleted()
         {
             var tab = Cabinet();
             var tabs = Get<TabControl>(tab, "tabControl");
@@ -388,7 +388,7 @@ namespace Elvilix.Tests
         #region Adverts
 
         [Fact]
-        public void J106_AdvertFilesArePackedAndQueuedToTheTerminals()
+        public void AdvertFilesArePackedAndQueuedToTheTerminals()
         {
             var tab = Adverts();
             string file = Path.Combine(Program.LocalUserPath, "banner.swf");
@@ -411,7 +411,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J107_SmsAdvertsAreListedWithTheBlackListCountWhileTheirPageStaysClosed()
+        public void SmsAdvertsAreListedWithTheBlackListCountWhileTheirPageStaysClosed()
         {
             SmsAdvert("Win a phone", (int)CommandStatus.New);
             Add("SmsBlackList", "Phone", "9990000000", "DateTime", DateTime.Now);
@@ -424,7 +424,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J108_AnSmsAdvertIsAddedAndEdited()
+        public void AnSmsAdvertIsAddedAndEdited()
         {
             var tab = Adverts();
             Call(tab, "addSmsAdvertButtonClick", null, EventArgs.Empty);
@@ -448,7 +448,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J109_AnSmsAdvertIsRunSuspendedCanceledRaisedAndDeleted()
+        public void AnSmsAdvertIsRunSuspendedCanceledRaisedAndDeleted()
         {
             SmsAdvert("Status advert", (int)CommandStatus.New);
             var advert = Rows("SmsAdverts", "Text = 'Status advert'").Single();
@@ -473,7 +473,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J110_APhoneGoesToTheSmsBlackListOnlyWithTenDigits()
+        public void APhoneGoesToTheSmsBlackListOnlyWithTenDigits()
         {
             var tab = Adverts();
             var number = Get<TextBox>(tab, "blackNumberTextBox");
@@ -487,7 +487,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J111_APrivateCabinetSmsProfileIsAddedListedRunAndDeleted()
+        public void APrivateCabinetSmsProfileIsAddedListedRunAndDeleted()
         {
             var tab = Adverts();
             var edit = Get<ReklamaSmsAdvertProfileEditControl>(tab, "reklamaSmsAdvertPCProfileEditControl");
@@ -526,7 +526,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J112_TheBlackListIsShownAndFilteredByName()
+        public void TheBlackListIsShownAndFilteredByName()
         {
             Add("BlackList", "ID", 50, "ItemName", "9005550000", "ItemData", "9005550000", "Flags", 0, "LastTerminalID", 101);
             Add("BlackList", "ID", 51, "ItemName", "9006660000", "ItemData", "9006660000", "Flags", 0);
@@ -542,7 +542,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J113_ACardIsAddedMaskedThenModifiedAndDeleted()
+        public void ACardIsAddedMaskedThenModifiedAndDeleted()
         {
             var tab = BlackList();
             Get<CheckBox>(tab, "cardCheckBox").Checked = true;
@@ -580,7 +580,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J114_TheAccessHistoryAndTheListAreExportedToAWorkbook()
+        public void TheAccessHistoryAndTheListAreExportedToAWorkbook()
         {
             var tab = BlackList();
             string file = Path.Combine(Program.LocalUserPath, "blacklist.xls");
@@ -593,7 +593,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J115_APhoneIsAddedToTheWhiteListAndRemoved()
+        public void APhoneIsAddedToTheWhiteListAndRemoved()
         {
             var tab = new PhoneWhiteListTab();
             tab.CreateControl();
@@ -624,7 +624,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J116_WorkTimeIsAddedEditedSavedAndDeleted()
+        public void WorkTimeIsAddedEditedSavedAndDeleted()
         {
             var tab = new TerminalsWorkTimeTab();
             tab.CreateControl();
@@ -664,14 +664,14 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J117_DepartmentsFollowTheOperatorsAndGateways()
+        public void DepartmentsFollowTheOperatorsAndGateways()
         {
             var departments = Get<ComboBox>(ImportExport(), "depComboBox1").Items.Cast<object>().Select(d => d.ToString()).ToList();
             Assert.Equal(new[] { "Management company", "Bralanix", "Traffic police", "Housing services (flats)", "Housing services (garages)" }, departments);
         }
 
         [Fact]
-        public void J118_AReadRegistryIsSentToTheServer()
+        public void AReadRegistryIsSentToTheServer()
         {
             // the part after the reading of the file and the confirmation box
             var tab = ImportExport();
@@ -705,7 +705,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J119_AReportIsFetchedShownAndSavedAsText()
+        public void AReportIsFetchedShownAndSavedAsText()
         {
             var tab = ImportExport();
             var departments = Get<ComboBox>(tab, "depComboBox1");

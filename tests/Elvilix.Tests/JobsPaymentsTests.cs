@@ -142,7 +142,7 @@ namespace Elvilix.Tests
         #region Payments tab
 
         [Fact]
-        public void J16_ViewKeepsThePaymentsOfTheTerminalsKindAndCriteria()
+        public void ViewKeepsThePaymentsOfTheTerminalsKindAndCriteria()
         {
             int terminal = NewTerminal();
             Payment(1, terminal, "1601", 7);
@@ -159,7 +159,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J16_SearchByParametersAsksTheServerForThePhrase()
+        public void SearchByParametersAsksTheServerForThePhrase()
         {
             int terminal = NewTerminal();
             Payment(1, terminal, "1611", 7, "NUMBER=111\\n");
@@ -178,7 +178,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J16_APaymentWithoutItsInitialSessionIsShownSelectedAndKeptSelected()
+        public void APaymentWithoutItsInitialSessionIsShownSelectedAndKeptSelected()
         {
             int terminal = NewTerminal();
             Payment(1, terminal, "1621", 7)["InitialSessionNumber"] = DBNull.Value;
@@ -194,7 +194,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J17_DetailsOfSeveralPaymentsSumTheirNotes()
+        public void DetailsOfSeveralPaymentsSumTheirNotes()
         {
             int terminal = NewTerminal();
             Payment(1, terminal, "1701", 7);
@@ -210,7 +210,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J18_CancelSendsTheUnfinishedMonitoringPaymentsOnly()
+        public void CancelSendsTheUnfinishedMonitoringPaymentsOnly()
         {
             int terminal = NewTerminal();
             Payment(0, terminal, "1801", 2);
@@ -227,7 +227,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J18_CancelOfAPreprocessingPaymentInvokesTheErrorRoutine()
+        public void CancelOfAPreprocessingPaymentInvokesTheErrorRoutine()
         {
             int terminal = NewTerminal();
             var payment = Payment(1, terminal, "1811", 0);
@@ -241,7 +241,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J19_CancelAtThePaymentSystemTakesTheListedGatewaysOnly()
+        public void CancelAtThePaymentSystemTakesTheListedGatewaysOnly()
         {
             int terminal = NewTerminal();
             Payment(1, terminal, "1901", 7);
@@ -258,7 +258,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J20_ClaimsAreHiddenWithoutTheFeatureAndSendTheClaimBehindIt()
+        public void ClaimsAreHiddenWithoutTheFeatureAndSendTheClaimBehindIt()
         {
             int terminal = NewTerminal();
             Payment(1, terminal, "2001", 100);
@@ -273,7 +273,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J21_HandbillSendsThePreprocessingPaymentWithItsAmount()
+        public void HandbillSendsThePreprocessingPaymentWithItsAmount()
         {
             int terminal = NewTerminal();
             Payment(1, terminal, "2101", 100);
@@ -288,7 +288,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J22_RefundIsOffOutsideTheFeatureAndSendsTheRefundBehindIt()
+        public void RefundIsOffOutsideTheFeatureAndSendsTheRefundBehindIt()
         {
             int terminal = NewTerminal();
             Payment(0, terminal, "2201", 7);
@@ -302,7 +302,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J23_ReturnTakesPreprocessingPaymentsOfReturnableStatus()
+        public void ReturnTakesPreprocessingPaymentsOfReturnableStatus()
         {
             int terminal = NewTerminal();
             Payment(1, terminal, "2301", 100);
@@ -318,7 +318,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J24_MassResurrectSendsNewParamsOnlyForUnfinishedPayments()
+        public void MassResurrectSendsNewParamsOnlyForUnfinishedPayments()
         {
             int terminal = NewTerminal();
             Payment(1, terminal, "2401", 2);
@@ -358,7 +358,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J25_CreatePaymentKeepsItAndReturnsTheNewSession()
+        public void CreatePaymentKeepsItAndReturnsTheNewSession()
         {
             int terminal = NewTerminal();
             using (var host = new Form())
@@ -379,7 +379,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J25_ResurrectOfAPaymentThatExistsAsksFirst()
+        public void ResurrectOfAPaymentThatExistsAsksFirst()
         {
             int terminal = NewTerminal();
             Payment(1, terminal, "2511", 100, "recepient=10&field100=9161112233")["AmountAll"] = 500.0;
@@ -405,7 +405,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J26_CommentOfTheDialogIsAddedToThePayment()
+        public void CommentOfTheDialogIsAddedToThePayment()
         {
             int terminal = NewTerminal();
             var payment = Payment(1, terminal, "2601", 7);
@@ -419,7 +419,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J27_ValidatorErrorsCellShowsTheRejections()
+        public void ValidatorErrorsCellShowsTheRejections()
         {
             int terminal = NewTerminal();
             Payment(1, terminal, "2701", 100);
@@ -439,7 +439,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J27_ValidatorErrorsOfTheCombinedViewAreThoseOfTheRowsOwnPayment()
+        public void ValidatorErrorsOfTheCombinedViewAreThoseOfTheRowsOwnPayment()
         {
             int terminal = NewTerminal();
             Payment(1, terminal, "2711", 100);
@@ -464,7 +464,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J28_ImportedPaymentsOfKnownOperatorsAreKeptOnConfirm()
+        public void ImportedPaymentsOfKnownOperatorsAreKeptOnConfirm()
         {
             int terminal = NewTerminal();
             string file = Path.Combine(Program.LocalUserPath, "import.xml");
@@ -487,7 +487,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J30_ExportWritesTheRowsAsTabSeparatedText()
+        public void ExportWritesTheRowsAsTabSeparatedText()
         {
             int terminal = NewTerminal();
             Payment(1, terminal, "3001", 7);
@@ -547,7 +547,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J31_IncassationsShowTheCollectedOnesOfTheRangeAndTheirTotal()
+        public void IncassationsShowTheCollectedOnesOfTheRangeAndTheirTotal()
         {
             int terminal = NewTerminal();
             Incassation(terminal, 3101, 150, 0, DateTime.Today, DateTime.Now);
@@ -566,7 +566,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J31_PaybacksAreOffWithoutTheFeatureAndListedBehindIt()
+        public void PaybacksAreOffWithoutTheFeatureAndListedBehindIt()
         {
             int terminal = NewTerminal();
             Db.Tables["Deincassations"].Rows.Add(Row("Deincassations", "DeincassationID", 3111, "TerminalID", terminal, "SubdealerID", 1,
@@ -583,7 +583,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J32_EditedPrintAmountIsSaved()
+        public void EditedPrintAmountIsSaved()
         {
             int terminal = NewTerminal();
             var incassation = Incassation(terminal, 3201, 150, 0, DateTime.Today, DateTime.Now);
@@ -602,7 +602,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J33_RecalculateSumsTheMonitoringPaymentsOfTheIncassation()
+        public void RecalculateSumsTheMonitoringPaymentsOfTheIncassation()
         {
             int terminal = NewTerminal();
             var incassation = Incassation(terminal, 3301, 150, 0, DateTime.Now.AddHours(-1), DateTime.Now.AddMinutes(1));
@@ -619,7 +619,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J34_PrintingIsOffWithoutTheFeatureAndFillsTheReceiptBehindIt()
+        public void PrintingIsOffWithoutTheFeatureAndFillsTheReceiptBehindIt()
         {
             int terminal = NewTerminal();
             Incassation(terminal, 3401, 150, 0, DateTime.Today, DateTime.Now);
@@ -645,7 +645,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J35_ExportWritesTheIncassationsAsTabSeparatedText()
+        public void ExportWritesTheIncassationsAsTabSeparatedText()
         {
             int terminal = NewTerminal();
             Incassation(terminal, 3501, 150, 0, DateTime.Today, DateTime.Now);
@@ -658,7 +658,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J36_RegistryCsvListsFirmAccountAmountAndCommission()
+        public void RegistryCsvListsFirmAccountAmountAndCommission()
         {
             int terminal = NewTerminal();
             Incassation(terminal, 3601, 150, 0, DateTime.Today, DateTime.Now);

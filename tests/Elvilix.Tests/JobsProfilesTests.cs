@@ -167,7 +167,7 @@ namespace Elvilix.Tests
         #endregion
 
         [Fact]
-        public void J54_OpenSection_ShowsTheSavedProfile()
+        public void OpenSection_ShowsTheSavedProfile()
         {
             var data = new DataSet();
             data.Tables.Add(new DataTable("Table"));
@@ -184,7 +184,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J55_EachSection_SavesItsEditAndOpensItAgain()
+        public void EachSection_SavesItsEditAndOpensItAgain()
         {
             fixture.Ui(() =>
             {
@@ -242,7 +242,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J55_GatedSections_SaveAndOpenBehindTheGate()
+        public void GatedSections_SaveAndOpenBehindTheGate()
         {
             Assert.DoesNotContain((int)Mode.Coordinator, ProfilesManagementTab.TabsWithId.Values);
             fixture.Ui(() =>
@@ -303,7 +303,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J55_StaleChangeStamp_GetsTheProgramsMessage()
+        public void StaleChangeStamp_GetsTheProgramsMessage()
         {
             fixture.Ui(() =>
             {
@@ -318,7 +318,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J56_CreateCopyCopyFromDelete()
+        public void CreateCopyCopyFromDelete()
         {
             fixture.Ui(() =>
             {
@@ -347,7 +347,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J57_MassModify_BehindTheGate()
+        public void MassModify_BehindTheGate()
         {
             fixture.Ui(() =>
             {
@@ -367,7 +367,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J58_AssignToTerminals_EachSectionWithTerminals()
+        public void AssignToTerminals_EachSectionWithTerminals()
         {
             fixture.Ui(() =>
             {
@@ -383,7 +383,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J59_SendProfile_QueuesCommandsAndLogsForbiddenTerminals()
+        public void SendProfile_QueuesCommandsAndLogsForbiddenTerminals()
         {
             fixture.Ui(() =>
             {
@@ -401,7 +401,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J60_AssignSubcomToSubdealers_BehindTheGate()
+        public void AssignSubcomToSubdealers_BehindTheGate()
         {
             fixture.Ui(() =>
             {
@@ -413,7 +413,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J61_AnalyzeSubcommissions_BehindTheGate()
+        public void AnalyzeSubcommissions_BehindTheGate()
         {
             fixture.Ui(() =>
             {
@@ -427,7 +427,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J62_ConfigTemplate_UploadAndDownload()
+        public void ConfigTemplate_UploadAndDownload()
         {
             fixture.Ui(() =>
             {
@@ -443,7 +443,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J63_GenerateProfileFiles()
+        public void GenerateProfileFiles()
         {
             fixture.Ui(() =>
             {
@@ -457,7 +457,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J64_TicketTypes_AddAndDelete()
+        public void TicketTypes_AddAndDelete()
         {
             fixture.Ui(() =>
             {
@@ -476,7 +476,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J65_OperatorTemplates_DownloadEditSend()
+        public void OperatorTemplates_DownloadEditSend()
         {
             fixture.Ui(() =>
             {
@@ -495,7 +495,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J65_NewTemplate_SendsTheNameTyped()
+        public void NewTemplate_SendsTheNameTyped()
         {
             fixture.Ui(() =>
             {
@@ -512,7 +512,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J66_DeleteOperators()
+        public void DeleteOperators()
         {
             Db.Tables["Operators"].Rows.Add(ProfilesFixture.Row(Db, "Operators", "OperatorID", 66, "NormenoOperatorID", 266, "Name", "Old", "GatewayID", 61).ItemArray);
             fixture.Ui(() =>
@@ -529,7 +529,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J67_Gateways_CheckTestAndConfirmedRemoval()
+        public void Gateways_CheckTestAndConfirmedRemoval()
         {
             fixture.Ui(() =>
             {
@@ -558,7 +558,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J68_AddTax_BehindTheGate()
+        public void AddTax_BehindTheGate()
         {
             fixture.Ui(() =>
             {
@@ -573,7 +573,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J69_ExportSubcoms_ImportsBackIntoTheSection()
+        public void ExportSubcoms_ImportsBackIntoTheSection()
         {
             fixture.Ui(() =>
             {
@@ -590,7 +590,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J70_Pickers_ListOperatorsAndGateways()
+        public void Pickers_ListOperatorsAndGateways()
         {
             fixture.Ui(() =>
             {

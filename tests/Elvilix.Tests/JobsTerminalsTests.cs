@@ -152,7 +152,7 @@ namespace Elvilix.Tests
         #endregion
 
         [Fact]
-        public void J1_TheGridShowsATerminalWithItsProfileNamesErrorsQueuedFileExchangeAndStateIcon()
+        public void TheGridShowsATerminalWithItsProfileNamesErrorsQueuedFileExchangeAndStateIcon()
         {
             fixture.Ui(() =>
             {
@@ -173,7 +173,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J1_SearchFirstLetterProblemOnlyAndTheSubdealerNarrowTheRows()
+        public void SearchFirstLetterProblemOnlyAndTheSubdealerNarrowTheRows()
         {
             fixture.Ui(() =>
             {
@@ -214,7 +214,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J1_AGroupTabShowsOnlyItsTerminalsAndIsKeptInTheLocalSettings()
+        public void AGroupTabShowsOnlyItsTerminalsAndIsKeptInTheLocalSettings()
         {
             fixture.Ui(() =>
             {
@@ -239,7 +239,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J2_RebootGoesToTheRealTerminalsAndBlockToEverySelectedOne()
+        public void RebootGoesToTheRealTerminalsAndBlockToEverySelectedOne()
         {
             fixture.Ui(() =>
             {
@@ -258,7 +258,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J2_DeleteDeviceQueuesItsRemovalWithTheErrorOfTheChosenDevice()
+        public void DeleteDeviceQueuesItsRemovalWithTheErrorOfTheChosenDevice()
         {
             fixture.Ui(() =>
             {
@@ -303,7 +303,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J3_SendProfileToElevenTerminalsQueuesItsFiveCommandsEachWhileTheApplyLaterGateIsClosed()
+        public void SendProfileToElevenTerminalsQueuesItsFiveCommandsEachWhileTheApplyLaterGateIsClosed()
         {
             fixture.Ui(() =>
             {
@@ -329,7 +329,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J3_TheLaterVariantsScheduleTheChosenProfileAndAdvertForTheRealTerminals()
+        public void TheLaterVariantsScheduleTheChosenProfileAndAdvertForTheRealTerminals()
         {
             fixture.Ui(() =>
             {
@@ -355,7 +355,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J4_AnUpdateIsKeptForItsTerminalAndTheUpdaterForSeveralIsQueuedUnderTheSharedName()
+        public void AnUpdateIsKeptForItsTerminalAndTheUpdaterForSeveralIsQueuedUnderTheSharedName()
         {
             fixture.Ui(() =>
             {
@@ -379,7 +379,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J4_TheLaterUploadIsScheduledWithTheChosenFileForTheSelectedTerminals()
+        public void TheLaterUploadIsScheduledWithTheChosenFileForTheSelectedTerminals()
         {
             fixture.Ui(() =>
             {
@@ -399,7 +399,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J5_DownloadConfigUnpacksTheKeptArchivesAndAsksTheTerminalForMissingOnes()
+        public void DownloadConfigUnpacksTheKeptArchivesAndAsksTheTerminalForMissingOnes()
         {
             fixture.Ui(() =>
             {
@@ -426,7 +426,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J6_UploadConfigPacksTheLocalConfigAndQueuesIt()
+        public void UploadConfigPacksTheLocalConfigAndQueuesIt()
         {
             fixture.Ui(() =>
             {
@@ -445,7 +445,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J6_FilesAndAMessageGoToAPosDeviceAndItsFilesComeBack()
+        public void FilesAndAMessageGoToAPosDeviceAndItsFilesComeBack()
         {
             fixture.Ui(() =>
             {
@@ -477,7 +477,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J7_CancelTasksDeletesTheTerminalsQueuedCommands()
+        public void CancelTasksDeletesTheTerminalsQueuedCommands()
         {
             fixture.Ui(() =>
             {
@@ -492,7 +492,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J8_DeleteFlagsTheTerminalsRestoreClearsTheFlagAndASecondDeleteRemovesOne()
+        public void DeleteFlagsTheTerminalsRestoreClearsTheFlagAndASecondDeleteRemovesOne()
         {
             fixture.Ui(() =>
             {
@@ -528,7 +528,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J9_UpdatesOffThenOnFlipTheFlagAndTheTasksMenuOffersTheOtherOne()
+        public void UpdatesOffThenOnFlipTheFlagAndTheTasksMenuOffersTheOtherOne()
         {
             fixture.Ui(() =>
             {
@@ -551,7 +551,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J10_ANewTerminalIsAddedWithItsProfileAndValidatorBindAndShowsInTheGrid()
+        public void ANewTerminalIsAddedWithItsProfileAndValidatorBindAndShowsInTheGrid()
         {
             fixture.Ui(() =>
             {
@@ -577,7 +577,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J10_EditingRenamesTheTerminalAssignsTheChosenConfigAndReloadsIt()
+        public void EditingRenamesTheTerminalAssignsTheChosenConfigAndReloadsIt()
         {
             fixture.Ui(() =>
             {
@@ -600,7 +600,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J10_ATerminalWithoutTypeAndFlagsIsListedWithItsFiscalPrinterAndOpensInTheEditor()
+        public void ATerminalWithoutTypeAndFlagsIsListedWithItsFiscalPrinterAndOpensInTheEditor()
         {
             fixture.Ui(() =>
             {
@@ -629,7 +629,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J10_ChoosingARegionLoadsItsSubregionsFromTheClassifier()
+        public void ChoosingARegionLoadsItsSubregionsFromTheClassifier()
         {
             fixture.Ui(() =>
             {
@@ -651,7 +651,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J11_KeysAreMadeRegisteredAndWrittenForTheTerminalAndAKeyMadeElsewhereReplacesItsAccountKey()
+        public void KeysAreMadeRegisteredAndWrittenForTheTerminalAndAKeyMadeElsewhereReplacesItsAccountKey()
         {
             fixture.Ui(() =>
             {
@@ -689,7 +689,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J12_TerminalInfoShowsTheTerminalsReportWithTranslatedNames()
+        public void TerminalInfoShowsTheTerminalsReportWithTranslatedNames()
         {
             fixture.Ui(() =>
             {
@@ -707,7 +707,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J13_AClickOnTheBillRejectCountListsTheValidatorErrors()
+        public void AClickOnTheBillRejectCountListsTheValidatorErrors()
         {
             fixture.Ui(() =>
             {
@@ -732,7 +732,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J14_TheJumpsReachTheOtherTabsWithTheSelectedTerminal()
+        public void TheJumpsReachTheOtherTabsWithTheSelectedTerminal()
         {
             fixture.Ui(() =>
             {
@@ -784,7 +784,7 @@ namespace Elvilix.Tests
         }
 
         [Fact]
-        public void J15_CopyRowsPutsTheSelectedTerminalsOnTheClipboard()
+        public void CopyRowsPutsTheSelectedTerminalsOnTheClipboard()
         {
             fixture.Ui(() =>
             {
