@@ -41,7 +41,7 @@ namespace Elvilix.Tests
     }
 
     /// <summary>
-    /// The accounts and subdealers tabs (jobs J38-J53) in the main window, each on accounts and
+    /// The accounts and subdealers tabs in the main window, each on accounts and
     /// subdealers of its own.
     /// </summary>
     public class JobsAccountsTests : IClassFixture<AccountsFixture>

@@ -22,7 +22,7 @@ namespace Elvilix.Tests
 {
     /// <summary>
     /// Command queue, deferred commands, logs and files, scheduler, report queries, device errors
-    /// and fiscal data (jobs J72-J96) against the stand-in. Report queries, device errors and the
+    /// and fiscal data against the stand-in. Report queries, device errors and the
     /// server files are run behind their feature gates: the tab is made and its own handlers and
     /// transactions are called as the gated button would.
     /// </summary>
@@ -136,7 +136,7 @@ namespace Elvilix.Tests
 
         #endregion
 
-        #region Commands (J87, J88) and deferred commands (J89-J91)
+        #region Commands and deferred commands
 
         private CommandsManagementTab Commands()
         {
@@ -289,7 +289,7 @@ namespace Elvilix.Tests
 
         #endregion
 
-        #region Logs and files (J92-J96)
+        #region Logs and files
 
         private LogsManagementTab Logs(int terminal, bool onlyLogs)
         {
@@ -410,7 +410,7 @@ namespace Elvilix.Tests
 
         #endregion
 
-        #region Scheduler (J78-J82)
+        #region Scheduler
 
         private SchedulerManagementTab Scheduler()
         {
@@ -497,7 +497,7 @@ namespace Elvilix.Tests
 
         #endregion
 
-        #region Report queries (J72-J76), device errors (J83, J84), fiscal data (J85)
+        #region Report queries, device errors, fiscal data
 
         private ReportQueriesManagementTab Queries()
         {

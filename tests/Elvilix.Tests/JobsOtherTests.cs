@@ -21,7 +21,7 @@ namespace Elvilix.Tests
 {
     /// <summary>
     /// News, private cabinet, adverts, black list, phone white list, terminals work time and
-    /// import/export (jobs J97-J119) against the stand-in. The stand-in grants no feature, so news,
+    /// import/export against the stand-in. The stand-in grants no feature, so news,
     /// the private cabinet and SMS adverts are run behind their gates: the tab is made and its own
     /// handlers and transactions are called as the gated button would.
     /// </summary>

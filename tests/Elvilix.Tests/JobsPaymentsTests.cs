@@ -19,7 +19,7 @@ using static Elvilix.Tests.Hidden;
 namespace Elvilix.Tests
 {
     /// <summary>
-    /// The payments and incassations tabs (jobs J16-J36) against the stand-in, each on payments of
+    /// The payments and incassations tabs against the stand-in, each on payments of
     /// its own terminal.
     /// </summary>
     public class JobsPaymentsTests : IClassFixture<ProgramFixture>

@@ -41,7 +41,7 @@ namespace Elvilix.Tests
     }
 
     /// <summary>
-    /// The profiles tab (jobs J54-J70) of the window. Sections a licensed feature gates are
+    /// The profiles tab of the window. Sections a licensed feature gates are
     /// reached behind the gate, by setting the tab's section as its pop-up list would.
     /// </summary>
     public class JobsProfilesTests : IClassFixture<ProfilesFixture>

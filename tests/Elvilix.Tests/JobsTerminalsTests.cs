@@ -21,7 +21,7 @@ using static Elvilix.Tests.Hidden;
 namespace Elvilix.Tests
 {
     /// <summary>
-    /// The terminals tab (jobs J1-J15) in the main window, each test on terminals of its own. The
+    /// The terminals tab in the main window, each test on terminals of its own. The
     /// stand-in grants no licensed feature: where one gates a job, the test calls the handler the
     /// gated control would call.
     /// </summary>
