@@ -165,11 +165,11 @@ namespace Elvilix.Tests
         {
             fixture.Ui(() =>
             {
-                Account("j38");
-                var row = RowOf(Accounts(), "j38");
+                Account("listed");
+                var row = RowOf(Accounts(), "listed");
 
                 Assert.Equal("Main subdealer", row.Cells[2].Text);
-                Assert.Equal("Name of j38", row.Cells[3].Text);
+                Assert.Equal("Name of listed", row.Cells[3].Text);
                 Assert.Equal("No", row.Cells[5].Text);
                 Assert.Equal("Administrators", row.Cells[6].Text);
             });
@@ -186,20 +186,20 @@ namespace Elvilix.Tests
                 var roles = Get<ComboBox>(edit, "comboRoles");
                 Assert.Equal(new[] { "Administrators", "Cashiers" }, roles.Items.Cast<object>().Select(r => r.ToString()));
                 edit.AccountName = "Ivan";
-                edit.AccountLogin = "j39";
+                edit.AccountLogin = "added";
                 edit.AccountPassword = "secret";
                 edit.RoleId = 50;
                 Get<TextBox>(edit, "creditTextBox").Text = "150.5";
                 Click(edit, "okButton_Click", edit);
                 ProgramFixture.Wait(tab);
 
-                var stored = Db.Tables["Accounts"].Select("Login = 'j39'").Single();
+                var stored = Db.Tables["Accounts"].Select("Login = 'added'").Single();
                 Assert.Equal(50, stored["RoleId"]);
                 Assert.Equal(150.5, stored["MaxCredit"]);
-                Assert.Equal("Cashiers", RowOf(tab, "j39").Cells[6].Text);
+                Assert.Equal("Cashiers", RowOf(tab, "added").Cells[6].Text);
                 try
                 {
-                    RemoteServiceProvider.User = "j39";
+                    RemoteServiceProvider.User = "added";
                     RemoteServiceProvider.Password = "secret";
                     RemoteServiceProvider.VerifyConnection();
                     Assert.True(RemoteServiceProvider.AllowViewTerminals);
@@ -212,16 +212,16 @@ namespace Elvilix.Tests
                     RemoteServiceProvider.VerifyConnection();
                 }
 
-                Select(tab, "j39");
+                Select(tab, "added");
                 Click(tab, "editAccountButton_Click", edit);
                 Assert.Equal(50, edit.RoleId);
                 edit.AccountName = "Ivan Petrov";
-                Get<TextBox>(edit, "loginTextBox").Text = "j39b";
+                Get<TextBox>(edit, "loginTextBox").Text = "edited";
                 Click(edit, "okButton_Click", edit);
                 ProgramFixture.Wait(tab);
 
-                Assert.Empty(Db.Tables["Accounts"].Select("Login = 'j39'"));
-                Assert.Equal("Ivan Petrov", Db.Tables["Accounts"].Select("Login = 'j39b'").Single()["Name"]);
+                Assert.Empty(Db.Tables["Accounts"].Select("Login = 'added'"));
+                Assert.Equal("Ivan Petrov", Db.Tables["Accounts"].Select("Login = 'edited'").Single()["Name"]);
             });
         }
 
@@ -259,16 +259,16 @@ namespace Elvilix.Tests
         {
             fixture.Ui(() =>
             {
-                Account("j40");
+                Account("locked");
                 var tab = Accounts();
-                Select(tab, "j40");
+                Select(tab, "locked");
 
                 Click(tab, "blockButton_Click", tab);
-                Assert.Equal(0, Db.Tables["Accounts"].Select("Login = 'j40'").Single()["Active"]);
-                Assert.Equal("Yes", RowOf(tab, "j40").Cells[5].Text);
+                Assert.Equal(0, Db.Tables["Accounts"].Select("Login = 'locked'").Single()["Active"]);
+                Assert.Equal("Yes", RowOf(tab, "locked").Cells[5].Text);
 
                 Click(tab, "blockButton_Click", tab);
-                Assert.Equal(1, Db.Tables["Accounts"].Select("Login = 'j40'").Single()["Active"]);
+                Assert.Equal(1, Db.Tables["Accounts"].Select("Login = 'locked'").Single()["Active"]);
             });
         }
 
@@ -277,16 +277,16 @@ namespace Elvilix.Tests
         {
             fixture.Ui(() =>
             {
-                Account("j41");
+                Account("deleted");
                 var tab = Accounts();
-                Select(tab, "j41");
+                Select(tab, "deleted");
                 Click(tab, "deleteAccountButton_Click");
-                Assert.Contains("Name of j41", Get<Control>(Get(tab, "deleteAccountGag"), "questionTextBox").Text);
+                Assert.Contains("Name of deleted", Get<Control>(Get(tab, "deleteAccountGag"), "questionTextBox").Text);
 
                 Click(tab, "deleteAccount_Yes", tab);
 
-                Assert.Empty(Db.Tables["Accounts"].Select("Login = 'j41'"));
-                Assert.Null(RowOf(tab, "j41"));
+                Assert.Empty(Db.Tables["Accounts"].Select("Login = 'deleted'"));
+                Assert.Null(RowOf(tab, "deleted"));
             });
         }
 
@@ -295,37 +295,37 @@ namespace Elvilix.Tests
         {
             fixture.Ui(() =>
             {
-                var sub = (int)Subdealer("J42 branch")["SubdealerID"];
-                Subdealer("J42 kiosk", sub);
+                var sub = (int)Subdealer("Branch")["SubdealerID"];
+                Subdealer("Branch kiosk", sub);
                 Db.Tables["Terminals"].Rows.Add(AccountsFixture.Row(Db, "Terminals", "TerminalID", 4201, "SubdealerID", sub, "Name", "T4201", "Flags", 0).ItemArray);
                 Db.Tables["Terminals"].Rows.Add(AccountsFixture.Row(Db, "Terminals", "TerminalID", 4202, "SubdealerID", sub, "Name", "T4202", "Flags", 0).ItemArray);
-                Account("j42", 50, sub);
+                Account("chooser", 50, sub);
                 Subdealers();
                 var tab = Accounts();
-                Select(tab, "j42");
+                Select(tab, "chooser");
                 Assert.True(Get<Control>(tab, "selectTerminalsAccessButton").Enabled);
 
-                using (var form = new TerminalSiezeForm(sub, "j42", true))
+                using (var form = new TerminalSiezeForm(sub, "chooser", true))
                 {
                     Open<TerminalSiezeControl>(form, "terminalSiezeControl").Selection = new[] { 4202 };
                     Click(form, "okButton_Click", Get<TerminalSiezeControl>(form, "terminalSiezeControl"));
                     Assert.Equal(DialogResult.OK, form.DialogResult);
                 }
-                using (var form = new OperatorSiezeForm("j42") { SubdealerId = sub })
+                using (var form = new OperatorSiezeForm("chooser") { SubdealerId = sub })
                 {
                     Open<OperatorSiezeControl>(form, "operatorSiezeControl").Selection = new[] { 71 };
                     Click(form, "okButton_Click", Get<OperatorSiezeControl>(form, "operatorSiezeControl"));
                 }
-                using (var form = new SubdealerSiezeForm(sub, "j42"))
+                using (var form = new SubdealerSiezeForm(sub, "chooser"))
                 {
                     Open<SubdealerSiezeControl>(form, "subdealerSiezeControl").Selection = new[] { sub };
                     Click(form, "okButton_Click", Get<SubdealerSiezeControl>(form, "subdealerSiezeControl"));
                 }
 
-                Assert.Equal(4202, Db.Tables["AccountTerminals"].Select("Login = 'j42'").Single()["TerminalID"]);
-                Assert.Equal(71, Db.Tables["AccountOperators"].Select("Login = 'j42'").Single()["OperatorID"]);
-                Assert.Equal(sub, Db.Tables["AccountSubdealers"].Select("Login = 'j42'").Single()["SubdealerID"]);
-                var row = RowOf(Accounts(), "j42");
+                Assert.Equal(4202, Db.Tables["AccountTerminals"].Select("Login = 'chooser'").Single()["TerminalID"]);
+                Assert.Equal(71, Db.Tables["AccountOperators"].Select("Login = 'chooser'").Single()["OperatorID"]);
+                Assert.Equal(sub, Db.Tables["AccountSubdealers"].Select("Login = 'chooser'").Single()["SubdealerID"]);
+                var row = RowOf(Accounts(), "chooser");
                 Assert.Equal(new[] { "1", "1", "1" }, new[] { row.Cells[8].Text, row.Cells[9].Text, row.Cells[10].Text });
             });
         }
@@ -335,12 +335,12 @@ namespace Elvilix.Tests
         {
             fixture.Ui(() =>
             {
-                var parent = (int)Subdealer("J43 parent", 1, 300)["SubdealerID"];
-                var child = (int)Subdealer("J43 child", parent)["SubdealerID"];
+                var parent = (int)Subdealer("Tree parent", 1, 300)["SubdealerID"];
+                var child = (int)Subdealer("Tree child", parent)["SubdealerID"];
                 var tab = Subdealers();
 
                 Assert.Equal(Tools.CurrencyToS(300), RowOf(tab, parent).Cells[8].Text);
-                Assert.Equal("     .  J43 child", RowOf(tab, child).Cells[2].Text);
+                Assert.Equal("     .  Tree child", RowOf(tab, child).Cells[2].Text);
                 Assert.Equal(new List<int> { child, parent, 1 }, fixture.Form.GetParentSubdealers(child));
             });
         }
@@ -350,25 +350,25 @@ namespace Elvilix.Tests
         {
             fixture.Ui(() =>
             {
-                var parent = (int)Subdealer("J44 parent")["SubdealerID"];
+                var parent = (int)Subdealer("Selected")["SubdealerID"];
                 var tab = Subdealers();
                 var edit = Get<SubdealerEditControl>(tab, "subdealerEditControl");
                 Select(tab, parent);
                 Click(tab, "btnAddSubdealer_Click", edit);
-                edit.SubdealerName = "J44 new";
+                edit.SubdealerName = "Added";
                 Click(edit, "okButton_Click", edit);
                 ProgramFixture.Wait(tab);
 
-                var added = Db.Tables["Subdealers"].Select("Name = 'J44 new'").Single();
+                var added = Db.Tables["Subdealers"].Select("Name = 'Added'").Single();
                 Assert.Equal(parent, added["ParentID"]);
                 Assert.NotNull(RowOf(tab, added["SubdealerID"]));
 
                 Select(tab, added["SubdealerID"]);
                 Click(tab, "btnEdit_Click", edit);
-                edit.SubdealerName = "J44 renamed";
+                edit.SubdealerName = "Renamed";
                 Click(edit, "okButton_Click", edit);
                 ProgramFixture.Wait(tab);
-                Assert.Equal("J44 renamed", added["Name"]);
+                Assert.Equal("Renamed", added["Name"]);
             });
         }
 
@@ -377,7 +377,7 @@ namespace Elvilix.Tests
         {
             fixture.Ui(() =>
             {
-                var sub = (int)Subdealer("J45")["SubdealerID"];
+                var sub = (int)Subdealer("Deleted")["SubdealerID"];
                 var tab = Subdealers();
                 Select(tab, sub);
                 Assert.True(Get<ToolStripMenuItem>(tab, "btnDeleteSubdealer").Enabled);
@@ -413,7 +413,7 @@ namespace Elvilix.Tests
         {
             fixture.Ui(() =>
             {
-                var sub = (int)Subdealer("J46")["SubdealerID"];
+                var sub = (int)Subdealer("Funded")["SubdealerID"];
                 Balance(1, 643, 1000);
                 var tab = Subdealers();
                 var amount = Get<SubdealerAmountControl>(tab, "subdealerAmountControl");
@@ -442,7 +442,7 @@ namespace Elvilix.Tests
         {
             fixture.Ui(() =>
             {
-                var sub = (int)Subdealer("J46 convert")["SubdealerID"];
+                var sub = (int)Subdealer("Converting")["SubdealerID"];
                 Balance(sub, 840, 100);
                 var tab = Subdealers();
                 Select(tab, sub);
@@ -469,7 +469,7 @@ namespace Elvilix.Tests
         {
             fixture.Ui(() =>
             {
-                var sub = Subdealer("J47");
+                var sub = Subdealer("Locked");
                 var tab = Subdealers();
                 Select(tab, sub["SubdealerID"]);
 
@@ -486,7 +486,7 @@ namespace Elvilix.Tests
         {
             fixture.Ui(() =>
             {
-                var sub = (int)Subdealer("J48", 1, 0, 500)["SubdealerID"];
+                var sub = (int)Subdealer("With deposit", 1, 0, 500)["SubdealerID"];
                 var tab = Subdealers();
                 Select(tab, sub);
                 Click(tab, "btnPayDeposit_Click");
@@ -505,7 +505,7 @@ namespace Elvilix.Tests
         {
             fixture.Ui(() =>
             {
-                var sub = (int)Subdealer("J49")["SubdealerID"];
+                var sub = (int)Subdealer("Virtual accounts")["SubdealerID"];
                 Balance(sub, 643, 10);
                 Balance(sub, 840, 10);
                 var tab = Subdealers();
@@ -526,7 +526,7 @@ namespace Elvilix.Tests
         {
             fixture.Ui(() =>
             {
-                var sub = Subdealer("J50");
+                var sub = Subdealer("With services");
                 var tab = Subdealers();
                 Select(tab, sub["SubdealerID"]);
                 Assert.False(Get<ToolStripMenuItem>(tab, "servisesButton").Available);
@@ -561,7 +561,7 @@ namespace Elvilix.Tests
         {
             fixture.Ui(() =>
             {
-                var sub = (int)Subdealer("J51")["SubdealerID"];
+                var sub = (int)Subdealer("Gateway access")["SubdealerID"];
                 var tab = Subdealers();
                 Select(tab, sub);
                 Assert.False(Get<Control>(tab, "gatewayAccessButton").Enabled);
@@ -582,7 +582,7 @@ namespace Elvilix.Tests
         {
             fixture.Ui(() =>
             {
-                var sub = (int)Subdealer("J52")["SubdealerID"];
+                var sub = (int)Subdealer("Terminal owner")["SubdealerID"];
                 var terminal = AccountsFixture.Row(Db, "Terminals", "TerminalID", 5201, "SubdealerID", 1, "Name", "T5201", "Flags", 0);
                 Db.Tables["Terminals"].Rows.Add(terminal);
                 var tab = Subdealers();
@@ -610,7 +610,7 @@ namespace Elvilix.Tests
         {
             fixture.Ui(() =>
             {
-                var sub = (int)Subdealer("J53")["SubdealerID"];
+                var sub = (int)Subdealer("Shown")["SubdealerID"];
                 var tab = Subdealers();
                 Select(tab, sub);
 
@@ -630,12 +630,12 @@ namespace Elvilix.Tests
                 var edit = Get<AccountEditControl>(tab, "accountEditControl");
                 Click(tab, "addAccountButton_Click", edit);
                 Assert.Equal(sub, edit.SubdealerId);
-                edit.AccountLogin = "j53";
+                edit.AccountLogin = "subaccount";
                 edit.AccountPassword = "pw";
                 edit.RoleId = 50;
                 Click(edit, "okButton_Click", edit);
                 ProgramFixture.Wait(tab);
-                Assert.Equal(sub, Db.Tables["Accounts"].Select("Login = 'j53'").Single()["SubdealerID"]);
+                Assert.Equal(sub, Db.Tables["Accounts"].Select("Login = 'subaccount'").Single()["SubdealerID"]);
 
                 var terminal = Get<TerminalEditControl>(tab, "terminalEditControl");
                 Click(tab, "addTerminalButton_Click", terminal);
