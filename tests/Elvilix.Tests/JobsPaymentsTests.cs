@@ -410,7 +410,7 @@ namespace Elvilix.Tests
             int terminal = NewTerminal();
             var payment = Payment(1, terminal, "2601", 7);
             var tab = PaymentsTab(PaymentFilter.PreprocessingPayments, 1, terminal);
-            Set(tab, "commentRow", ((Row)Grid(tab).TableModel.Rows[0]).Tag);
+            Set(tab, "commentRow", Grid(tab).TableModel.Rows[0].Tag);
 
             Call(tab, "addComment_OK", "Customer called back", EventArgs.Empty);
             ProgramFixture.Wait(tab);
