@@ -333,7 +333,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                 TerminalName = "";
                 TerminalAddress = "";
                 TerminalComment = "";
-                ProfileId = ConfigId = MenuId = MenuExtraId = ConfigExtraId = ModelId = InterfaceId = AdvertId = AdvertTopId = -1;
+                ProfileId = ConfigId = MenuId = MenuExtraId = ConfigExtraId = ModelId = InterfaceId = AdvertId = AdvertTopId = TaxProfileId = -1;
                 WhiteList = "";
 
                 pictureBox.Image = Properties.Resources.TerminalAddition;
