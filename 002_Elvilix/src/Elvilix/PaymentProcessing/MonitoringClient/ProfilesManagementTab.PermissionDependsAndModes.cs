@@ -9,7 +9,6 @@ using ScintillaNET;
 using System.Drawing.Printing;
 using Elvilix.PaymentProcessing.MonitoringClient.Properties;
 using Elvilix.PaymentProcessing.Features;
-using XPTable.Models.CellRenderer;
 
 
 namespace Elvilix.PaymentProcessing.MonitoringClient
