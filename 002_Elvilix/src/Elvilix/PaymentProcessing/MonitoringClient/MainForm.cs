@@ -1138,7 +1138,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
             paymentsViewTab.SearchTextBox = searchString;
             viewPaymentsButton.Checked = true;
             paymentsViewTab.SetFilteredTerminals(terminals, terminalName);
-            paymentsViewTab.UpdateTable2();
+            paymentsViewTab.UpdateTableWithCurrentFilter();
             HandleVisibility();
         }
 

@@ -107,16 +107,16 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 
 		public void UpdateTable()
 		{
-			// Read the selection here, because UpdateTable2 clears and refills the combo box
-			// items.
+			// Read the selection here, because UpdateTableWithCurrentFilter clears and refills the
+			// combo box items.
 			if (paymentFilterBox.Items.Count > 0)
 			{
 				PaymentFilter = ((PaymentFilterItem)paymentFilterBox.SelectedItem).PaymentFilter;
 			}
-			UpdateTable2();
+			UpdateTableWithCurrentFilter();
 		}
 
-		public void UpdateTable2()
+		public void UpdateTableWithCurrentFilter()
 		{
 			// Nothing is rebuilt or fetched while a payment confirmation is in progress.
 			if (transType == transactionType.PaymentConfirmation) return;
