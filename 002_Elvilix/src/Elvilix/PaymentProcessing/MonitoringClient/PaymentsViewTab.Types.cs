@@ -158,7 +158,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
             private string fileName { get; }
             private int terminalId { get; }
             public int Skipped { get; private set; }
-            private static int gGenerateSessionNumberCount()
+            private static int nextSessionNumberCount()
             {
                 lock (generateSessionNumberLock)
                 {
@@ -180,7 +180,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
             /// </summary>
             private static string generateSessionNumberWithTimeOffset(double timeOffset)
             {
-                var sessionNumberCounter = gGenerateSessionNumberCount().ToString();
+                var sessionNumberCounter = nextSessionNumberCount().ToString();
                 // Pads the counter to four characters; since it never exceeds 999, the first digit
                 // is always "0".
                 while (sessionNumberCounter.Length < 4)
