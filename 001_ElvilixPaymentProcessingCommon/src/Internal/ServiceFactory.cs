@@ -36,7 +36,7 @@ namespace Elvilix.PaymentProcessing.Common.Internal
                 SendTimeout = TimeSpan.FromMinutes(5),
                 HostNameComparisonMode = HostNameComparisonMode.WeakWildcard
             };
-            Binding tcp = pipe;
+            Binding binding = pipe;
             if (address.IndexOf("net.tcp:", StringComparison.Ordinal) >= 0)
             {
                 CustomBinding custom = new CustomBinding();
@@ -54,9 +54,9 @@ namespace Elvilix.PaymentProcessing.Common.Internal
                                      SslProtocols = SslProtocols.Tls12,
                                  });
                 custom.Elements.Add(new TcpTransportBindingElement {MaxBufferSize = 200 * 1024 * 1024, MaxReceivedMessageSize = 200 * 1024 * 1024});
-                tcp = new CustomBinding(custom);
+                binding = new CustomBinding(custom);
             }
-            defaultBinding = tcp;
+            defaultBinding = binding;
         }
 
         ~ServiceFactory()
