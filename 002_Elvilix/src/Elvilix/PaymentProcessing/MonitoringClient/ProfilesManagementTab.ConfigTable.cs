@@ -377,12 +377,12 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 
         private void copyFromButton_Click(object sender, System.EventArgs e)
         {
-            using (var sktc = new SelectFromListControl())
+            using (var selectForm = new SelectFromListControl())
             {
-                sktc.Set(Resources.ProfilesManagementTab_ProfileToCopy, list, SelectedId);
-                if (sktc.ShowDialog() == DialogResult.OK)
+                selectForm.Set(Resources.ProfilesManagementTab_ProfileToCopy, list, SelectedId);
+                if (selectForm.ShowDialog() == DialogResult.OK)
                 {
-                    savingProfileId = sktc.GetSelectedID();
+                    savingProfileId = selectForm.GetSelectedID();
                     transactionType = transType.CopyFrom;
                     RunTransaction();
                 };
