@@ -448,7 +448,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                     }
                     case transType.DownloadValidator:
                     {
-                        downoladFile("validator.7z");
+                        downloadFile("validator.7z");
                         break;
                     }
                     case transType.DownloadPriorities:
@@ -731,7 +731,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 
 
 
-        private void downoladFile(string fileName)
+        private void downloadFile(string fileName)
         {
             if (fileName != "validator.7z")
             {
