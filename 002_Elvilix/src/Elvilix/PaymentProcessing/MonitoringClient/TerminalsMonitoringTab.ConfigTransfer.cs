@@ -26,7 +26,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
         /// Queues a priorities download for each selected terminal. Rows whose Type has bit 0x01
         /// set are skipped. A failure on one row is caught so the remaining rows are still queued.
         /// </summary>
-        private void downoladPriorities()
+        private void downloadPriorities()
         {
             string errors = "";
 

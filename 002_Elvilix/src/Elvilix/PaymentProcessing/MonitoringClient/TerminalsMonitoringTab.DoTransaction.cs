@@ -453,7 +453,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                     }
                     case transType.DownloadPriorities:
                     {
-                        downoladPriorities();
+                        downloadPriorities();
                         break;
                     }
                     case transType.UploadConfig:
