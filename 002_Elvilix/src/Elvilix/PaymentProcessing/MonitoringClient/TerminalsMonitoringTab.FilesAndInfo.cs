@@ -313,15 +313,15 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
             // если в БД информации о терминале нет, выводим, что есть в XPOSClient
             else
             {
-                string XPOSClientInfoString = getVesionInfo("VER");
+                string XPOSClientInfoString = getVersionInfo("VER");
                 if (XPOSClientInfoString != "")
                 {
-                    termInfo += String.Format(Resources.TerminalsMonitoringTab_TerminalInfoFromTerminalVer.Replace("\\t", "\t"), getVesionInfo("VER"));
-                    string dateString = getVesionInfo("DATE");
+                    termInfo += String.Format(Resources.TerminalsMonitoringTab_TerminalInfoFromTerminalVer.Replace("\\t", "\t"), getVersionInfo("VER"));
+                    string dateString = getVersionInfo("DATE");
                     if (dateString != "")
                         termInfo += (String.Format(Resources.TerminalsMonitoringTab_TerminalInfoFromTerminalDate.Replace("\\t", "\t"), dateString));
-                    termInfo += (String.Format(Resources.TerminalsMonitoringTab_TerminalInfoFromTerminalProt.Replace("\\t", "\t"), getVesionInfo("PROT")));
-                    termInfo += (String.Format(Resources.TerminalsMonitoringTab_TerminalInfoFromTerminalIp.Replace("\\t", "\t"), getVesionInfo("IP")));
+                    termInfo += (String.Format(Resources.TerminalsMonitoringTab_TerminalInfoFromTerminalProt.Replace("\\t", "\t"), getVersionInfo("PROT")));
+                    termInfo += (String.Format(Resources.TerminalsMonitoringTab_TerminalInfoFromTerminalIp.Replace("\\t", "\t"), getVersionInfo("IP")));
                 }
             }
 
@@ -330,7 +330,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
             terminalInfoGag.BringToFront();
         }
 
-        private string getVesionInfo(string group)
+        private string getVersionInfo(string group)
         {
             // Expects text shaped like "VER (PROT, IP)", wrapped by a localized pattern from
             // resources; any group returns "" when the text does not match.
