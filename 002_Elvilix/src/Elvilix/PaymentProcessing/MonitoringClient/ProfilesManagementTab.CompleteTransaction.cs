@@ -934,7 +934,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                                         bool isNew = false;
                                         // Existing controls are reused by position i, and only the
                                         // missing ones are created. Controls beyond the row count
-                                        // are hidden by hideCointrols.
+                                        // are hidden by hideControls.
                                         GatewayKeyControl gatewayKeyControl = getControl<GatewayKeyControl>(gatewayPanel, i);
                                         if (gatewayKeyControl == null)
                                         {
@@ -1004,7 +1004,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                                         }
                                         ++i;
                                     }
-                                    hideCointrols(gatewayPanel, i);
+                                    hideControls(gatewayPanel, i);
                                     gatewayPanel.ResumeLayout();
                                     // The panel-wide boxes depend on features. The no-money switch
                                     // is also usable only while all-to-one is checked.
@@ -1085,7 +1085,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                                         }
                                         ++i;
                                     }
-                                    hideCointrols(advertPanel, i);
+                                    hideControls(advertPanel, i);
                                     advertPanel.ResumeLayout();    
 
                                     // Advert templates come from the interface settings and not

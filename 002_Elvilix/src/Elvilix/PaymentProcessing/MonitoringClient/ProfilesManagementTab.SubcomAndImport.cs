@@ -355,7 +355,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
         /// Hides every child control from index n on and resets its Tag to 0. An n past the end
         /// does nothing.
         /// </summary>
-        private static void hideCointrols(Control panel, int n)
+        private static void hideControls(Control panel, int n)
         {
             if ((panel.Controls.Count <= 0) || (n >= panel.Controls.Count))
                 return;
