@@ -216,7 +216,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 					// Otherwise any cell containing the text, ignoring case, keeps the row.
 					if (searchFilter.Contains(";"))
 					{
-						remove = !this.isOperatorlIdFound(row);
+						remove = !this.isOperatorIdFound(row);
 					}
 					else
 					{
@@ -457,7 +457,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 
 		public virtual void InheritedFunc() { }
 
-		private bool isOperatorlIdFound(Row row)
+		private bool isOperatorIdFound(Row row)
 		{
 			bool findOperator = false;
 			StringList vcList = new StringList(searchFilter, ";");

@@ -146,7 +146,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
         /// ';'-separated part of the search text appears inside the id. If there are no parts, the
         /// row does not match.
         /// </summary>
-        private bool isOperatorlIdFound(Row row)
+        private bool isOperatorIdFound(Row row)
         {
             bool retVal = false;
             StringList list = new StringList(searchStringTextBox.Text, ";");

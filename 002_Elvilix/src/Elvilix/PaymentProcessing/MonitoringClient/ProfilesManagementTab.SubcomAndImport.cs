@@ -285,7 +285,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                             // ids and skips the cell search.
                             if (searchStringTextBox.Text.Contains(";"))
                             {
-                                hide = !isOperatorlIdFound(row);
+                                hide = !isOperatorIdFound(row);
                             }
                             else if (!isCellContainsSearchString(operatorsTable, row, 1, false, false) && !isCellContainsSearchString(operatorsTable, row, 2, false, true)
                                      && !isCellContainsSearchString(operatorsTable, row, 4, false, true) && !isCellContainsSearchString(operatorsTable, row, 5, false, true)
