@@ -1131,7 +1131,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                                         long permissions = (long) tableCache.Rows[0]["Permissions"];
                                         // Permissions2 may be DBNull and then counts as 0.
                                         long permissions2 = (long) Tools.IsDbNull(tableCache.Rows[0]["Permissions2"], 0L);
-                                        loadPermissons(permissions, permissions2);
+                                        loadPermissions(permissions, permissions2);
                                         if (permissions == long.MaxValue)
                                         {
                                             permissionsTable.Enabled = false;

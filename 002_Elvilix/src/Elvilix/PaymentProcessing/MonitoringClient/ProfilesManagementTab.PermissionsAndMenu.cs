@@ -23,7 +23,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 		/// flags and prm2 holds ClientPermissions2 flags. Each row must be paired with the set its
 		/// flag belongs to. The call order here is the row order the user sees.
 		/// </summary>
-		private void loadPermissons(long prm1, long prm2)
+		private void loadPermissions(long prm1, long prm2)
 		{
 			// Clearing rows and the cache first lets a reload for another profile replace the grid
 			// instead of appending to it.
