@@ -163,7 +163,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 
                 // All rule effects are written back in one call, after the whole list has been
                 // walked.
-                this.updatePermissons(permis);
+                this.updatePermissions(permis);
             }
         }
 

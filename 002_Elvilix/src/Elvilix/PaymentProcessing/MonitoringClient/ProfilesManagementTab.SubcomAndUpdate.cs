@@ -302,7 +302,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 			return this;
 		}
 
-		private void updatePermissons(Int64 permissions) {
+		private void updatePermissions(Int64 permissions) {
 			foreach(Row r in permissionsTable.TableModel.AllRows) {
 				if(r.Tag is ClientPermissions) {
 					// A row is checked when any bit of its permission Tag is set in the mask.
