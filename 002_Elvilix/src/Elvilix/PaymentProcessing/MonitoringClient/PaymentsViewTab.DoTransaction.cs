@@ -666,7 +666,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                                     monitoringRowList.Add(newRow);
                                 }
                             }
-                            updateNotesDetailes();
+                            updateNotesDetails();
                         }
 
                     break;

@@ -77,7 +77,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 			return this;
 		}
 
-		private void updateNotesDetailes()
+		private void updateNotesDetails()
 		{
 			StringBuilder terminals = new StringBuilder();
 			StringBuilder invoices = new StringBuilder();
