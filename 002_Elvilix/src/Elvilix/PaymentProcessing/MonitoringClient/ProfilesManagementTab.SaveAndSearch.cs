@@ -77,7 +77,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
         /// panel 800 wide with Left 10 allows 780; a preferred width of 900 becomes 780, and with
         /// RightPanelWidth 300 the floor is 500, so 780 stays.
         /// </summary>
-        private void perfomLayoutXmlMenuEditor(object sender, EventArgs e)
+        private void performLayoutXmlMenuEditor(object sender, EventArgs e)
         {
             int width = this.menuKryptonPanel.Width - MenuEditor.Left * 2;
             // Despite its name, this margin is taken off the height. With an import button 25 high

@@ -135,8 +135,8 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 			};
 			// The editor is laid out again both when the panel resizes and when its tree changes,
 			// so its size follows its content.
-			menuKryptonPanel.SizeChanged += perfomLayoutXmlMenuEditor;
-			MenuEditor.TreeViewUpdated += perfomLayoutXmlMenuEditor;
+			menuKryptonPanel.SizeChanged += performLayoutXmlMenuEditor;
+			MenuEditor.TreeViewUpdated += performLayoutXmlMenuEditor;
 
 			// Key 5 is left out, so that subcom column has no name in the map.
 			subcomTable.ColumnsNameMap = new Dictionary<int, string> {
