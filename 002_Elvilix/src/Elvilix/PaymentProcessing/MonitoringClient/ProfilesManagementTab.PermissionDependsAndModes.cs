@@ -204,74 +204,74 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
             // calls sets the order of the list, and the first entry is the default selection at
             // the end.
             if ((RemoteServiceProvider.AllowSetOperators) || (RemoteServiceProvider.CanViewOperators))
-                addTabToProfiesCBox(Resources.ProfilesManagementTab_OperatorsModeItem);
+                addTabToProfilesCBox(Resources.ProfilesManagementTab_OperatorsModeItem);
 
             if ((RemoteServiceProvider.AllowSetConfigs) || (RemoteServiceProvider.CanViewConfigs))
-                addTabToProfiesCBox(Resources.ProfilesManagementTab_SettingsModeItem);
+                addTabToProfilesCBox(Resources.ProfilesManagementTab_SettingsModeItem);
 
             if ((RemoteServiceProvider.AllowSetMenus) || (RemoteServiceProvider.CanViewMenus))
-                addTabToProfiesCBox(Resources.ProfilesManagementTab_MenuModeItem);
+                addTabToProfilesCBox(Resources.ProfilesManagementTab_MenuModeItem);
 
             if ((RemoteServiceProvider.AllowSetExtraMenus) || (RemoteServiceProvider.CanViewExtraMenus))
-                addTabToProfiesCBox(Resources.ProfilesManagementTab_ExtraMenuModeItem);
+                addTabToProfilesCBox(Resources.ProfilesManagementTab_ExtraMenuModeItem);
 
             // Both advert modes also need the Ads feature licensed, on top of the rights.
             if ((RemoteServiceProvider.AllowSetAdverts) || (RemoteServiceProvider.CanViewAdverts))
             {
                 if (RemoteServiceProvider.FeatureIsAllowed(Feature.Ads))
                 {
-                    addTabToProfiesCBox(String.Format(Resources.ProfilesManagementTab_AdvertsModeItem, InterfaceSettings.GetText(Caption.Terminal, Padej.Predloj)));
-                    addTabToProfiesCBox(String.Format(Resources.ProfilesManagementTab_AdvertsModeItemTop, InterfaceSettings.GetText(Caption.Terminal, Padej.Predloj)));
+                    addTabToProfilesCBox(String.Format(Resources.ProfilesManagementTab_AdvertsModeItem, InterfaceSettings.GetText(Caption.Terminal, Padej.Predloj)));
+                    addTabToProfilesCBox(String.Format(Resources.ProfilesManagementTab_AdvertsModeItemTop, InterfaceSettings.GetText(Caption.Terminal, Padej.Predloj)));
                 }
             }
 
             if ((RemoteServiceProvider.AllowSetComissions) || (RemoteServiceProvider.CanViewComissions))
-                addTabToProfiesCBox(InterfaceSettings.GetText(Caption.Commisions));
+                addTabToProfilesCBox(InterfaceSettings.GetText(Caption.Commisions));
 
             if ((RemoteServiceProvider.AllowSetTickets) || (RemoteServiceProvider.CanViewTickets))
-                addTabToProfiesCBox(Resources.ProfilesManagementTab_ChecksModeItem);
+                addTabToProfilesCBox(Resources.ProfilesManagementTab_ChecksModeItem);
 
             // Operator templates are offered only with the set right; there is no view-only check
             // here.
             if (RemoteServiceProvider.AllowSetOperTemplates)
-                addTabToProfiesCBox(Resources.ProfilesManagementTab_OperatorTemplatesModeItem);
+                addTabToProfilesCBox(Resources.ProfilesManagementTab_OperatorTemplatesModeItem);
 
             if ((RemoteServiceProvider.AllowSetOperRestrictions) || (RemoteServiceProvider.CanViewOperRestrictions))
-                addTabToProfiesCBox(Resources.ProfilesManagementTab_OperRestrictsModeItem);
+                addTabToProfilesCBox(Resources.ProfilesManagementTab_OperRestrictsModeItem);
 
             if ((RemoteServiceProvider.AllowSetCoordinators) || (RemoteServiceProvider.CanViewCoordinators))
                 if (RemoteServiceProvider.FeatureIsAllowed(Feature.Coordinators))
-                    addTabToProfiesCBox(Resources.ProfilesManagementTab_CoordinatorsModeItem);
+                    addTabToProfilesCBox(Resources.ProfilesManagementTab_CoordinatorsModeItem);
 
             if ((RemoteServiceProvider.AllowSetGateProfiles) || (RemoteServiceProvider.AllowSaveGateProfiles) || (RemoteServiceProvider.CanViewGateProfiles))
-                addTabToProfiesCBox(Resources.ProfilesManagementTab_GatewaysModeItem);
+                addTabToProfilesCBox(Resources.ProfilesManagementTab_GatewaysModeItem);
 
             if ((RemoteServiceProvider.AllowSetSubdealerComis) || (RemoteServiceProvider.CanViewSubdealerComis))
-                addTabToProfiesCBox(InterfaceSettings.GetText(Caption.SubdealerCommisions));
+                addTabToProfilesCBox(InterfaceSettings.GetText(Caption.SubdealerCommisions));
 
             if ((RemoteServiceProvider.AllowSetRoles) || (RemoteServiceProvider.CanViewRoles))
-                addTabToProfiesCBox(String.Format(Resources.ProfilesManagementTab_PermissionsModeItem, InterfaceSettings.GetText(Caption.Accounts, Padej.Rodit)));
+                addTabToProfilesCBox(String.Format(Resources.ProfilesManagementTab_PermissionsModeItem, InterfaceSettings.GetText(Caption.Accounts, Padej.Rodit)));
 
             if ((RemoteServiceProvider.AllowSetComisRestrictions) || (RemoteServiceProvider.CanViewComisRestrictions))
                 if (RemoteServiceProvider.FeatureIsAllowed(Feature.ComissionRestrictions))
-                    addTabToProfiesCBox(Resources.ProfilesManagementTab_ComisRestrictsModeItem);
+                    addTabToProfilesCBox(Resources.ProfilesManagementTab_ComisRestrictsModeItem);
 
             if ((RemoteServiceProvider.AllowSetPaymentLimits) || (RemoteServiceProvider.CanViewPaymentLimits))
                 if (RemoteServiceProvider.FeatureIsAllowed(Feature.PaymentLimits))
-                    addTabToProfiesCBox(Resources.ProfilesManagementTab_PaymentLimitsModeItem);
+                    addTabToProfilesCBox(Resources.ProfilesManagementTab_PaymentLimitsModeItem);
 
             // The three tax modes share one condition and need the set right, with no view-only
             // alternative. They also need the Taxes feature.
             if ((RemoteServiceProvider.AllowSetTaxes) && (RemoteServiceProvider.FeatureIsAllowed(Feature.Taxes)))
-                    addTabToProfiesCBox(Resources.ProfilesManagementTab_TaxesModeItem);
+                    addTabToProfilesCBox(Resources.ProfilesManagementTab_TaxesModeItem);
             if ((RemoteServiceProvider.AllowSetTaxes) && (RemoteServiceProvider.FeatureIsAllowed(Feature.Taxes)))
-                    addTabToProfiesCBox(Resources.ProfilesManagementTab_TaxProfileModeItem);
+                    addTabToProfilesCBox(Resources.ProfilesManagementTab_TaxProfileModeItem);
             if ((RemoteServiceProvider.AllowSetTaxes) && (RemoteServiceProvider.FeatureIsAllowed(Feature.Taxes)))
-                addTabToProfiesCBox(Resources.ProfilesManagementTab_TaxesForOperatorModeItem);
+                addTabToProfilesCBox(Resources.ProfilesManagementTab_TaxesForOperatorModeItem);
 
             // The interface mode is gated by the same rights as the menu mode.
             if ((RemoteServiceProvider.AllowSetMenus) || (RemoteServiceProvider.CanViewMenus))
-                addTabToProfiesCBox(Resources.ProfilesManagementTab_InterfaceModeItem);
+                addTabToProfilesCBox(Resources.ProfilesManagementTab_InterfaceModeItem);
 
             // The third, half-online name is present only when GateShowPending is licensed. Code
             // that indexes onlineNames must not assume three entries.

@@ -343,7 +343,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 			newCtrl.GetewayEnabled = false;
 		}
 
-		private void addTabToProfiesCBox(string tabName)
+		private void addTabToProfilesCBox(string tabName)
 		{
 			// TabsWithId builds a new dictionary on each access, and the indexer throws if tabName
 			// is not one of its keys.
