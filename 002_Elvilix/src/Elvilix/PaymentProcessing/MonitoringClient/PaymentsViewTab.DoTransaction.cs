@@ -191,7 +191,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                                 (dataRow["StatusID"] is DBNull))
                                 continue;
                             var status = (int) dataRow["StatusID"];
-                            var initialSessionnumber =
+                            var initialSessionNumber =
                                 Tools.IsDbNull(dataRow["SessionNumber"], "").ToString();
 
                             if (transType == transactionType.Handbill)
@@ -204,7 +204,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                                     // qualifies only when SessionNumber is empty.
                                     if ((status >= 100) && (status <= 102) || (status == 110) ||
                                         ((status == 0)
-                                         && (initialSessionnumber == ""))
+                                         && (initialSessionNumber == ""))
                                         || (status == 121) || (status == 115) || (status == 116))
                                     {
                                         preprocPayment.Rows.Add((int) dataRow["TerminalID"],
