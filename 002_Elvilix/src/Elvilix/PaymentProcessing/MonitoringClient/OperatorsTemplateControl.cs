@@ -1319,13 +1319,13 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 					if (checkUrlElement == null)
 						continue;
 
-					var paymenUrlElement = processorElement["payment"]?["url"];
-					if (paymenUrlElement == null)
+					var paymentUrlElement = processorElement["payment"]?["url"];
+					if (paymentUrlElement == null)
 						continue;
 
 					var listUrls = new List<string>();
 					listUrls.Add(checkUrlElement.InnerText);
-					listUrls.Add(paymenUrlElement.InnerText);
+					listUrls.Add(paymentUrlElement.InnerText);
 					var operatorId = (int)row.Cells[2].Data;
 					foreach (var s in listUrls)
 					{
