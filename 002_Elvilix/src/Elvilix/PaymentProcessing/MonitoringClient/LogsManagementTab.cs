@@ -357,12 +357,12 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 				cellFileName.Text = dr["FileName"].ToString();
 				cellTime.Text = dr["Time"] as string;
 				cellSize.Text = sizeFormat((int) dr["Size"], (FsObjectType) dr["Type"]);
-				// Image 12 marks presence; image 13 marks a pending request. Those take priority
-				// over the loading mark in the same column.
-				cellExistOnClient.Image = ((int) dr["Flags"] & (int) LogFileFlags.ExistOnClient) != 0 ? MainForm.Imagelist.Images[12] : null;
-				cellExistOnServer.Image = ((int) dr["Flags"] & (int) LogFileFlags.ExistOnServer) != 0 ? MainForm.Imagelist.Images[12] : null;
-				cellInRequest.Image = ((int)dr["Flags"] & ((int)LogFileFlags.InRequest)) != 0 ? MainForm.Imagelist.Images[13] :
-					((int)dr["Flags"] & ((int)LogFileFlags.LoadingFromTerminal)) != 0 ? MainForm.Imagelist.Images[12] :
+				// The CommandGreen image marks presence; the Command image marks a pending request. Those
+				// take priority over the loading mark in the same column.
+				cellExistOnClient.Image = ((int) dr["Flags"] & (int) LogFileFlags.ExistOnClient) != 0 ? MainForm.Imagelist.Images[(int)ImageIndex.CommandGreen] : null;
+				cellExistOnServer.Image = ((int) dr["Flags"] & (int) LogFileFlags.ExistOnServer) != 0 ? MainForm.Imagelist.Images[(int)ImageIndex.CommandGreen] : null;
+				cellInRequest.Image = ((int)dr["Flags"] & ((int)LogFileFlags.InRequest)) != 0 ? MainForm.Imagelist.Images[(int)ImageIndex.Command] :
+					((int)dr["Flags"] & ((int)LogFileFlags.LoadingFromTerminal)) != 0 ? MainForm.Imagelist.Images[(int)ImageIndex.CommandGreen] :
 					null;
 			}
 

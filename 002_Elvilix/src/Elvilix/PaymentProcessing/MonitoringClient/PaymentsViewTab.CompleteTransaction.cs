@@ -56,12 +56,12 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                 // The flag columns show an icon from the main image list; the tooltip carries the
                 // value, which is what their comparers sort by.
                 var flags = (PaymentFlags)dataRow["Flags"];
-                setFlagCell(row.Cells[(int)columnType.Fiscal], (flags & PaymentFlags.Fiscal) != 0, 3, "Fiscal");
-                setFlagCell(row.Cells[(int)columnType.Card], (flags & PaymentFlags.Card) != 0, 15, "Card");
-                setFlagCell(row.Cells[(int)columnType.Cheated], (flags & PaymentFlags.CheatedPayment) != 0, 59, "Cheated");
-                setFlagCell(row.Cells[(int)columnType.CashBack], (flags & PaymentFlags.CashBack) != 0, 61, "Cash back");
+                setFlagCell(row.Cells[(int)columnType.Fiscal], (flags & PaymentFlags.Fiscal) != 0, (int)ImageIndex.Fiscal, "Fiscal");
+                setFlagCell(row.Cells[(int)columnType.Card], (flags & PaymentFlags.Card) != 0, (int)ImageIndex.Card, "Card");
+                setFlagCell(row.Cells[(int)columnType.Cheated], (flags & PaymentFlags.CheatedPayment) != 0, (int)ImageIndex.Cheated, "Cheated");
+                setFlagCell(row.Cells[(int)columnType.CashBack], (flags & PaymentFlags.CashBack) != 0, (int)ImageIndex.CashBack, "Cash back");
                 Cell commentCell = row.Cells[(int)columnType.Comment];
-                setFlagCell(commentCell, commentCell.Text != "", 14, commentCell.Text);
+                setFlagCell(commentCell, commentCell.Text != "", (int)ImageIndex.Comment, commentCell.Text);
 
                 fillCellNotes(row);
 

@@ -512,7 +512,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                     var commentCell = eachRow.Cells[(int) columnType.Comment];
                     if (!string.IsNullOrEmpty(comment))
                     {
-                        commentCell.Image = MainForm.Imagelist.Images[14];
+                        commentCell.Image = MainForm.Imagelist.Images[(int)ImageIndex.Comment];
                         // Strips one trailing CRLF so the tooltip does not end with an empty line.
                         if (comment.EndsWith("\r\n"))
                             comment = comment.Remove(comment.Length - 2);

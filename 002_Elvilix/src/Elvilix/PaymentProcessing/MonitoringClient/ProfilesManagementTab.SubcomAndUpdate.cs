@@ -375,18 +375,18 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 			}
 			if (Math.Abs(val1) <= 0 && Math.Abs(val2) <= 0 && string.IsNullOrEmpty(first.Text))
 				checkCell.Enabled = false;
-			// Image 57 marks a non-negative split and 58 a negative one. When both values are zero
-			// the sign of FirstField's Tag decides, and mixed signs fall back to 57.
+			// The subcom_left image marks a non-negative split and subcom_right a negative one. When both
+			// values are zero the sign of FirstField's Tag decides, and mixed signs fall back to subcom_left.
 			if (!checkCell.Enabled)
 				checkCell.Image = null;
 			else if (Math.Abs(val1) <= 0 && Math.Abs(val2) <= 0)
-				checkCell.Image = (int)first.Tag < 0 ? MainForm.Imagelist.Images[58] : MainForm.Imagelist.Images[57];
+				checkCell.Image = (int)first.Tag < 0 ? MainForm.Imagelist.Images[(int)ImageIndex.subcom_right] : MainForm.Imagelist.Images[(int)ImageIndex.subcom_left];
 			else if (val1 >= 0 && val2 >= 0)
-				checkCell.Image = MainForm.Imagelist.Images[57];
+				checkCell.Image = MainForm.Imagelist.Images[(int)ImageIndex.subcom_left];
 			else if (val1 <= 0 && val2 <= 0)
-				checkCell.Image = MainForm.Imagelist.Images[58];
+				checkCell.Image = MainForm.Imagelist.Images[(int)ImageIndex.subcom_right];
 			else
-				checkCell.Image = MainForm.Imagelist.Images[57];
+				checkCell.Image = MainForm.Imagelist.Images[(int)ImageIndex.subcom_left];
 
 			// FirstField is marked pink only when the check is disabled and FirstField itself is
 			// empty.

@@ -856,7 +856,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 
                 if (((int)node.row["Flags"] & (int)SubdealerFlags.AllowOnlyFiscalPayments) != 0)
                 {
-                    r.Cells[(int)columnType.Fiscal].Image = MainForm.Imagelist.Images[3];
+                    r.Cells[(int)columnType.Fiscal].Image = MainForm.Imagelist.Images[(int)ImageIndex.Fiscal];
                     r.Cells[(int)columnType.Fiscal].ToolTipText = Properties.Resources.SubdealersManagementTab_OnlyFiscalPayments;
                 }
                 else

@@ -359,17 +359,17 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                     // indexes 0 to 2 must follow the same order in MainForm.Imagelist.
                     if ((type & (int)TerminalType.POS) != 0)
                     {
-                        typeCell.Image = MainForm.Imagelist.Images[0];
+                        typeCell.Image = MainForm.Imagelist.Images[(int)ImageIndex.TypePOS];
                         typeCell.Text = typeCell.ToolTipText = Resources.TerminalsMonitoringTab_POSTerminal;
                     }
                     else if ((type & (int)TerminalType.TCO6) != 0)
                     {
-                        typeCell.Image = MainForm.Imagelist.Images[1];
+                        typeCell.Image = MainForm.Imagelist.Images[(int)ImageIndex.TypeLightBox];
                         typeCell.Text = typeCell.ToolTipText = Resources.TerminalsMonitoringTab_TCOWithLightBox;
                     }
                     else if ((type & (int)TerminalType.TCO5) != 0)
                     {
-                        typeCell.Image = MainForm.Imagelist.Images[2];
+                        typeCell.Image = MainForm.Imagelist.Images[(int)ImageIndex.TypeSecondMon];
                         typeCell.Text = typeCell.ToolTipText = Resources.TerminalsMonitoringTab_TCOWithSecondMonitor;
                     }
                     else
