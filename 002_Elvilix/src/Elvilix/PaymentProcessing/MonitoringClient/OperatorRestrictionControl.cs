@@ -114,7 +114,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 			bool newState = true;
 			foreach( Row row in dataTable.TableModel.Rows )
 			{
-				if( row.Cells[0].Checked )
+				if( row.Cells[(int)ColumnType.Enabled].Checked )
 				{
 					newState = false;
 					break;
@@ -122,7 +122,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 			}
 			foreach( Row row in dataTable.TableModel.Rows )
 			{
-				row.Cells[0].Checked = newState;
+				row.Cells[(int)ColumnType.Enabled].Checked = newState;
 			}
 		}
 
@@ -131,10 +131,10 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 			if( e.KeyChar != ' ' ) return;
 			if( dataTable.SelectedItems.Length == 0 ) return;
 			// The first selected row decides, so a mixed selection becomes uniform.
-			bool newState = !dataTable.SelectedItems[0].Cells[0].Checked;
+			bool newState = !dataTable.SelectedItems[0].Cells[(int)ColumnType.Enabled].Checked;
 			foreach( Row row in dataTable.SelectedItems )
 			{
-				row.Cells[0].Checked = newState;
+				row.Cells[(int)ColumnType.Enabled].Checked = newState;
 			}
 		}
 
@@ -171,12 +171,12 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 			foreach( Row row in dataTable.TableModel.AllRows )
 			{
 				var tag = row.Tag as DataRow;
-				if( row.Cells[0].Checked )
+				if( row.Cells[(int)ColumnType.Enabled].Checked )
 				{
 					Int32 normenoId = (Int32)tag["NormenoOperatorID"];
 					result.Rows.Add( operatorRestrictionId, normenoId );
 				}
-				changesProcessing.ConstructChanges( row.Cells[2].Text + "(" + row.Cells[1].Text + ") ", row.Cells[0].Checked.ToString() );
+				changesProcessing.ConstructChanges( row.Cells[(int)ColumnType.Name].Text + "(" + row.Cells[(int)ColumnType.NormenoOperatorID].Text + ") ", row.Cells[(int)ColumnType.Enabled].Checked.ToString() );
 			}
 			return result;
 		}
@@ -235,10 +235,10 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 				// A null Active counts as 0, so the row is left unticked.
 				Int32 active = data["Active"] is DBNull ? 0 : (Int32)data["Active"];
 
-				changesProcessing.PreviousValues.Add( row.Cells[2].Text + "(" + row.Cells[1].Text + ") ", ( active != 0 ).ToString() );
+				changesProcessing.PreviousValues.Add( row.Cells[(int)ColumnType.Name].Text + "(" + row.Cells[(int)ColumnType.NormenoOperatorID].Text + ") ", ( active != 0 ).ToString() );
 
-				row.Cells[0].Checked = ( active != 0 );
-				row.Cells[0].Text = "";
+				row.Cells[(int)ColumnType.Enabled].Checked = ( active != 0 );
+				row.Cells[(int)ColumnType.Enabled].Text = "";
 
 				string region = data["RegionName"] is DBNull ? "" : data["RegionName"] as string;
 				// The region text is written before hide() runs, so filtering sees it.
