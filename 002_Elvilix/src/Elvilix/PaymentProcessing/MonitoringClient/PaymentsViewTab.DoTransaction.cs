@@ -252,7 +252,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                             {
                                 if (((status >= 100) && (status <= 104)) ||
                                     ((status < 7) ||
-                                     (status == 113) || (status == 116) || (status == 120) || (status == 121) ||
+                                     (status == (int)PaymentStatus.DelayedPayment) || (status == 116) || (status == 120) || (status == 121) ||
                                      (status == 122)))
                                 {
                                     // For these statuses the Params column is sent empty instead

@@ -252,7 +252,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                     return Color.LightGray;
                 case 112:
                     return markedAsError;
-                case 113:
+                case (int)PaymentStatus.DelayedPayment:
                 case 116:
                     return RegistryUpload;
                 case 120:
@@ -378,7 +378,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 
                 // Only these statuses can be resurrected in bulk: below 7, 100 to 104, 113, 116
                 // and 120 to 122. Other selected rows are skipped and not counted.
-                if (!(statusID >= 100 && statusID <= 104 || statusID < 7 || statusID == 113 || statusID == 116 || statusID == 120 || statusID == 121 || statusID == 122))
+                if (!(statusID >= 100 && statusID <= 104 || statusID < 7 || statusID == (int)PaymentStatus.DelayedPayment || statusID == 116 || statusID == 120 || statusID == 121 || statusID == 122))
                 {
                     continue;
                 }

@@ -52,7 +52,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                     int status = 0;
                     if (!(r["StatusID"] is DBNull))
                         status = (int)r["StatusID"];
-                    importableTransactionSelected |= (status == 113) &&
+                    importableTransactionSelected |= (status == (int)PaymentStatus.DelayedPayment) &&
                         (transType == transactionType.ImportPayments || transType == transactionType.ImportXlsRegistry);
                 }
                 btnConfirmImportedPayments.Enabled = importableTransactionSelected && (RemoteServiceProvider.FeatureIsAllowed(Feature.PaymentControl)
@@ -146,7 +146,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 
                 // Refund is allowed for any non-zero status except 106, 111, 113 and 200, and for
                 // status 0 only on an unaggregated preprocessing row.
-                refundable |= (status != 0 && status != 106 && status != 111 && status != 113 && status != 200) ||
+                refundable |= (status != 0 && status != 106 && status != 111 && status != (int)PaymentStatus.DelayedPayment && status != 200) ||
                     (status == 0 && !aggregatedOk && isPreprocRow(r)) || status == 115 || status == 116;
 
                 // Return is allowed only in the preprocessing view, for status 100, 102, 110, 115
@@ -167,7 +167,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                 // Statuses 113 and 116 qualify for mass retry only outside the import-payments
                 // transaction.
                 massResurrectable |= ((status >= 100 && status <= 104) || status < 7 ||
-                    ((status == 113 || status == 116) && transType != transactionType.ImportPayments)) && isResurrectable;
+                    ((status == (int)PaymentStatus.DelayedPayment || status == 116) && transType != transactionType.ImportPayments)) && isResurrectable;
 
                 status120Selected |= status == 120;
 
@@ -175,7 +175,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 
                 resurrectable |= status == 121;
 
-                importable |= ((status == 113) && (transType == transactionType.ImportPayments || transType == transactionType.ImportXlsRegistry));
+                importable |= ((status == (int)PaymentStatus.DelayedPayment) && (transType == transactionType.ImportPayments || transType == transactionType.ImportXlsRegistry));
 
                 claimable |= (status < 7) || ((status >= 100 && status <= 104) || (status == 107 || status == 108 || status == 110 || status == 120) || (status == 122));
             }

@@ -129,7 +129,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
             /// <summary>
             /// Status given to rows whose operator is found in the reference.
             /// </summary>
-            private const int initializePaymentStatus = 113; 
+            private const int initializePaymentStatus = (int)PaymentStatus.DelayedPayment; 
             /// <summary>
             /// Status and error code given to rows naming an unknown operator.
             /// </summary>
