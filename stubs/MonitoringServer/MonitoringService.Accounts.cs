@@ -178,13 +178,13 @@ namespace MonitoringServer
         /// </summary>
         private void SetSubdealer(DataRow row, SubdealerParams prm)
         {
-            bool account = (prm.SubdealerBalanceFlags & 1) != 0;
+            bool account = (prm.SubdealerBalanceFlags & (int)SubdealerBalanceFlag.UseVirtualAccount) != 0;
             var parent = Find("Subdealers", "SubdealerID", row["ParentID"]);
             Func<string, int, object> profile = (column, id) => id != -1 ? id : -Math.Abs(parent == null ? 0 : I(parent[column]));
             Set(row, "Name", prm.SubdealerName, "BalanceFlags", prm.SubdealerBalanceFlags,
                 "PreprocessingBalance", account ? (object)D(row["PreprocessingBalance"]) : null,
                 "PreprocessingMinimumBalance", account ? (object)prm.MinimumBalance : null,
-                "TodayComission", (prm.SubdealerBalanceFlags & 2) != 0 ? (object)D(row["TodayComission"]) : null,
+                "TodayComission", (prm.SubdealerBalanceFlags & (int)SubdealerBalanceFlag.UseActiveComission) != 0 ? (object)D(row["TodayComission"]) : null,
                 "SubdealerComissionID", profile("SubdealerComissionID", prm.SubdealerComissionId),
                 "GateProfileID", profile("GateProfileID", prm.GateProfileId),
                 "CoordinatorProfileID", profile("CoordinatorProfileID", prm.CoordinatorProfileId),
