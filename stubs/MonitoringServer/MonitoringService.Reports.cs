@@ -279,7 +279,7 @@ namespace MonitoringServer
                 Set(row, "MStatus", status == null ? null : Name("PaymentCriteria", "CriteriaID", status["CriteriaID"], "Description"),
                     "ErrorMessage", Name("PaymentErrorCodes", "ErrorCode", x.p["ErrorCode"], "Description"),
                     "Amount", D(x.p["Amount"]), "AmountAll", D(x.p["AmountAll"]), "OriginalAmount", D(x.p["Amount"]),
-                    "FiscalFlag", (I(x.p["Flags"]) & 8) == 8 ? "Фискальный" : "Нефискальный", "OperatorName", x.o["Name"]);
+                    "FiscalFlag", (I(x.p["Flags"]) & (int)PaymentFlags.Fiscal) == (int)PaymentFlags.Fiscal ? "Фискальный" : "Нефискальный", "OperatorName", x.o["Name"]);
                 TerminalColumns(row, x.t);
                 table.Rows.Add(row);
             }
@@ -301,7 +301,7 @@ namespace MonitoringServer
             }.Concat(TerminalColumnTypes).ToArray());
 
             var incassations = Rows("Incassations").Select(p => new { p, t = Find("Terminals", "TerminalID", p["TerminalID"]) })
-                .Where(x => x.t != null && (I(x.p["Flags"]) & 1) == 0 && visible(x.t) && Between(x.p[time], from, to))
+                .Where(x => x.t != null && (I(x.p["Flags"]) & (int)IncassationFlags.IncasForNO) == 0 && visible(x.t) && Between(x.p[time], from, to))
                 .OrderBy(x => (DateTime)x.p["EventDateTime"]);
 
             foreach (var x in incassations)
