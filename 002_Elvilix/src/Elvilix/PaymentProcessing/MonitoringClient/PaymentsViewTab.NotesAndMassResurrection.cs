@@ -42,7 +42,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
             string terminalSessionNumber = dataRow["SessionNumber"] is DBNull ? "" : (dataRow["SessionNumber"] as string);
             // Filter value 0 keys notes by the terminal's own session number; any other filter
             // keys them by the initial session number.
-            string sessionNum = (int)PaymentFilter == 0 ? terminalSessionNumber : sessionNumber;
+            string sessionNum = PaymentFilter == PaymentFilter.MonitoringPayments ? terminalSessionNumber : sessionNumber;
             string terminalId = dataRow["TerminalID"].ToString();
 
             DataTable dtAllNotesAllPayment = new DataTable();
@@ -84,7 +84,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 
                 string sessionNumber = getInitialSessionNumber(dataRow) is DBNull ? "" : (string)getInitialSessionNumber(dataRow);
 			    string terminalSessionNumber = dataRow["SessionNumber"] is DBNull ? "" : (dataRow["SessionNumber"] as string);
-			    string sessionNum = (int)PaymentFilter == 0 ? terminalSessionNumber : sessionNumber;
+			    string sessionNum = PaymentFilter == PaymentFilter.MonitoringPayments ? terminalSessionNumber : sessionNumber;
                 string terminalId = dataRow["TerminalID"].ToString();
 
                 // Terminal IDs and session numbers are sent as two space-separated lists whose

@@ -90,7 +90,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 
 				// Monitoring uses the payment's session number. Other filters use the aggregator
 				// session number.
-				string InvNum = (int)PaymentFilter == (int)PaymentFilter.MonitoringPayments ? sesNumber : aggregatorSession;
+				string InvNum = PaymentFilter == PaymentFilter.MonitoringPayments ? sesNumber : aggregatorSession;
 				var TerminalID = dr["TerminalID"].ToString();
 
 				// Both lists are space-separated and filled in the same row order, so the Nth
