@@ -500,7 +500,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 			// today Wednesday: 3 - 1 = 2, so the week began two days ago. When Sunday is first,
 			// DayOfWeek is already that count.
 			var dayOfCurrentWeek = ((int) DateTime.Now.DayOfWeek - (int) firstDayOfWeek + 7) % 7;
-			if ((int) firstDayOfWeek == 0)
+			if (firstDayOfWeek == DayOfWeek.Sunday)
 				dayOfCurrentWeek = (int) DateTime.Now.DayOfWeek;
 
 			// Stops the ValueChanged handlers from cross-adjusting the range and recomputing the
@@ -1134,7 +1134,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 
 			var firstDayOfWeek = Thread.CurrentThread.CurrentCulture.DateTimeFormat.FirstDayOfWeek;
 			var dayOfCurrentWeek = ((int) DateTime.Now.DayOfWeek - (int) firstDayOfWeek + 7) % 7;
-			if ((int) firstDayOfWeek == 0)
+			if (firstDayOfWeek == DayOfWeek.Sunday)
 				dayOfCurrentWeek = (int) DateTime.Now.DayOfWeek;
 
 			if ((dateStart == now) &&
