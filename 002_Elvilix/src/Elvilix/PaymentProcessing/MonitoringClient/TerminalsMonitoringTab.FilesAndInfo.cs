@@ -27,14 +27,14 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
             // DataRow.
             var allList = new List<int>();
 
-            foreach (Row tr in ((Table) dataTable).SelectedItems)
+            foreach (Row tr in dataTable.SelectedItems)
             {
                 var dr = (DataRow) tr.Tag;
                 // Only rows whose Type has bit 0 set are treated as terminals; rows with a null
                 // Type are skipped, so a selection of only such rows ends the method before any
                 // call.
                 if (!(dr["Type"] is DBNull) && ((int)dr["Type"] & 1) != 0)
-                    allList.Add((int) ((DataRow) tr.Tag)["TerminalID"]);
+                    allList.Add((int) dr["TerminalID"]);
             }
 
             var terminalsArray = allList.ToArray();
@@ -88,13 +88,13 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
         {
             var allList = new List<int>();
 
-            foreach (Row tr in ((Table) dataTable).SelectedItems)
+            foreach (Row tr in dataTable.SelectedItems)
             {
                 var dr = (DataRow) tr.Tag;
                 // Same terminal filter as the upload: bit 0 of Type must be set and Type must not
                 // be null.
                 if (!(dr["Type"] is DBNull) && ((int)dr["Type"] & 1) != 0)
-                    allList.Add((int) ((DataRow) tr.Tag)["TerminalID"]);
+                    allList.Add((int) dr["TerminalID"]);
             }
 
             var terminalsArray = allList.ToArray();
@@ -136,11 +136,11 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
             int terminalId = 0;
             var allList = new List<int>();
 
-            foreach (Row tr in ((Table)dataTable).SelectedItems)
+            foreach (Row tr in dataTable.SelectedItems)
             {
                 var dr = (DataRow)tr.Tag;
                 if (!(dr["Type"] is DBNull) && ((int)dr["Type"] & 1) != 0)
-                    allList.Add((int)((DataRow)tr.Tag)["TerminalID"]);
+                    allList.Add((int)dr["TerminalID"]);
             }
 
             var terminalsArray = allList.ToArray();
@@ -228,11 +228,11 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
         {
             var allList = new List<int>();
 
-            foreach (Row tr in ((Table)dataTable).SelectedItems)
+            foreach (Row tr in dataTable.SelectedItems)
             {
                 var dr = (DataRow)tr.Tag;
                 if (!(dr["Type"] is DBNull) && ((int)dr["Type"] & 1) != 0)
-                    allList.Add((int)((DataRow)tr.Tag)["TerminalID"]);
+                    allList.Add((int)dr["TerminalID"]);
             }
 
             var terminalsArray = allList.ToArray();
@@ -274,14 +274,14 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
         {
             // Both a terminal row and a device row must be selected; the device's ErrorID is sent
             // as the command body for the deletion transaction.
-            if (((Table) dataTable).SelectedItems.Length == 0)
+            if (dataTable.SelectedItems.Length == 0)
                 return;
-            if (((Table)deviceTable).SelectedItems.Length == 0)
+            if (deviceTable.SelectedItems.Length == 0)
                 return;
             try
             {
                 var drt = selectedDataRow;
-                var drd = (DataRow) ((Table) deviceTable).SelectedItems[0].Tag;
+                var drd = (DataRow) deviceTable.SelectedItems[0].Tag;
 
                 savingTerminalID = (int)drt["TerminalID"];
                 savingCommandBody = drd["ErrorID"].ToString();
