@@ -285,7 +285,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                                     if (proceedMassResurrectionGag.AddPhoneToWhiteListChecked)
                                     {
                                         var paramsList = new StringList(dataRow["Params"] as string, "\\n");
-                                        if ((((Dictionary<string, string>) paramsList).ContainsKey("Number")) &&
+                                        if ((paramsList.ContainsKey("Number")) &&
                                             (!(dataRow["OperatorId"] is DBNull)))
                                             operList.Add(new PaymentStruct(paramsList["Number"],
                                                 (int) dataRow["OperatorID"]));
@@ -656,7 +656,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                                 // every row.
                                 foreach (DataRow row in tableCache2.Rows.Cast<DataRow>().Where(row => !crossRowMap.ContainsValue(row)))
                                 {
-                                    DataRow newRow = tableCache.Rows.Add((row as DataRow).ItemArray);
+                                    DataRow newRow = tableCache.Rows.Add(row.ItemArray);
                                     newRow["MonitoringSessionNumber"] = row["InitialSessionNumber"] as String;
                                     newRow["InitialSessionNumber"] = row["SessionNumber"] as String;
                                     newRow["SessionNumber"] = "";
