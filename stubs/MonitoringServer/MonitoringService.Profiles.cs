@@ -346,8 +346,7 @@ namespace MonitoringServer
 
         public string GetProfileData(Client client, ProfileType profileType, int profileId)
         {
-            DateTime changeStamp;
-            return GetProfileDataWithChangeStampReturn(client, profileType, profileId, out changeStamp);
+            return GetProfileDataWithChangeStampReturn(client, profileType, profileId, out _);
         }
 
         /// <summary>
