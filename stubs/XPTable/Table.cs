@@ -669,7 +669,7 @@ namespace XPTable.Models
 		{
 			base.OnMouseWheel(e);
 			if (!vScrollNeeded) return;
-			var value = vScrollBar.Value - e.Delta / 120 * 3;
+			var value = vScrollBar.Value - e.Delta / SystemInformation.MouseWheelScrollDelta * 3;
 			vScrollBar.Value = Math.Max(0, Math.Min(value, RowCount - GetVisibleRowCount()));
 		}
 
