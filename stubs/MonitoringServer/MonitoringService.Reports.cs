@@ -1,5 +1,5 @@
 // Stand-in for the processing server, written for this project: the report operations. The server
-// runs 004's report: ReportFactory builds it from the template, Sql() gives the period of each pass
+// runs ReportsConstructor's report: ReportFactory builds it from the template, Sql() gives the period of each pass
 // (day by day when the report asks so), the rows that SQL would select are taken from the tables
 // here, and the pivot (PrepareReportData, MakeReport) turns them into the report table.
 using System;

@@ -14,7 +14,7 @@ namespace Elvilix.Tests
         public void EveryResourceKeyAFormReadsIsInTheProgram()
         {
             var program = typeof(MainForm).Assembly;
-            var folder = Path.Combine(repositoryRoot(), "002_Elvilix", "src", "Elvilix", "PaymentProcessing", "MonitoringClient");
+            var folder = Path.Combine(repositoryRoot(), "Elvilix.PaymentProcessing.MonitoringClient");
             var missing = new List<string>();
             var forms = 0;
             foreach (var file in Directory.GetFiles(folder, "*.cs"))
@@ -63,7 +63,7 @@ namespace Elvilix.Tests
         {
             // Format = Custom with no CustomFormat shows an empty picker under Mono.
             var program = typeof(MainForm).Assembly;
-            var folder = Path.Combine(repositoryRoot(), "002_Elvilix", "src", "Elvilix", "PaymentProcessing", "MonitoringClient");
+            var folder = Path.Combine(repositoryRoot(), "Elvilix.PaymentProcessing.MonitoringClient");
             var missing = new List<string>();
             foreach (var file in Directory.GetFiles(folder, "*.cs"))
             {

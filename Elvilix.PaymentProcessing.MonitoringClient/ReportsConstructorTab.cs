@@ -158,7 +158,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
         }
 
         /// <summary>
-        /// The kinds of 004's declarations, then the templates kept on the server under their own
+        /// The kinds of ReportsConstructor's declarations, then the templates kept on the server under their own
         /// names.
         /// </summary>
         private void fillReportTypes()
