@@ -38,7 +38,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
             Row row = dataTable.SelectedItems[0];
             DataRow dataRow = (DataRow)row.Tag;
 
-            string sessionNumber = getInitialSessionNumber(dataRow) is DBNull ? "" : (string)getInitialSessionNumber(dataRow);
+            string sessionNumber = getInitialSessionNumber(dataRow) as string ?? "";
             string terminalSessionNumber = dataRow["SessionNumber"] is DBNull ? "" : (dataRow["SessionNumber"] as string);
             // Filter value 0 keys notes by the terminal's own session number; any other filter
             // keys them by the initial session number.
@@ -82,7 +82,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
             {
                 DataRow dataRow = (DataRow)row.Tag;
 
-                string sessionNumber = getInitialSessionNumber(dataRow) is DBNull ? "" : (string)getInitialSessionNumber(dataRow);
+                string sessionNumber = getInitialSessionNumber(dataRow) as string ?? "";
 			    string terminalSessionNumber = dataRow["SessionNumber"] is DBNull ? "" : (dataRow["SessionNumber"] as string);
 			    string sessionNum = PaymentFilter == PaymentFilter.MonitoringPayments ? terminalSessionNumber : sessionNumber;
                 string terminalId = dataRow["TerminalID"].ToString();
