@@ -509,11 +509,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                         int importCount =
                             Int32.Parse(RemoteServiceProvider.AddCommand(RemoteServiceProvider.ClientId,
                                                                          CommandId.ImportPayments, noospearent));
-                        importResultMessageGag.HeaderText = Resources.PaymentsViewTab_ImportPaymentResultTitle;
-                        importResultMessageGag.MessageText = String.Format(
-                            Resources.PaymentsViewTab_ImportPaymentResultMessage.Replace("\\r\\n", "\r\n"),
-                            noospearent.Rows.Count, noospearent.Rows.Count - importCount);
-                        BringGag(importResultMessageGag);
+                        showImportResult(noospearent.Rows.Count, noospearent.Rows.Count - importCount);
                     }
                     // Switched to TableUpdate so the fall-through reloads from the server instead
                     // of showing importTableCache again.
@@ -531,11 +527,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                     importer.Import(importTableCache);
                     if (importer.Skipped > 0)
                     {
-                        importResultMessageGag.HeaderText = Resources.PaymentsViewTab_ImportPaymentResultTitle;
-                        importResultMessageGag.MessageText = String.Format(
-                            Resources.PaymentsViewTab_ImportPaymentResultMessage.Replace("\\r\\n", "\r\n"),
-                            importTableCache.Rows.Count + importer.Skipped, importer.Skipped);
-                        BringGag(importResultMessageGag);
+                        showImportResult(importTableCache.Rows.Count + importer.Skipped, importer.Skipped);
                     }
                 }
                 goto case transactionType.PaymentConfirmation;

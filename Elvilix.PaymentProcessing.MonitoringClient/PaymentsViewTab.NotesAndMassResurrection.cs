@@ -328,6 +328,17 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
             RunTransaction();
         }
 
+        /// <summary>
+        /// Shows how many payments the file held and how many of them were not imported.
+        /// </summary>
+        private void showImportResult(int count, int notImported)
+        {
+            importResultMessageGag.HeaderText = Properties.Resources.PaymentsViewTab_ImportPaymentResultTitle;
+            importResultMessageGag.MessageText = String.Format(
+                Properties.Resources.PaymentsViewTab_ImportPaymentResultMessage.Replace("\\r\\n", "\r\n"), count, notImported);
+            BringGag(importResultMessageGag);
+        }
+
         private void initExtendedFilter(ExtendedFilterControl filterControl)
         {
             filterControl.Dock = DockStyle.Fill;
