@@ -414,23 +414,16 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                 bool fixedComission;
 
                 // A parse failure is passed on to the caller.
-                try
-                {
-                    string hourString = row.Cells[(int)ComissionsColumnType.StartTime].Text;	// время
-                    time = (int.Parse(hourString.Substring(0, hourString.IndexOf(':'))) * 60) + int.Parse(hourString.Substring(hourString.IndexOf(':') + 1));
+                string hourString = row.Cells[(int)ComissionsColumnType.StartTime].Text;	// время
+                time = (int.Parse(hourString.Substring(0, hourString.IndexOf(':'))) * 60) + int.Parse(hourString.Substring(hourString.IndexOf(':') + 1));
 
-                    nominal = int.Parse(row.Cells[(int)ComissionsColumnType.MinAmount].Data.ToString());	// номинал
-                    // Here min holds the band's upper amount and max holds the fee value from the
-                    // Comission column.
-                    min = Elvilix.ToolsAndExtensions.Tools.OtoF(row.Cells[(int)ComissionsColumnType.MaxAmount].Text);
-                    max = Elvilix.ToolsAndExtensions.Tools.OtoF(row.Cells[(int)ComissionsColumnType.Comission].Text);
-                    minComission = Elvilix.ToolsAndExtensions.Tools.OtoF(row.Cells[(int)ComissionsColumnType.MinComission].Text);
-                    maxComission = Elvilix.ToolsAndExtensions.Tools.OtoF(row.Cells[(int)ComissionsColumnType.MaxComission].Text);
-                }
-                catch
-                {
-                    throw;
-                }
+                nominal = int.Parse(row.Cells[(int)ComissionsColumnType.MinAmount].Data.ToString());	// номинал
+                // Here min holds the band's upper amount and max holds the fee value from the
+                // Comission column.
+                min = Elvilix.ToolsAndExtensions.Tools.OtoF(row.Cells[(int)ComissionsColumnType.MaxAmount].Text);
+                max = Elvilix.ToolsAndExtensions.Tools.OtoF(row.Cells[(int)ComissionsColumnType.Comission].Text);
+                minComission = Elvilix.ToolsAndExtensions.Tools.OtoF(row.Cells[(int)ComissionsColumnType.MinComission].Text);
+                maxComission = Elvilix.ToolsAndExtensions.Tools.OtoF(row.Cells[(int)ComissionsColumnType.MaxComission].Text);
 
                 fixedComission = (row.Cells[(int)ComissionsColumnType.ComissionType].Text == comissionTypeNames[0]);
 

@@ -832,158 +832,150 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                         var enabled = row.Cells[0].Checked ? 1 : 0;
                         var dbRow = (DataRow)row.Tag;
 
-                        try
+                        // Cell 6 text is expected to start with "[id]..."; the id is the text
+                        // between the leading bracket and the first ']'. For "[12] Name" this
+                        // gives 12. Any other format throws, and the exception is passed on to
+                        // the caller.
+                        var processorId = int.Parse(row.Cells[6].Text.Split(']')[0].Substring(1));
+                        var operatorId = (int) dbRow["OperatorID"];
+                        var normeNoOperatorId = (int) dbRow["NormenoOperatorID"];
+                        var mode = 0;
+                        // The loop stops at the last index without comparing it, so an
+                        // unmatched mode text falls through to the last entry of onlineNames.
+                        for (; mode < onlineNames.Length - 1; mode++)
                         {
-                            // Cell 6 text is expected to start with "[id]..."; the id is the text
-                            // between the leading bracket and the first ']'. For "[12] Name" this
-                            // gives 12. Any other format throws, and the exception is passed on to
-                            // the caller.
-                            var processorId = int.Parse(row.Cells[6].Text.Split(']')[0].Substring(1));
-                            var operatorId = (int) dbRow["OperatorID"];
-                            var normeNoOperatorId = (int) dbRow["NormenoOperatorID"];
-                            var mode = 0;
-                            // The loop stops at the last index without comparing it, so an
-                            // unmatched mode text falls through to the last entry of onlineNames.
-                            for (; mode < onlineNames.Length - 1; mode++)
+                            if (row.Cells[7].Text == onlineNames[mode])
                             {
-                                if (row.Cells[7].Text == onlineNames[mode])
-                                {
-                                    break;
-                                }
+                                break;
                             }
-
-                            var cardPayments = 0;
-                            var index = 0;
-                            // As with mode, an unmatched card name ends on the last index of
-                            // cardNames.
-                            for (; index < cardNames.Length - 1; index++)
-                            {
-                                if (row.Cells[9].Text == cardNames[index])
-                                {
-                                    break;
-                                }
-                            }
-
-                            // The cell 9 choice is packed into bits from 1 upward and the cell 10
-                            // choice into bits from 3 upward; bit 0 is set when either choice is
-                            // non-zero. For indexes 2 and 1 the value is (2<<1)|(1<<3)|1 = 13. The
-                            // shifts assume each index fits in two bits, otherwise the fields
-                            // overlap.
-                            cardPayments += index << 1;
-                            if (index != 0)
-                            {
-                                cardPayments |= 1;
-                            }
-
-                            index = 0;
-                            for (; index < cardNames.Length - 1; index++)
-                            {
-                                if (row.Cells[10].Text == cardNames[index])
-                                {
-                                    break;
-                                }
-                            }
-
-                            cardPayments += index << 3;
-                            if (index != 0)
-                            {
-                                cardPayments |= 1;
-                            }
-
-                            // Определение расчёта комисии
-                            var paymentModeIndex = 0;
-                            index = 0;
-                            // Unlike the loops above, this one checks every entry; when nothing
-                            // matches, index equals the length and paymentModeIndex stays 0.
-                            for (; index < fullonlineNames.Length; index++)
-                            {
-                                if (row.Cells[8].Text == fullonlineNames[index])
-                                {
-                                    break;
-                                }
-                            }
-
-                            if (index < fullonlineNames.Length)
-                            {
-                                paymentModeIndex = index;
-                            }
-
-                            // Получаем значение округления.
-                            var roundingDivider = 0d;
-                            var roundingType = 0;
-                            if (RemoteServiceProvider.FeatureIsAllowed(Feature.PaymentLimits))
-                            {
-                                // A value that does not parse leaves roundingDivider at 0.
-                                double.TryParse(cell22.Data.ToString(), out roundingDivider);
-                                // Определение типа округления
-                                index = 0;
-                                // When cell 23 matches no rounding name, roundingType stays 0.
-                                for (; index < roundingTypeNames.Length; index++)
-                                {
-                                    if (cell23.Text == roundingTypeNames[index])
-                                    {
-                                        break;
-                                    }
-                                }
-
-                                if (index < roundingTypeNames.Length)
-                                {
-                                    roundingType = index;
-                                }
-                            }
-
-                            // Получение лимитов платежей
-                            var minPayment = int.Parse(row.Cells[11].Data.ToString());
-                            var maxPayment = int.Parse(row.Cells[12].Data.ToString());
-                            // The sub-limits copy the main limits unless the feature is on and the
-                            // user is not in the admin group, in which case cells 13 and 14 are
-                            // read instead.
-                            var subMinPayment = minPayment;
-                            var subMaxPayment = maxPayment;
-                            var minCardPayment = int.Parse(row.Cells[15].Data.ToString());
-                            var maxCardPayment = int.Parse(row.Cells[16].Data.ToString());
-                            if (RemoteServiceProvider.FeatureIsAllowed(Feature.OperatorMinMaxValues) &&
-                                !RemoteServiceProvider.IsAdminGroup)
-                            {
-                                subMinPayment = int.Parse(row.Cells[13].Data.ToString());
-                                subMaxPayment = int.Parse(row.Cells[14].Data.ToString());
-                            }
-
-                            var ticketId = (int) dbRow["TicketID"];
-                            var errorTicketId = (int) dbRow["ErrorTicketID"];
-                            var comission1Id = (int) dbRow["ComissionID1"];
-                            var comission2Id = (int) dbRow["ComissionID2"];
-                            var comission3Id = (int) dbRow["ComissionID3"];
-                            var taxOperatorsProfileId = (int) dbRow["TaxOperatorsProfileId"];
-                            // A set fixed commission id other than -1 replaces the first
-                            // commission id in the saved row.
-                            var fixedComissionId = dbRow.Field<int?>("FixedComissionID");
-
-                            if (fixedComissionId != null && (int)fixedComissionId != -1)
-                                comission1Id = (int)fixedComissionId;
-
-                            // The values must follow the column order defined above; in mass edit
-                            // the extra Enabled column comes first.
-                            if (massEditionState)
-                            {
-                                dataTable.Rows.Add(enabled, processorId, operatorId, normeNoOperatorId,
-                                                   mode, cardPayments, minPayment, maxPayment, subMinPayment,
-                                                   subMaxPayment, minCardPayment, maxCardPayment, ticketId,
-                                                   errorTicketId, comission1Id, comission2Id, comission3Id,
-                                                   paymentModeIndex, roundingDivider, roundingType, taxOperatorsProfileId);
-                            }
-                            else
-                            {
-                                dataTable.Rows.Add(processorId, operatorId, normeNoOperatorId, mode, cardPayments,
-                                                   minPayment, maxPayment, subMinPayment, subMaxPayment, minCardPayment,
-                                                   maxCardPayment, ticketId, errorTicketId, comission1Id, comission2Id,
-                                                   comission3Id, paymentModeIndex, roundingDivider, roundingType, taxOperatorsProfileId);
-                            }
-
                         }
-                        catch
+
+                        var cardPayments = 0;
+                        var index = 0;
+                        // As with mode, an unmatched card name ends on the last index of
+                        // cardNames.
+                        for (; index < cardNames.Length - 1; index++)
                         {
-                            throw;
+                            if (row.Cells[9].Text == cardNames[index])
+                            {
+                                break;
+                            }
+                        }
+
+                        // The cell 9 choice is packed into bits from 1 upward and the cell 10
+                        // choice into bits from 3 upward; bit 0 is set when either choice is
+                        // non-zero. For indexes 2 and 1 the value is (2<<1)|(1<<3)|1 = 13. The
+                        // shifts assume each index fits in two bits, otherwise the fields
+                        // overlap.
+                        cardPayments += index << 1;
+                        if (index != 0)
+                        {
+                            cardPayments |= 1;
+                        }
+
+                        index = 0;
+                        for (; index < cardNames.Length - 1; index++)
+                        {
+                            if (row.Cells[10].Text == cardNames[index])
+                            {
+                                break;
+                            }
+                        }
+
+                        cardPayments += index << 3;
+                        if (index != 0)
+                        {
+                            cardPayments |= 1;
+                        }
+
+                        // Определение расчёта комисии
+                        var paymentModeIndex = 0;
+                        index = 0;
+                        // Unlike the loops above, this one checks every entry; when nothing
+                        // matches, index equals the length and paymentModeIndex stays 0.
+                        for (; index < fullonlineNames.Length; index++)
+                        {
+                            if (row.Cells[8].Text == fullonlineNames[index])
+                            {
+                                break;
+                            }
+                        }
+
+                        if (index < fullonlineNames.Length)
+                        {
+                            paymentModeIndex = index;
+                        }
+
+                        // Получаем значение округления.
+                        var roundingDivider = 0d;
+                        var roundingType = 0;
+                        if (RemoteServiceProvider.FeatureIsAllowed(Feature.PaymentLimits))
+                        {
+                            // A value that does not parse leaves roundingDivider at 0.
+                            double.TryParse(cell22.Data.ToString(), out roundingDivider);
+                            // Определение типа округления
+                            index = 0;
+                            // When cell 23 matches no rounding name, roundingType stays 0.
+                            for (; index < roundingTypeNames.Length; index++)
+                            {
+                                if (cell23.Text == roundingTypeNames[index])
+                                {
+                                    break;
+                                }
+                            }
+
+                            if (index < roundingTypeNames.Length)
+                            {
+                                roundingType = index;
+                            }
+                        }
+
+                        // Получение лимитов платежей
+                        var minPayment = int.Parse(row.Cells[11].Data.ToString());
+                        var maxPayment = int.Parse(row.Cells[12].Data.ToString());
+                        // The sub-limits copy the main limits unless the feature is on and the
+                        // user is not in the admin group, in which case cells 13 and 14 are
+                        // read instead.
+                        var subMinPayment = minPayment;
+                        var subMaxPayment = maxPayment;
+                        var minCardPayment = int.Parse(row.Cells[15].Data.ToString());
+                        var maxCardPayment = int.Parse(row.Cells[16].Data.ToString());
+                        if (RemoteServiceProvider.FeatureIsAllowed(Feature.OperatorMinMaxValues) &&
+                            !RemoteServiceProvider.IsAdminGroup)
+                        {
+                            subMinPayment = int.Parse(row.Cells[13].Data.ToString());
+                            subMaxPayment = int.Parse(row.Cells[14].Data.ToString());
+                        }
+
+                        var ticketId = (int) dbRow["TicketID"];
+                        var errorTicketId = (int) dbRow["ErrorTicketID"];
+                        var comission1Id = (int) dbRow["ComissionID1"];
+                        var comission2Id = (int) dbRow["ComissionID2"];
+                        var comission3Id = (int) dbRow["ComissionID3"];
+                        var taxOperatorsProfileId = (int) dbRow["TaxOperatorsProfileId"];
+                        // A set fixed commission id other than -1 replaces the first
+                        // commission id in the saved row.
+                        var fixedComissionId = dbRow.Field<int?>("FixedComissionID");
+
+                        if (fixedComissionId != null && (int)fixedComissionId != -1)
+                            comission1Id = (int)fixedComissionId;
+
+                        // The values must follow the column order defined above; in mass edit
+                        // the extra Enabled column comes first.
+                        if (massEditionState)
+                        {
+                            dataTable.Rows.Add(enabled, processorId, operatorId, normeNoOperatorId,
+                                               mode, cardPayments, minPayment, maxPayment, subMinPayment,
+                                               subMaxPayment, minCardPayment, maxCardPayment, ticketId,
+                                               errorTicketId, comission1Id, comission2Id, comission3Id,
+                                               paymentModeIndex, roundingDivider, roundingType, taxOperatorsProfileId);
+                        }
+                        else
+                        {
+                            dataTable.Rows.Add(processorId, operatorId, normeNoOperatorId, mode, cardPayments,
+                                               minPayment, maxPayment, subMinPayment, subMaxPayment, minCardPayment,
+                                               maxCardPayment, ticketId, errorTicketId, comission1Id, comission2Id,
+                                               comission3Id, paymentModeIndex, roundingDivider, roundingType, taxOperatorsProfileId);
                         }
                     }
                 }
