@@ -376,19 +376,8 @@ namespace Elvilix.Tests
             Set(tab, "sendingFiles", new[] { Path.Combine(folder, "readme.txt"), Path.Combine(folder, "added.txt") });
 
             // the question on readme.txt, which the server has, is answered No
-            var timer = new System.Windows.Forms.Timer { Interval = 100 };
-            timer.Tick += (sender, e) =>
-            {
-                var question = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
-                if (question == null)
-                    return;
-                timer.Stop();
-                question.DialogResult = DialogResult.No;
-            };
-            timer.Start();
             Set(tab, "transactionType", "SendFilesToServerAndClent");
-            ProgramFixture.Run(tab);
-            timer.Dispose();
+            ProgramFixture.Answer(() => ProgramFixture.Run(tab), null, "No");
 
             Assert.Equal(new byte[] { 65 }, Db.Tables["Files"].Select("Folder = 'files' AND Path = 'docs' AND FileName = 'readme.txt'").Single()["Data"]);
             Assert.Single(Db.Tables["Files"].Select("Folder = 'files' AND Path = 'docs' AND FileName = 'added.txt'"));

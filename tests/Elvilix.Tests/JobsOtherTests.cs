@@ -89,58 +89,6 @@ namespace Elvilix.Tests
             ProgramFixture.Run(control);
         }
 
-        /// <summary>
-        /// Answers the program's save dialog (the runtime's file dialog form) with the path, so a
-        /// save button can be run.
-        /// </summary>
-        private static void SaveAs(string path, Action saveButton)
-        {
-            var timer = new System.Windows.Forms.Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && All(f).OfType<Button>().Any(b => b.Text == "Save"));
-                if (dialog == null)
-                    return;
-                timer.Stop();
-                All(dialog).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
-                All(dialog).OfType<Button>().First(b => b.Text == "Save").PerformClick();
-            };
-            timer.Start();
-            saveButton();
-            timer.Dispose();
-        }
-
-        /// <summary>
-        /// Runs a handler that opens the program's modal windows, and answers each in turn with the
-        /// button of that text (a file dialog gets the path first).
-        /// </summary>
-        private static void Answer(Action handler, string path, params string[] buttons)
-        {
-            var answers = new Queue<string>(buttons);
-            var timer = new System.Windows.Forms.Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && All(f).OfType<Button>().Any(b => b.Visible && b.Text.Replace("&", "") == answers.Peek()));
-                if (dialog == null)
-                    return;
-                var name = All(dialog).OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
-                if (name != null)
-                    name.Text = path;
-                var button = answers.Dequeue();
-                if (answers.Count == 0)
-                    timer.Stop();
-                All(dialog).OfType<Button>().First(b => b.Visible && b.Text.Replace("&", "") == button).PerformClick();
-            };
-            timer.Start();
-            handler();
-            timer.Dispose();
-        }
-
-        private static IEnumerable<Control> All(Control control)
-        {
-            return control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
-        }
-
         private PrivateCabinetTab Cabinet()
         {
             var tab = new PrivateCabinetTab();
@@ -347,7 +295,7 @@ namespace Elvilix.Tests
                 Call(tab, "paymentsButton_Click", null, EventArgs.Empty);
                 var payments = Get<PaymentsViewTab>(form, "paymentsViewTab");
                 Assert.True(Get<Control>(form, "viewPaymentsButton").Visible);
-                Assert.Contains(All(payments).OfType<TextBox>(), t => t.Text == "CABINET_USER=9004445566");
+                Assert.Contains(ProgramFixture.Controls(payments).OfType<TextBox>(), t => t.Text == "CABINET_USER=9004445566");
                 Assert.Equal(new[] { 101, 102 }, Get<int[]>(payments, "filteredTerminals"));
             }
             finally
@@ -584,7 +532,7 @@ namespace Elvilix.Tests
         {
             var tab = BlackList();
             string file = Path.Combine(Program.LocalUserPath, "blacklist.xls");
-            SaveAs(file, () => Call(tab, "btnExportToXls_Click", null, EventArgs.Empty));
+            ProgramFixture.Answer(() => Call(tab, "btnExportToXls_Click", null, EventArgs.Empty), file, "Save");
             var book = new System.Xml.XmlDocument();
             book.Load(file);
             var sheets = book.GetElementsByTagName("Worksheet", "urn:schemas-microsoft-com:office:spreadsheet");
@@ -700,7 +648,7 @@ namespace Elvilix.Tests
             departments.SelectedIndex = 0;
             string file = Path.Combine(Program.LocalUserPath, "registry.txt");
             File.WriteAllText(file, "");
-            Answer(() => Call(tab, "importButton_Click", null, EventArgs.Empty), file, "Open", "No");
+            ProgramFixture.Answer(() => Call(tab, "importButton_Click", null, EventArgs.Empty), file, "Open", "No");
             Assert.True(Get<Control>(tab, "kryptonHeaderGroup1").Enabled);
         }
 
@@ -714,7 +662,7 @@ namespace Elvilix.Tests
             Assert.Equal("123456", Grid(tab).TableModel.Rows.Cast<Row>().Single().Cells[3].Text);
 
             string file = Path.Combine(Program.LocalUserPath, "report.txt");
-            SaveAs(file, () => Call(tab, "textSaveButton1_Click", null, EventArgs.Empty));
+            ProgramFixture.Answer(() => Call(tab, "textSaveButton1_Click", null, EventArgs.Empty), file, "Save");
             string line = File.ReadAllLines(file).Single();
             Assert.StartsWith("101101     123456", line);
             Assert.Contains("15000", line);

@@ -118,11 +118,11 @@ namespace Elvilix.Tests
             {
                 foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                 {
-                    var found = Controls(form).OfType<Button>().FirstOrDefault(b => b.Visible && b.Text.Replace("&", "") == button);
+                    var found = ProgramFixture.Controls(form).OfType<Button>().FirstOrDefault(b => b.Visible && b.Text.Replace("&", "") == button);
                     if (found == null)
                         continue;
                     timer.Stop();
-                    var name = Controls(form).OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
+                    var name = ProgramFixture.Controls(form).OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
                     if (folder != null && name != null)
                         name.Text = Path.Combine(folder, Path.GetFileName(name.Text));
                     found.PerformClick();
@@ -130,11 +130,6 @@ namespace Elvilix.Tests
                 }
             };
             timer.Start();
-        }
-
-        private static IEnumerable<Control> Controls(Control parent)
-        {
-            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Controls(c)));
         }
 
         #endregion
@@ -350,7 +345,7 @@ namespace Elvilix.Tests
             Set(control, "operatorXml", Template);
             Call(control, "buildFields");
             Call(control, "confirmParamsChange", control, EventArgs.Empty);
-            var mask = Controls((Control)Get(control, "newPanel")).OfType<MaskedTextBox>().Single();
+            var mask = ProgramFixture.Controls((Control)Get(control, "newPanel")).OfType<MaskedTextBox>().Single();
             mask.Text = phone;
             ((TextBox)Get(control, "amountAllTextBox")).Text = "500";
             ((TextBox)Get(control, "comissionTextBox")).Text = "10";
@@ -434,7 +429,7 @@ namespace Elvilix.Tests
             ProgramFixture.Wait(tab);
 
             var form = Application.OpenForms.OfType<InformationForm>().Single();
-            Assert.Contains("Banknote not recognised", Controls(form).OfType<TextBox>().Single().Text);
+            Assert.Contains("Banknote not recognised", ProgramFixture.Controls(form).OfType<TextBox>().Single().Text);
             form.Close();
         }
 
@@ -458,7 +453,7 @@ namespace Elvilix.Tests
                 ProgramFixture.Wait(tab);
 
                 var form = Application.OpenForms.OfType<InformationForm>().Single();
-                Assert.Contains(shown[1], Controls(form).OfType<TextBox>().Single().Text);
+                Assert.Contains(shown[1], ProgramFixture.Controls(form).OfType<TextBox>().Single().Text);
                 form.Close();
             }
         }
@@ -507,7 +502,7 @@ namespace Elvilix.Tests
             tab.UpdateTable();
 
             Assert.False(tab.InProgress);
-            Assert.Contains(((Control)Get(tab, "sideBarSplitContainer")).Controls.Cast<Control>().SelectMany(Controls), c => c is SetupFilterGag);
+            Assert.Contains(((Control)Get(tab, "sideBarSplitContainer")).Controls.Cast<Control>().SelectMany(ProgramFixture.Controls), c => c is SetupFilterGag);
         }
 
         [Fact]

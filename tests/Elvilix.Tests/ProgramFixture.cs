@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.IO;
@@ -102,6 +103,40 @@ namespace Elvilix.Tests
                 .Where(f => typeof(AsyncTransactionControl).IsAssignableFrom(f.FieldType))
                 .Select(f => (AsyncTransactionControl)f.GetValue(form))
                 .Any(t => t != null && (t.InProgress || Hidden.Get<BackgroundWorker>(t, "TransactionWorker").IsBusy));
+        }
+
+        /// <summary>
+        /// Runs a handler that opens the program's modal windows, and answers each in turn with the
+        /// button of that text (a file dialog gets the path first).
+        /// </summary>
+        public static void Answer(Action handler, string path, params string[] buttons)
+        {
+            var answers = new Queue<string>(buttons);
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && Controls(f).OfType<Button>().Any(b => b.Visible && b.Text.Replace("&", "") == answers.Peek()));
+                if (dialog == null)
+                    return;
+                var name = Controls(dialog).OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
+                if (name != null)
+                    name.Text = path;
+                var button = answers.Dequeue();
+                if (answers.Count == 0)
+                    timer.Stop();
+                Controls(dialog).OfType<Button>().First(b => b.Visible && b.Text.Replace("&", "") == button).PerformClick();
+            };
+            timer.Start();
+            handler();
+            timer.Dispose();
+        }
+
+        /// <summary>
+        /// The controls in a control, at every depth.
+        /// </summary>
+        public static IEnumerable<Control> Controls(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Controls(c)));
         }
 
         public static void Wait(AsyncTransactionControl tab)
