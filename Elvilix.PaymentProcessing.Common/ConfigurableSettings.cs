@@ -74,7 +74,6 @@ namespace Elvilix.PaymentProcessing.Common
             EmailPort = 25;
             PreprocessingTerminalPort = 1;
             PreprocessingTerminalSSLPort = 1;
-            IsSettingsChanged = false;
             PaymentTubesMaxCount = 50;
             MaxTerminalsConnections = 1;
             NominalPaymentPeriodSeconds = 30;
@@ -97,6 +96,7 @@ namespace Elvilix.PaymentProcessing.Common
             ManualDepositList = string.Empty;
             PlasticDepositList = string.Empty;
             VerifyPurchaseList = string.Empty;
+            IsSettingsChanged = false;
         }
 
         /// <summary>

@@ -65,9 +65,9 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                     }
                     else
                     {
-                        // A field with no earlier value is recorded with an empty old value and
-                        // the new value unmasked, using the field name unchanged.
-                        this.Changes.Add(new Changes(field, "", value));
+                        // A field with no earlier value is recorded with an empty old value,
+                        // using the field name unchanged; a secret new value is masked.
+                        this.Changes.Add(new Changes(field, "", secretValue ? "*****" : value));
                     }
                 }
             }

@@ -388,10 +388,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 			{
 				if (dataRow.Table.Columns[node.ColumnId] != null)
 				{
-					// This fallback is a plain case-insensitive substring test on the whole filter
-					// value and ignores the rule.
-					if (!dataRow[node.ColumnId].ToString().Contains(node.Value, StringComparison.OrdinalIgnoreCase))
-						return true;
+					return HideRow(dataRow[node.ColumnId].ToString(), node);
 				}
 				else
 				{

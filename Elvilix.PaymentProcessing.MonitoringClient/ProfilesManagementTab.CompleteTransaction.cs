@@ -1060,9 +1060,8 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                                             advertControl.ID = (int)dataRow[ "ID" ];
                                             advertControl.AdvertType = dataRow[ "AdvertType" ].ToString();
                                             advertControl.AdvertEnabled = (int) dataRow["Active"] != 0;
-                                            // The key is "ID:Title". Title is read before XmlData
-                                            // is set, so it holds the previous XML's title, or the
-                                            // default title for a new control.
+                                            // The key is "ID:Title", the title that AdvertType has
+                                            // just set, as the save reads it.
                                             advertControl.ChangesProcessing.PreviousValues.Add(advertControl.ID + ":" + advertControl.Title, advertControl.AdvertEnabled ? Resources.ProfilesManagementTab_CellTextOn : Resources.ProfilesManagementTab_CellTextOff);
                                             advertControl.XmlData = dataRow["Xml"] as string;
                                             if (isNew)

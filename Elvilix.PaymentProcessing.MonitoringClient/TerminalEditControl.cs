@@ -161,12 +161,12 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
                 bigEklzCheckBox.Checked = ((value & 0x10) != 0);
                 fiscalCheckBox.Checked = ((value & 0x20) != 0);
 
-                // A POS terminal keeps no config, menu or advert profiles. Clearing the loaded ids
-                // here keeps them equal to the -1 that okButton_Click saves for POS, so no
-                // assignment is triggered.
+                // A POS terminal keeps no config, menu, advert, tax or interface profiles. Clearing
+                // the loaded ids here keeps them equal to the -1 that okButton_Click saves for POS,
+                // so no assignment is triggered.
                 if (posCheckBox.Checked)
                 {
-                    ConfigId = ConfigExtraId = MenuId = MenuExtraId = AdvertId = AdvertTopId = -1;
+                    ConfigId = ConfigExtraId = MenuId = MenuExtraId = AdvertId = AdvertTopId = TaxProfileId = InterfaceId = -1;
                 }
             }
         }
@@ -1359,7 +1359,7 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
             }
 
             if (RemoteServiceProvider.FeatureIsAllowed(Feature.KladrWithTaxService))
-                okButton.Enabled = (correctValues & extraInfoProcessing.PaydeskIdAssigned) || AddMode; //Доступность работы кнопки "ок" зависит от назначения Paydesk
+                okButton.Enabled = correctValues & (extraInfoProcessing.PaydeskIdAssigned || AddMode); //Доступность работы кнопки "ок" зависит от назначения Paydesk
             else
                 okButton.Enabled = correctValues;
         }

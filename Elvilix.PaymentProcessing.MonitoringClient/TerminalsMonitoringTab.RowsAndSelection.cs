@@ -812,7 +812,6 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
             terminalEditControl.AdvertTopId = (dr["AdvertTopID"] is DBNull) ? -1 : (int) dr["AdvertTopID"];
             terminalEditControl.CheckLimitId = (dr["CheckLimitID"] is DBNull) ? -1 : (int) dr["CheckLimitID"];
             terminalEditControl.PaymentLimitId = (dr["PaymentLimitID"] is DBNull) ? -1 : (int) dr["PaymentLimitID"];
-            terminalEditControl.Type = (dr["Type"] is DBNull) ? 0 : (int) dr["Type"];
             terminalEditControl.ModelId = (dr["Model"] is DBNull) ? -1 : (int) dr["Model"];
             terminalEditControl.WhiteList = dr["WhiteList"] as string;
             terminalEditControl.Circulation = (double) dr["Circulation"];
@@ -822,6 +821,8 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
             terminalEditControl.Flags = (dr["Flags"] is DBNull) ? -1 : (int) dr["Flags"];
             terminalEditControl.TaxProfileId = (dr["TaxProfileId"] is DBNull) ? -1 : (int) dr["TaxProfileId"];
             terminalEditControl.InterfaceId = (dr["InterfaceId"] is DBNull) ? -1 : (int) dr["InterfaceId"];
+            // Set after the loaded ids, whose POS ones the Type setter clears.
+            terminalEditControl.Type = (dr["Type"] is DBNull) ? 0 : (int) dr["Type"];
 
             // A DBNull Flags value is read here as no flags set.
             int flags = (dr["Flags"] is DBNull) ? 0 : (int) dr["Flags"];

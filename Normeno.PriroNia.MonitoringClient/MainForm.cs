@@ -356,7 +356,7 @@ namespace Normeno.PriroNia.MonitoringClient
 		public void HideAdminUI()
 		{
 			this.manageSubdealersButton.Hide();
-			this.terminalsMonitoringTab.ShowAdminUI();
+			this.terminalsMonitoringTab.HideAdminUI();
 		}
 
 		private void toggleViewModeButton_Click(object sender, EventArgs e)

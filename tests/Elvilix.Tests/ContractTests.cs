@@ -2,6 +2,7 @@ using System;
 using System.Net;
 using System.Net.Sockets;
 using System.ServiceModel;
+using Elvilix.PaymentProcessing.Common;
 using Elvilix.PaymentProcessing.Common.CustomExceptions;
 using Elvilix.PaymentProcessing.Common.Internal;
 using Elvilix.PaymentProcessing.MonitoringClientRemoting;
@@ -117,6 +118,15 @@ namespace Elvilix.Tests
             {
                 host.Close();
             }
+        }
+
+        [Fact]
+        public void NewSettingsReportNoChangesUntilOneIsMade()
+        {
+            var settings = new ConfigurableSettings();
+            Assert.False(settings.IsSettingsChanged);
+            settings.EmailPort = 465;
+            Assert.True(settings.IsSettingsChanged);
         }
     }
 }

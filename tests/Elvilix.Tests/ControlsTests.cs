@@ -38,6 +38,18 @@ namespace Elvilix.Tests
         }
 
         [Fact]
+        public void ExtendedFilter_AppliesTheRuleToADataRowColumn()
+        {
+            var table = new DataTable();
+            table.Columns.Add("Operator", typeof(string));
+            var dataRow = table.Rows.Add("mts moscow");
+            var row = new XPTable.Models.Row();
+
+            Assert.True(ExtendedFilterControl.HideRow(row, dataRow, new ExtendedFilterNode("Operator", ExtendedFilterRule.NotContains, "mts", "1", FilterFieldType.String)));
+            Assert.False(ExtendedFilterControl.HideRow(row, dataRow, new ExtendedFilterNode("Operator", ExtendedFilterRule.Contains, "beeline mts", "1", FilterFieldType.String)));
+        }
+
+        [Fact]
         public void SelectionForm_ReturnsTheIdsOfTheTickedRows()
         {
             var table = new DataTable();

@@ -600,6 +600,26 @@ namespace Elvilix.Tests
         }
 
         [Fact]
+        public void EditingAPosTerminalKeepsItsTaxAndInterfaceProfiles()
+        {
+            fixture.Ui(() =>
+            {
+                var terminal = Terminal(4213, "Pos kiosk", type: 1, profiles: false);
+                terminal["TaxProfileId"] = 95;
+                terminal["InterfaceID"] = 96;
+                var tab = Tab(4213);
+                Call(tab, "editMenuItem_Click");
+                var edit = Get<TerminalEditControl>(tab, "terminalEditControl");
+                ProgramFixture.Wait(edit);
+                Call(edit, "okButton_Click");
+                ProgramFixture.Wait(edit);
+                ProgramFixture.Wait(tab);
+                Assert.Equal(95, terminal["TaxProfileId"]);
+                Assert.Equal(96, terminal["InterfaceID"]);
+            });
+        }
+
+        [Fact]
         public void ATerminalWithoutTypeAndFlagsIsListedWithItsFiscalPrinterAndOpensInTheEditor()
         {
             fixture.Ui(() =>
