@@ -404,8 +404,6 @@ namespace Elvilix.PaymentProcessing.MonitoringClient
 					}
 				}
 			}
-
-			return false;
 		}
 
 		public static bool HideRow(string str, ExtendedFilterNode node)
